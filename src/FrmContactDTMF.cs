@@ -1,0 +1,376 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+
+/// <summary>
+/// 通讯录的DTMF窗口
+/// </summary>
+public class FrmContactDTMF : Form
+{
+    /// <summary>
+    /// 是否验证代码
+    /// </summary>
+    /// <remarks>
+    ///   需验证代码标志，如果为true，验证代码
+    /// </remarks>
+    private bool needCheck = false;
+    /// <summary>
+    /// 联系人列表
+    /// </summary>
+    private List<GStruct6ContactDTMFForm> contactDTMFList;
+    /// <summary>
+    /// Single shared instance. It is recreated after disposal so that reopening the form gives a
+    /// fresh window.
+    /// </summary>
+    private static FrmContactDTMF frmContactDTMF;
+
+    private System.Windows.Forms.DataGridView dgvContact;
+    private System.Windows.Forms.DataGridViewTextBoxColumn clnNo;
+    private System.Windows.Forms.DataGridViewTextBoxColumn clnName;
+    private System.Windows.Forms.DataGridViewTextBoxColumn clnId;
+    private System.ComponentModel.IContainer components = null;
+
+    /// <summary>
+    /// 获取联系人信息
+    /// </summary>
+    public List<GStruct6ContactDTMFForm> GetContactDTMF()
+    {
+        return contactDTMFList;
+    }
+
+    /// <summary>
+    /// 设置通讯录后DTMF信息
+    /// </summary>
+    /// <param name="contactDTMFList"></param>
+    public void SetContactDTMFList(List<GStruct6ContactDTMFForm> contactDTMFList)
+    {
+        this.contactDTMFList = contactDTMFList;
+    }
+
+    /// <summary>
+    /// 获取通讯录DTMF窗体
+    /// </summary>
+    public static FrmContactDTMF GetFrmContactDTMF()
+    {
+        if (frmContactDTMF == null || frmContactDTMF.IsDisposed)
+        {
+            frmContactDTMF = new FrmContactDTMF();
+            frmContactDTMF.WindowState = FormWindowState.Normal;
+        }
+        return frmContactDTMF;
+    }
+
+    /// <summary>
+    /// 判断窗体是否打开
+    /// </summary>
+    public static bool IsContactDTMFFormOpen()
+    {
+        if (frmContactDTMF != null && !frmContactDTMF.IsDisposed)
+        {
+            return true;
+        }
+        return false;
+    }
+
+    private FrmContactDTMF()
+    {
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Always shows exactly sixteen fixed rows numbered 1 to 16, and the list starts empty on every
+    /// load. Users cannot add or delete rows.
+    /// </summary>
+    private void FrmContactDTMF_Load(object sender, EventArgs e)
+    {
+        contactDTMFList = new List<GStruct6ContactDTMFForm>();
+        this.dgvContact.Rows.Clear();
+        this.dgvContact.Rows.Add(16);
+
+        for (int i = 0; i < this.dgvContact.Rows.Count; i++)
+        {
+            this.dgvContact.Rows[i].Cells[0].Value = i + 1;
+        }
+    }
+
+    /// <summary>
+    /// Load must run first, since the list is created there. Entries beyond sixteen are kept in the
+    /// list but not shown. Any exception is swallowed, so a null list leaves the grid unchanged.
+    /// </summary>
+    public void SetContactDTMF(List<GStruct6ContactDTMFForm> list)
+    {
+        try
+        {
+            contactDTMFList.Clear();
+            contactDTMFList.AddRange(list);
+            for (int i = 0; i < dgvContact.Rows.Count; i++)
+            {
+                if (i < list.Count)
+                {
+                    dgvContact.Rows[i].Cells[1].Value = list[i].DTMFName;
+                    dgvContact.Rows[i].Cells[2].Value = list[i].DTMFCode;
+                }
+                else
+                {
+                    dgvContact.Rows[i].Cells[1].Value = string.Empty;
+                    dgvContact.Rows[i].Cells[2].Value = string.Empty;
+                }
+            }
+        }
+        catch (Exception)
+        {
+
+        }
+    }
+
+    /// <summary>
+    /// Hands the current list to the MDI parent when closing. It is skipped when the form is not
+    /// hosted as an MDI child.
+    /// </summary>
+    private void FrmContactDTMF_FormClosed(object sender, FormClosedEventArgs e)
+    {
+        FrmMain frmMain = (FrmMain)this.MdiParent;
+        if (frmMain != null)
+        {
+            frmMain.setContactDTMF(contactDTMFList);
+        }
+    }
+    private void dgvContact_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+    {
+        if (e.ColumnIndex == 1)
+        {
+            needCheck = true;
+        }
+    }
+    /// <summary>
+    /// Only name and code edits are checked. A failed check shows a warning and returns before
+    /// SetDTMFInfo, so the rebuilt list still lacks the rejected row. An empty name or empty code
+    /// skips the checks.
+    /// </summary>
+    private void dgvContact_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+    {
+        if (e.ColumnIndex != 1 && e.ColumnIndex != 2)
+        {
+            return;
+        }
+        needCheck = false;
+
+        if (dgvContact.Rows[e.RowIndex].Cells[1].Value != null && dgvContact.Rows[e.RowIndex].Cells[2].Value != null)
+        {
+
+            String name = dgvContact.Rows[e.RowIndex].Cells[1].Value.ToString();
+            String code = dgvContact.Rows[e.RowIndex].Cells[2].Value.ToString();
+
+            if (!string.IsNullOrEmpty(name) && GClass9Utils.isSingleByteChars(name))
+            {
+                MessageBox.Show(this, GClass0App.rm.GetString("FrmContactDTMF_NameIsRegular"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                if (GClass0App.IsFocused)
+                {
+                    GClass0App.bool_4 = true;
+                }
+                return;
+            }
+
+            if (!string.IsNullOrEmpty(code))
+            {
+                if (code.Length != 3)
+                {
+                    MessageBox.Show(this, GClass0App.rm.GetString("FrmContactDTMF_DTMFCodeLen"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    if (GClass0App.IsFocused)
+                    {
+                        GClass0App.bool_4 = true;
+                    }
+                    return;
+                }
+
+                if (!GClass9Utils.isKeyboardChars(code))
+                {
+                    MessageBox.Show(this, GClass0App.rm.GetString("FrmContactDTMF_DTMFCodeLegality"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    if (GClass0App.IsFocused)
+                    {
+                        GClass0App.bool_4 = true;
+                    }
+                    return;
+                }
+            }
+        }
+        SetDTMFInfo();
+    }
+    /// <summary>
+    /// If a name edit is still pending, EndEdit raises CellEndEdit, which validates the row and
+    /// rebuilds the list. Otherwise the list is rebuilt here.
+    /// </summary>
+    private void dgvContact_Leave(object sender, EventArgs e)
+    {
+        if (needCheck)
+        {
+            dgvContact.EndEdit();
+        }
+        else
+        {
+            SetDTMFInfo();
+        }
+    }
+    /// <summary>
+    /// 设置DTMF信息
+    /// </summary>
+    private void SetDTMFInfo()
+    {
+        contactDTMFList.Clear();
+        for (int i = 0; i < dgvContact.Rows.Count; i++)
+        {
+            if (dgvContact.Rows[i].Cells[1].Value != null && dgvContact.Rows[i].Cells[2].Value != null &&
+                checkValue(dgvContact.Rows[i].Cells[1].Value.ToString(), dgvContact.Rows[i].Cells[2].Value.ToString()))
+            {
+
+                contactDTMFList.Add(new GStruct6ContactDTMFForm
+                {
+                    DTMFName = dgvContact.Rows[i].Cells[1].Value.ToString(),
+                    DTMFCode = dgvContact.Rows[i].Cells[2].Value.ToString()
+                });
+            }
+        }
+
+    }
+    /// <summary>
+    /// 判断姓名和代码是否符合规定
+    /// </summary>
+    /// <remarks>
+    /// 1、姓名不能含有单字节字符
+    /// 2、DTMF代码只能是键盘字符，长度为3
+    /// </remarks>
+    private bool checkValue(string nameStr, string dtmfCode)
+    {
+        // Both values must be non-empty. The name must not be single-byte text, and the code must
+        // be exactly three keyboard characters, for example "12#".
+        if (!string.IsNullOrEmpty(nameStr) && !string.IsNullOrEmpty(dtmfCode) && !GClass9Utils.isSingleByteChars(nameStr) &&
+            GClass9Utils.isKeyboardChars(dtmfCode) && dtmfCode.Length == 3)
+        {
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Accepts the string only when every character is two bytes in GB2312 or is allowed by
+    /// isAllowedChars. An empty string returns true.
+    /// </summary>
+    public bool IsValidStringASCII(String value)
+    {
+        int cnt = 0;
+        byte[] valStr;
+        String valTemp;
+        int byteVal = 0;
+
+        while (cnt < value.Length)
+        {
+            valTemp = value.Substring(cnt, 1);
+            if (string.IsNullOrEmpty(valTemp))
+            {
+                return false;
+            }
+            valStr = System.Text.Encoding.GetEncoding("gb2312").GetBytes(valTemp);
+            byteVal = valStr.Length;
+
+            if ((byteVal != 2) && (!GClass9Utils.isAllowedChars(valTemp)))
+            {
+                break;
+            }
+            cnt++;
+        }
+        if (cnt != value.Length)
+        {
+            return false;
+        }
+        else
+        {
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// 修改联系人后保存
+    /// </summary>
+    public int modifyContactSaveEditData(out List<GStruct6ContactDTMFForm> listDTMF)
+    {
+        listDTMF = new List<GStruct6ContactDTMFForm>();
+
+        int dataCnt = 0;
+
+        for (int i = 0; i < dgvContact.Rows.Count; i++)
+        {
+            if (dgvContact.Rows[i].Cells[1].Value != null && dgvContact.Rows[i].Cells[2].Value != null &&
+                checkValue(dgvContact.Rows[i].Cells[1].Value.ToString(), dgvContact.Rows[i].Cells[2].Value.ToString()))
+            {
+
+                listDTMF.Add(new GStruct6ContactDTMFForm
+                {
+                    DTMFName = dgvContact.Rows[i].Cells[1].Value.ToString(),
+                    DTMFCode = dgvContact.Rows[i].Cells[2].Value.ToString()
+                });
+                dataCnt++;
+            }
+        }
+        return dataCnt;
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && this.components != null)
+            this.components.Dispose();
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+        System.Windows.Forms.DataGridViewCellStyle alternatingRowStyle = new System.Windows.Forms.DataGridViewCellStyle();
+        System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof (FrmContactDTMF));
+        this.dgvContact = new System.Windows.Forms.DataGridView();
+        this.clnNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+        this.clnName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+        this.clnId = new System.Windows.Forms.DataGridViewTextBoxColumn();
+        ((System.ComponentModel.ISupportInitialize) this.dgvContact).BeginInit();
+        this.SuspendLayout();
+        this.dgvContact.AllowUserToAddRows = false;
+        this.dgvContact.AllowUserToDeleteRows = false;
+        this.dgvContact.AllowUserToResizeRows = false;
+        alternatingRowStyle.BackColor = System.Drawing.Color.Bisque;
+        this.dgvContact.AlternatingRowsDefaultCellStyle = alternatingRowStyle;
+        this.dgvContact.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+        this.dgvContact.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.clnNo,
+            this.clnName,
+            this.clnId});
+        componentResourceManager.ApplyResources((object) this.dgvContact, "dgvContact");
+        this.dgvContact.MultiSelect = false;
+        this.dgvContact.Name = "dgvContact";
+        this.dgvContact.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+        this.dgvContact.RowTemplate.Height = 23;
+        this.dgvContact.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+        this.dgvContact.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dgvContact_CellBeginEdit);
+        this.dgvContact.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvContact_CellEndEdit);
+        this.dgvContact.Leave += new System.EventHandler(this.dgvContact_Leave);
+        componentResourceManager.ApplyResources((object) this.clnNo, "clnNo");
+        this.clnNo.Name = "clnNo";
+        this.clnNo.ReadOnly = true;
+        this.clnNo.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+        componentResourceManager.ApplyResources((object) this.clnName, "clnName");
+        this.clnName.Name = "clnName";
+        this.clnName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+        componentResourceManager.ApplyResources((object) this.clnId, "clnId");
+        this.clnId.Name = "clnId";
+        this.clnId.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+        componentResourceManager.ApplyResources((object) this, "$this");
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.Controls.Add((System.Windows.Forms.Control) this.dgvContact);
+        this.Name = "FrmContactDTMF";
+        this.ShowIcon = false;
+        this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmContactDTMF_FormClosed);
+        this.Load += new System.EventHandler(this.FrmContactDTMF_Load);
+        ((System.ComponentModel.ISupportInitialize) this.dgvContact).EndInit();
+        this.ResumeLayout(false);
+    }
+}

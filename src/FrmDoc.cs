@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+public class FrmDoc : Form
+{
+    public FrmDoc()
+    {
+        InitializeComponent();
+    }
+
+    private void InitializeComponent()
+    {
+        string url = "doc.htm"; // Default URL
+        WebBrowser webBrowser = new WebBrowser();
+        webBrowser.Dock = DockStyle.Fill;
+
+        // Set the HTML content from the file next to the application
+        webBrowser.DocumentText = GetHtmlContent(url);
+        webBrowser.DocumentCompleted += WebBrowser_DocumentCompleted;
+
+        this.Text = url;
+        this.Controls.Add(webBrowser);
+    }
+    
+    private void WebBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+    {
+        // Set form width based on content width
+        WebBrowser webBrowser = (WebBrowser)sender;
+        // The page has finished loading here, so the scroll width covers the full content.
+        this.Width = webBrowser.Document.Body.ScrollRectangle.Width + 20; // Add some padding
+    }
+
+    private string GetHtmlContent(string MainFile)
+    {
+        string htmlContent = string.Empty;
+
+        try
+        {
+            // Get the file path relative to the running application directory
+            string mainFile = MainFile;
+            // StartupPath ties the lookup to the program folder, whatever the working directory.
+            string filePath = System.IO.Path.Combine(Application.StartupPath, mainFile);
+            htmlContent = System.IO.File.ReadAllText(filePath);
+
+            // Replace image paths in the HTML content
+            string htmlDirectory = System.IO.Path.GetDirectoryName(filePath);
+            htmlContent = ReplaceImagePaths(htmlContent, htmlDirectory);
+        }
+        catch (Exception ex)
+        {
+            // On failure the empty string is returned, so the window opens blank.
+            MessageBox.Show("Error reading HTML file: " + ex.Message);
+        }
+
+        return htmlContent;
+    }
+    
+    private string ReplaceImagePaths(string htmlContent, string htmlDirectory)
+    {
+        // Find all image paths in the HTML content
+        string pattern = "<img[^>]+src\\s*=\\s*['\"]([^'\"]+)['\"][^>]*>";
+        System.Text.RegularExpressions.MatchCollection matches = System.Text.RegularExpressions.Regex.Matches(htmlContent, pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        HashSet<string> replacedPaths = new HashSet<string>();
+
+        // Iterate over matches to replace image paths
+        foreach (System.Text.RegularExpressions.Match match in matches)
+        {
+            string imagePath = match.Groups[1].Value;
+            // Replace already rewrites every occurrence, so repeating a path would prepend the
+            // directory twice.
+            if (!replacedPaths.Add(imagePath))
+                continue;
+            // Path.Combine returns a rooted src unchanged, so absolute paths stay as they are.
+            string fullImagePath = System.IO.Path.Combine(htmlDirectory, imagePath);
+            htmlContent = htmlContent.Replace(imagePath, fullImagePath);
+        }
+
+        return htmlContent;
+    }
+
+}

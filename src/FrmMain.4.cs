@@ -1,0 +1,486 @@
+using System;
+using System.IO;
+using System.IO.Ports;
+using System.Text;
+using System.Configuration;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+public partial class FrmMain : Form
+{
+    /// <summary>
+    /// 初始化加载程序配置文件
+    /// </summary>
+    private void loadSettings()
+    {
+        try
+        {
+//保存路径
+            if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["SavePath"]))
+            {
+                GClass0App.sSavePath = ConfigurationManager.AppSettings["SavePath"].ToString();
+            }
+            else
+            {
+                GClass0App.sSavePath = Application.StartupPath;
+            }
+            //保存上次使用的端口
+            if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["SerialPort"]))
+            {
+                GClass0App.sSerialPort = ConfigurationManager.AppSettings["SerialPort"].ToString();
+            }
+//公司id
+            if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["CompanyID"]))
+            {
+                // int.Parse throws on a non-numeric value. The catch below then shows one error
+                // and skips the later keys, so PrintLevel keeps whatever value it already had.
+                GClass0App.iCompanyID = int.Parse(ConfigurationManager.AppSettings["CompanyID"].ToString());
+            }
+
+//打印级别
+            if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["PrintLevel"]))
+            {
+                GClass0App.iPrintLevel = int.Parse(ConfigurationManager.AppSettings["PrintLevel"].ToString());
+            }
+            else
+            {
+                GClass0App.iPrintLevel = 1;
+            }
+        }
+        catch (System.Exception)
+        {
+            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_LoadParaFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
+    }
+
+    /// <summary>
+    /// 初始化UI与软件标题
+    /// </summary>
+    private void loadUI()
+    {
+        // Ten level labels; the settings form maps levels 1..10 onto indexes 0..9.
+        GClass0App.aFrmCommSettingLevel = new string[10];
+        GClass0App.aFrmCommSettingLevel[0] = GClass0App.rm.GetString("FrmCommSetting_Level1");
+        GClass0App.aFrmCommSettingLevel[1] = GClass0App.rm.GetString("FrmCommSetting_Level2");
+        GClass0App.aFrmCommSettingLevel[2] = GClass0App.rm.GetString("FrmCommSetting_Level3");
+        GClass0App.aFrmCommSettingLevel[3] = GClass0App.rm.GetString("FrmCommSetting_Level4");
+        GClass0App.aFrmCommSettingLevel[4] = GClass0App.rm.GetString("FrmCommSetting_Level5");
+        GClass0App.aFrmCommSettingLevel[5] = GClass0App.rm.GetString("FrmCommSetting_Level6");
+        GClass0App.aFrmCommSettingLevel[6] = GClass0App.rm.GetString("FrmCommSetting_Level7");
+        GClass0App.aFrmCommSettingLevel[7] = GClass0App.rm.GetString("FrmCommSetting_Level8");
+        GClass0App.aFrmCommSettingLevel[8] = GClass0App.rm.GetString("FrmCommSetting_Level9");
+        GClass0App.aFrmCommSettingLevel[9] = GClass0App.rm.GetString("FrmCommSetting_Level10");
+        // The four PTT-ID labels match the valid PTTId range 0..3 used by ParaChanParse.
+        GClass0App.aFrmChannelAnalogPTTID = new string[4];
+        GClass0App.aFrmChannelAnalogPTTID[0] = GClass0App.rm.GetString("FrmChannelAnalog_PTTIDNone");
+        GClass0App.aFrmChannelAnalogPTTID[1] = GClass0App.rm.GetString("FrmChannelAnalog_PTTIDBOT");
+        GClass0App.aFrmChannelAnalogPTTID[2] = GClass0App.rm.GetString("FrmChannelAnalog_PTTIDEOT");
+        GClass0App.aFrmChannelAnalogPTTID[3] = GClass0App.rm.GetString("FrmChannelAnalog_PTTIDBOTH");
+
+        // FrmMain_KeyPress compares typed characters with these byte arrays one by one, so they
+        // must stay single-byte ASCII.
+        cheatCodeFrmMainShow = Encoding.ASCII.GetBytes("qs975gcms");
+        cheatCodeFrmMainHide = Encoding.ASCII.GetBytes("rmgcms");
+        
+        // Device actions stay disabled until mitSettingCOM_Click sees a connected port.
+        EnableUI(false);
+        // Each removal looks up the node by name and assumes it exists in the designer tree.
+        // Removing one that was already removed throws.
+        tvwParaList.Nodes["nodRoot"].Nodes["nodAccessories"].Remove();
+        tvwParaList.Nodes["nodRoot"].Nodes["nodMenu"].Remove();
+        tvwParaList.Nodes["nodRoot"].Nodes["nodContact"].Remove();
+        tvwParaList.Nodes["nodRoot"].Nodes["nodChannelList"].Nodes["nodChannelMR"].Nodes.Clear();
+        tvwParaList.Nodes["nodRoot"].Nodes["nodChannelList"].Nodes["nodChannelVFO"].Nodes.Clear();
+        tvwParaList.Nodes["nodRoot"].Nodes["nodScan"].Nodes["nodScanList1"].Remove();
+        // The advanced node is removed unless this is the serial build. In that build it stays and
+        // showAdvancePara is on, which makes OnDeviceRead and deviceWrite also transfer the 0x0F40
+        // block.
+        if (!GClass0App.flSerialVersion)
+        {
+            GClass0App.showAdvancePara = false;
+            tvwParaList.Nodes["nodRoot"].Nodes["nodAdvance"].Remove();
+        }
+        else
+        {
+            GClass0App.showAdvancePara = true;
+        }
+       
+        tvwParaList.ExpandAll();
+
+        this.Text = GClass0App.rm.GetString("FrmMain_Text");
+        // In the serial build, the title shows the executable's creation time as its build stamp.
+        if (GClass0App.flSerialVersion)
+        {
+            //串口程序-根据文件创建时间得到程序版本日期
+            FileInfo fi = new FileInfo(Application.ExecutablePath);
+            string dt = fi.CreationTime.ToString("yyyy-MM-dd HH:mm:ss");
+            this.Text = this.Text + " (MOD:Advance+NoLimitFreqEdit+FullLog+Russian "+dt+")";
+        }
+    }
+    /// <summary>
+    /// 使能可用UI
+    /// </summary>
+    /// <param name="bEnable"></param>
+    private void EnableUI(bool bEnable)
+    {
+        this.mitDeviceRead.Enabled = bEnable;
+        this.mitDeviceWrite.Enabled = bEnable;
+        this.mitDeviceUpdate.Enabled = bEnable;
+        this.mitDeviceLog.Enabled = bEnable;
+        this.mitDeviceReboot.Enabled = bEnable;
+        this.tbnDeviceRead.Enabled = bEnable;
+        this.tbnDeviceWrite.Enabled = bEnable;
+        this.tbnDeviceUpdate.Enabled = bEnable;
+        this.tbnDeviceLog.Enabled = bEnable;
+        this.mitSettingPasswdRead.Enabled = bEnable;
+        this.mitSettingPasswdWrite.Enabled = bEnable;
+    }
+
+    /// <summary>
+    /// 打开配置文件
+    /// </summary>
+    private void fileOpen()
+    {
+        try
+        {
+            dlgOpenFile.AddExtension = false;
+            dlgOpenFile.CheckFileExists = true;
+            dlgOpenFile.CheckPathExists = true;
+            dlgOpenFile.DereferenceLinks = true;
+            // Filter index 0 is treated as the first filter, so *.cxf is preselected.
+            dlgOpenFile.Filter = GClass0App.rm.GetString("FrmMain_ConfigFile") + "(*)|*.cxf|" + GClass0App.rm.GetString("FrmMain_File") + "(*.*)|*.*";
+            dlgOpenFile.InitialDirectory = GClass0App.sSavePath;
+            dlgOpenFile.FilterIndex = 0;
+            dlgOpenFile.ValidateNames = true;
+            dlgOpenFile.Multiselect = false;
+            if (dlgOpenFile.ShowDialog() != DialogResult.OK || string.IsNullOrEmpty(dlgOpenFile.FileName))
+            {
+                return;
+            }
+            // The current file name and status label are updated before the import. A file that
+            // fails to import still becomes the target of a later plain Save.
+            strCurrFileName = dlgOpenFile.FileName;
+            tllCurrSaveFileName.Text = GClass0App.rm.GetString("FrmMain_CurrentFile") + strCurrFileName;
+            GClass3CXF cxf = new GClass3CXF();
+            GClass1Radio radio = cxf.importCXF(strCurrFileName);
+            // importCXF may return null. Then nothing changes, not even the saved folder.
+            if (radio != null)
+            {
+                // parseRadio replaces gRadio0 only when every check passes; open child forms are
+                // then refreshed from it.
+                if (parseRadio(radio))
+                {
+                    UpdateChildForms(gRadio0);
+                }
+                // The folder is remembered even when parseRadio rejected the content.
+                GClass5AppSetting.UpdateAppSetting("SavePath", Path.GetDirectoryName(dlgOpenFile.FileName));
+                GClass0App.sSavePath = Path.GetDirectoryName(dlgOpenFile.FileName);
+            }
+        }
+        catch (System.Exception ex)
+        {
+            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ReadParaFail") + ex.Message, GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
+    }
+
+    /// <summary>
+    /// 保存配置文件
+    /// </summary>
+    /// <param name="fileName"></param>
+    private void saveFile(string fileName)
+    {
+        if (string.IsNullOrEmpty(fileName))
+        {
+            return;
+        }
+        try
+        {
+            GClass1Radio radio = new GClass1Radio();
+            if (FrmKeyswitch.IsFrmKeySwitchOpen())
+            {
+                radio.gsKeySwitch = FrmKeyswitch.GetFrmKeyswitch().structKeySwitch();
+            }
+            else
+            {
+                radio.gsKeySwitch = gRadio0.gsKeySwitch;
+            }
+            if (FrmCommSetting.isFrmCommSettingOpen())
+            {
+                radio.gsCommSetting = FrmCommSetting.getFrmCommSetting().getCommSetting();
+            }
+            else
+            {
+                radio.gsCommSetting = gRadio0.gsCommSetting;
+            }
+            radio.listChannelMR = new List<GStruct3ChannelForm>();
+            if (FrmChannelMRs.isValidMRs())
+            {
+                // The MR grid always gives exactly 200 rows, one per slot.
+                for (int i = 0; i < 200; i++)
+                {
+                    GStruct3ChannelForm ch = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
+                    radio.listChannelMR.Add(ch);
+                }
+            }
+            else
+            {
+                // Closed editors share references with gRadio0 rather than copies. The export only
+                // reads them.
+                radio.listChannelMR = gRadio0.listChannelMR;
+            }
+            radio.listChannelVFO = new List<GStruct3ChannelForm>();
+            if (FrmChannelVFOs.IsFrmChannelVFOOpen())
+            {
+                // The VFO grid always gives exactly 14 rows.
+                for (int i = 0; i < 14; i++)
+                {
+                    GStruct3ChannelForm ch = FrmChannelVFOs.getFrmChannelVFOs().method_2(i);
+                    radio.listChannelVFO.Add(ch);
+                }
+            }
+            else
+            {
+                radio.listChannelVFO = gRadio0.listChannelVFO;
+            }
+            if (FrmRadioFreq.IsFrmRadioFreqOpen())
+            {
+                radio.gsRadioFreq = FrmRadioFreq.GetFrmRadioFreq().GetRadioFreq();
+            }
+            else
+            {
+                radio.gsRadioFreq = gRadio0.gsRadioFreq;
+            }
+            if (FrmDTMFSetting.IsDTMFSettingFormOpen())
+            {
+                radio.gsDTMFSetting = FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting();
+            }
+            else
+            {
+                radio.gsDTMFSetting = gRadio0.gsDTMFSetting;
+            }
+            if (FrmContactDTMF.IsContactDTMFFormOpen())
+            {
+                radio.listContactDTMF = FrmContactDTMF.GetFrmContactDTMF().method_0();
+            }
+            else
+            {
+                radio.listContactDTMF = gRadio0.listContactDTMF;
+            }
+            radio.listScan = new List<GStruct7ScanItemForm>();
+            if (FrmScanLists.FrmScanListsOpen())
+            {
+                // Exactly two scan lists are taken from the open form.
+                for (int i = 0; i < 2; i++)
+                {
+                    GStruct7ScanItemForm item = FrmScanLists.GetFrmScanLists().method_4(i);
+                    radio.listScan.Add(item);
+                }
+                radio.DefaultListIndex = FrmScanLists.GetFrmScanLists().GetIndexScan();
+            }
+            else
+            {
+                radio.listScan = gRadio0.listScan;
+                radio.DefaultListIndex = gRadio0.DefaultListIndex;
+            }
+            if (FrmAdvancePara.IsFrmAdvanceParaOpen())
+            {
+                radio.gsAdvance = FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct();
+            }
+            else
+            {
+                radio.gsAdvance = gRadio0.gsAdvance;
+            }
+            GClass3CXF cxf = new GClass3CXF();
+            cxf.exportCXF(radio, fileName);
+            GClass5AppSetting.UpdateAppSetting("SavePath", Path.GetDirectoryName(fileName));
+            GClass0App.sSavePath = Path.GetDirectoryName(fileName);
+        }
+        catch (System.Exception ex)
+        {
+            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_SaveParaFail") + ex.Message, GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
+    }
+
+    /// <summary>
+    /// 配置文件另存为
+    /// </summary>
+    private void saveFileAs()
+    {
+        try
+        {
+            dlgSaveFile.AddExtension = true;
+            dlgSaveFile.CheckFileExists = false;
+            dlgSaveFile.CheckPathExists = true;
+            dlgSaveFile.DereferenceLinks = true;
+            dlgSaveFile.Filter = GClass0App.rm.GetString("FrmMain_ConfigFile") + "(*)|*.cxf|" + GClass0App.rm.GetString("FrmMain_File") + "(*.*)|*.*";
+            dlgSaveFile.InitialDirectory = GClass0App.sSavePath;
+            dlgSaveFile.FilterIndex = 0;
+            dlgSaveFile.ValidateNames = true;
+            dlgSaveFile.RestoreDirectory = true;
+            // A cancelled dialog or an empty name changes nothing, and any exception here is
+            // silently dropped.
+            if (dlgSaveFile.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(dlgSaveFile.FileName))
+            {
+                strCurrFileName = dlgSaveFile.FileName;
+                tllCurrSaveFileName.Text = GClass0App.rm.GetString("FrmMain_CurrentFile") + strCurrFileName;
+                saveFile(strCurrFileName);
+            }
+        }
+        catch (System.Exception)
+        {
+        }
+    }
+
+    /// <summary>
+    /// 根据单一设备返回的版本信息更新可用版本
+    /// </summary>
+    /// <param name="strSoftVer"></param>
+    /// <param name="strHardVer"></param>
+    private void baseInfoSetVersion(string strSoftVer, string strHardVer)
+    {
+        gsBaseInfo = new GStruct0BaseInfoForm();
+        gsBaseInfo.strSoftVer = strSoftVer;
+        gsBaseInfo.strReverved = string.Empty;
+        gsBaseInfo.strHardVer = strHardVer;
+    }
+
+    /// <summary>
+    /// 解析配置参数对象
+    /// </summary>
+    /// <param name="radio"></param>
+    /// <returns></returns>
+    private bool parseRadio(GClass1Radio radio)
+    {
+        
+        if (!ParaCommParse(ref radio.gsCommSetting))
+        {
+            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaCommParseFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return false;
+        }
+        if (!ParaKeyParse(ref radio.gsKeySwitch))
+        {
+            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaKeyParseFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return false;
+        }
+        for (int i = 0; i < radio.listChannelMR.Count; i++)
+        {
+            if (radio.listChannelMR[i].isChanlValid)
+            {
+                // The struct is copied out, clamped and written back, because a list element
+                // cannot be passed by ref.
+                GStruct3ChannelForm ch = radio.listChannelMR[i];
+                if (!ParaChanParse(ref ch))
+                {
+                    MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaMRChanParseFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return false;
+                }
+                radio.listChannelMR[i] = ch;
+            }
+        }
+        for (int i = 0; i < radio.listChannelVFO.Count; i++)
+        {
+            if (radio.listChannelVFO[i].isChanlValid)
+            {
+                GStruct3ChannelForm ch = radio.listChannelVFO[i];
+                if (!ParaChanParse(ref ch))
+                {
+                    MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaVFOChanParseFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return false;
+                }
+                radio.listChannelVFO[i] = ch;
+            }
+        }
+        if (!ParaDTMFParse(ref radio.gsDTMFSetting))
+        {
+            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaDTMFParseFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return false;
+        }
+        // Adoption is by reference; the caller's object becomes gRadio0.
+        gRadio0 = radio;
+        return true;
+    }
+
+    /// <summary>
+    /// 设置活动窗口显示配置数据
+    /// </summary>
+    /// <param name="form"></param>
+    /// <param name="radio"></param>
+    private void SetActiveChildForm(Form form, GClass1Radio radio)
+    {
+        if (form is FrmBaseInfo)
+        {
+            FrmBaseInfo.getFrmBaseInfo().FrmUISetVersions(gsBaseInfo);
+        }
+        else if (form is FrmCommSetting)
+        {
+            FrmCommSetting.getFrmCommSetting().SetCommSettings(radio.gsCommSetting);
+        }
+        else if (form is FrmChannelMRs)
+        {
+            FrmChannelMRs.getFrmChannelMRs().SetChannelsMR(radio.listChannelMR);
+        }
+        else if (form is FrmChannelVFOs)
+        {
+            FrmChannelVFOs.getFrmChannelVFOs().SetChannelsVFO(radio.listChannelVFO);
+        }
+        else if (form is FrmKeyswitch)
+        {
+            FrmKeyswitch.GetFrmKeyswitch().SetKeySwitch(radio.gsKeySwitch);
+        }
+        else if (form is FrmRadioFreq)
+        {
+            FrmRadioFreq.GetFrmRadioFreq().SetRadioFreqGrid(radio.gsRadioFreq);
+        }
+        else if (form is FrmDTMFSetting)
+        {
+            FrmDTMFSetting.GetFrmDTMFSetting().SetDTMFSetting(radio.gsDTMFSetting);
+        }
+        else if (form is FrmContactDTMF)
+        {
+            FrmContactDTMF.GetFrmContactDTMF().SetContactDTMF(radio.listContactDTMF);
+        }
+        else if (form is FrmScanLists)
+        {
+            FrmScanLists.GetFrmScanLists().SetIndexScan(radio.DefaultListIndex);
+            FrmScanLists.GetFrmScanLists().SetListScan(radio.listScan);
+        }
+        else if (form is FrmAdvancePara)
+        {
+            FrmAdvancePara.GetFrmAdvancePara().SetAdvanceParamUI(radio.gsAdvance);
+        }
+    }
+
+    /// <summary>
+    /// 配置数据改变通知更新
+    /// </summary>
+    /// <param name="clRadio"></param>
+    private void UpdateChildForms(GClass1Radio clRadio)
+    {
+        foreach (Form frm in this.MdiChildren)
+        {
+            if (frm != this.ActiveMdiChild)
+            {
+                SetActiveChildForm(frm, clRadio);
+            }
+        }
+        if (this.ActiveMdiChild != null)
+        {
+            SetActiveChildForm(ActiveMdiChild, clRadio);
+        }
+        if (FrmCommSetting.isFrmCommSettingOpen())
+        {
+            if ((this.ActiveMdiChild != null) && (this.ActiveMdiChild == FrmCommSetting.getFrmCommSetting()))
+            {
+                FrmCommSetting.getFrmCommSetting().UpdateFastCallChannelComboBox(clRadio.gsCommSetting.iFastCallChannel);
+            }
+        }
+        if (FrmScanLists.FrmScanListsOpen())
+        {
+            if ((this.ActiveMdiChild != null) && (this.ActiveMdiChild == FrmScanLists.GetFrmScanLists()))
+            {
+                FrmScanLists.GetFrmScanLists().UpdateChannels();
+            }
+        }
+    }
+   
+}

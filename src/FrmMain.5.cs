@@ -1,0 +1,1397 @@
+using System;
+using System.IO.Ports;
+using System.Text;
+using System.Linq;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using C1.Win.C1Command;
+
+
+public partial class FrmMain : Form
+{
+    /// <summary>
+    /// Reads the whole memory map into a fresh gRadio1. Every step must succeed in order; the first
+    /// failure stops the chain and gRadio0 is left as it was. On success, parseRadio adopts gRadio1
+    /// as gRadio0.
+    /// </summary>
+    private void OnDeviceRead()
+    {
+        bool bRet = false;
+        bool flagError = false;
+
+        // One timestamp per session is sent with the handshake and with every later read.
+        GClass0App.uUnixTimestamp = (uint)GClass9Utils.GetUnixTimestamp(DateTime.Now);
+
+        //发送握手
+        if (!GClass4.serialPortSendConnect(GClass0App.uUnixTimestamp))
+        {
+            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ConnectFail"), GClass0App.rm.GetString("DialogTitle_Error"),
+                MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return;
+        }
+        //发起鉴权
+        if (GClass0App.bPassword)
+        {
+            FrmPasswdInput pwd = new FrmPasswdInput();
+            if (pwd.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+        }
+        //清空数据
+        gRadio1 = new GClass1Radio();
+        gRadio1.listChannelMR = new List<GStruct3ChannelForm>();
+        gRadio1.listChannelVFO = new List<GStruct3ChannelForm>();
+        GClass0App.dictListScan = new Dictionary<int, int>();
+        GClass0App.dictChannels = new Dictionary<int, string>();
+        gRadio1.gsRadioFreq.active = new bool[20];
+        gRadio1.gsRadioFreq.freqFM = new double[20];
+        gRadio1.listContactDTMF = new List<GStruct6ContactDTMFForm>();
+        gRadio1.DefaultListIndex = -1;
+        gRadio1.listScan = new List<GStruct7ScanItemForm>();
+        for (int i = 0; i < 2; i++)
+        {
+            GStruct7ScanItemForm item = new GStruct7ScanItemForm();
+            item.ChanIndexes = new List<int>();
+            gRadio1.listScan.Add(item);
+        }
+        // Normal routing in decodeCommon, until the advanced block is read.
+        GClass0App.bAdvance = false;
+        this.Cursor = Cursors.WaitCursor;
+        // The progress range is 300. A full read takes 4 + 25 + 200 + 14 + 2 + 2 + 1 = 248 steps,
+        // so the bar never fills.
+        showWaitForm(true, GClass0App.rm.GetString("FrmMain_ReadPara"), 0, 300);
+
+        int progress = 0;
+        // Every read clears isDecodedResponce first. Success needs both the send to succeed and
+        // the decoder to set this flag again, so a reply that is never decoded counts as a
+        // failure.
+        GClass0App.isDecodedResponce = false;
+        // The general and key block (96 bytes) is read first, because the DTMF decoder later adds
+        // to the same gsCommSetting.
+        bRet = GClass4.serialPortRead(0x0E70, 96, GClass0App.uUnixTimestamp);
+        progress = 1;
+        setProgress(0);
+        if (bRet && GClass0App.isDecodedResponce)
+        {
+            GClass0App.isDecodedResponce = false;
+            bRet = GClass4.serialPortRead(0x0ED0, 72, GClass0App.uUnixTimestamp);
+            setProgress(progress++);
+            if (bRet && GClass0App.isDecodedResponce)
+            {
+                GClass0App.ichanlIndex = 0;
+                GClass0App.isDecodedResponce = false;
+                // Scan membership, first 128 channels (0..127); ichanlIndex tells the decoder
+                // where this chunk starts.
+                bRet = GClass4.serialPortRead(0x0D60, 128, GClass0App.uUnixTimestamp);
+                setProgress(progress++);
+                if (bRet && GClass0App.isDecodedResponce)
+                {
+                    GClass0App.ichanlIndex = 128;
+                    GClass0App.isDecodedResponce = false;
+                    // The second membership chunk starts at channel 128. 79 bytes cover the
+                    // remaining 72 MR slots plus the 7 entries for VFO pairs: 200 + 7 = 207 = 128
+                    // + 79.
+                    bRet = GClass4.serialPortRead(0x0DE0, 79, GClass0App.uUnixTimestamp);
+                    setProgress(progress++);
+                    if (bRet && GClass0App.isDecodedResponce)
+                    {
+                        int ListBuff_Item_Num = 25;
+                        GClass0App.ichanlIndex = 0;
+                        // Names: 25 chunks of 128 bytes, which is 8 names of 16 bytes each. 25 *
+                        // 128 = 3200 = 200 names, so ichanlIndex is set to the first slot of each
+                        // chunk (i * 8).
+                        for (int i = 0; i < ListBuff_Item_Num; i++)
+                        {
+                            GClass0App.ichanlIndex = i * 8;
+                            GClass0App.isDecodedResponce = false;
+                            bRet = GClass4.serialPortRead((ushort)(0x0F50 + 128 * i), 128, GClass0App.uUnixTimestamp);
+                            setProgress(progress++);
+                            if (bRet)
+                            {
+                                if (!GClass0App.isDecodedResponce)
+                                {
+                                    flagError = true;
+                                    break;
+                                }
+                            }
+                            else
+                            {
+                                flagError = true;
+                                break;
+                            }
+                        }
+                        if (!flagError)
+                        {
+                            GClass0App.ichanlIndex = 0;
+                            // MR records are read one 16-byte slot at a time in slot order,
+                            // because decodeCommon appends them to the list.
+                            for (int i = 0; i < 200; i++)
+                            {
+                                GClass0App.ichanlIndex = i;
+                                GClass0App.isDecodedResponce = false;
+                                bRet = GClass4.serialPortRead((ushort)(16 * i), 16, GClass0App.uUnixTimestamp);
+                                setProgress(progress++);
+                                if (bRet)
+                                {
+                                    if (!GClass0App.isDecodedResponce)
+                                    {
+                                        flagError = true;
+                                        break;
+                                    }
+                                }
+                                else
+                                {
+                                    flagError = true;
+                                    break;
+                                }
+                            }
+                            if (!flagError)
+                            {
+                                GClass0App.ichanlIndex = 0;
+                                // VFO records, 14 slots from 0x0C80, also appended in order.
+                                for (int i = 0; i < 14; i++)
+                                {
+                                    GClass0App.ichanlIndex = i;
+                                    GClass0App.isDecodedResponce = false;
+                                    bRet = GClass4.serialPortRead((ushort)(0x0C80 + 16 * i), 16, GClass0App.uUnixTimestamp);
+                                    setProgress(progress++);
+                                    if (bRet)
+                                    {
+                                        if (!GClass0App.isDecodedResponce)
+                                        {
+                                            flagError = true;
+                                            break;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        flagError = true;
+                                        break;
+                                    }
+                                }
+                                if (!flagError)
+                                {
+                                    ListBuff_Item_Num = 2;
+                                    GClass0App.ichanlIndex = 0;
+                                    // Contacts: 2 chunks of 128 bytes from 0x1C00.
+                                    for (int i = 0; i < ListBuff_Item_Num; i++)
+                                    {
+                                        GClass0App.ichanlIndex = i * 8;
+                                        GClass0App.isDecodedResponce = false;
+                                        bRet = GClass4.serialPortRead((ushort)(0x1C00 + 128 * i), 128, GClass0App.uUnixTimestamp);
+                                        setProgress(progress++);
+                                        if (bRet)
+                                        {
+                                            if (!GClass0App.isDecodedResponce)
+                                            {
+                                                flagError = true;
+                                                break;
+                                            }
+                                        }
+                                        else
+                                        {
+                                            flagError = true;
+                                            break;
+                                        }
+                                    }
+                                    if (!flagError)
+                                    {
+                                        GClass0App.isDecodedResponce = false;
+                                        bRet = GClass4.serialPortRead(0x0E40, 40, GClass0App.uUnixTimestamp);
+                                        setProgress(progress++);
+                                        if (bRet && GClass0App.isDecodedResponce)
+                                        {
+                                            GClass0App.isDecodedResponce = false;
+                                            // The scan block is read after the membership chunks
+                                            // so decodeListScan2 can add to the lists they built.
+                                            bRet = GClass4.serialPortRead(0x0F18, 8, GClass0App.uUnixTimestamp);
+                                            setProgress(progress++);
+                                            if (bRet && GClass0App.isDecodedResponce)
+                                            {
+                                                if (GClass0App.showAdvancePara)
+                                                {
+                                                    // bAdvance is set only for this one read, so
+                                                    // decodeCommon sends the frame to the advanced
+                                                    // decoder.
+                                                    GClass0App.bAdvance = true;
+                                                    GClass0App.isDecodedResponce = false;
+                                                    bRet = GClass4.serialPortRead(0x0F40, 8, GClass0App.uUnixTimestamp);
+                                                    setProgress(progress++);
+                                                    if (bRet && GClass0App.isDecodedResponce)
+                                                    {
+                                                        GClass0App.bAdvance = false;
+                                                    }
+                                                    else
+                                                    {
+                                                        flagError = true;
+                                                    }
+                                                }
+
+                                                // Cleared on every path, so a later read or stray
+                                                // frame is routed normally.
+                                                GClass0App.bAdvance = false;
+                                            }
+                                            else
+                                            {
+                                                flagError = true;
+                                            }
+                                        }
+                                        else
+                                        {
+                                            flagError = true;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        flagError = true;
+                    }
+
+                }
+                else
+                {
+                    flagError = true;
+                }
+            }
+            else
+            {
+                flagError = true;
+            }
+        }
+        else
+        {
+            flagError = true;
+        }
+
+        // The wait form and cursor are restored before any message box, on success and on failure
+        // alike.
+        showWaitForm(false, string.Empty, 0, 0);
+        this.Cursor = Cursors.Default;
+
+        if (!flagError)
+        {
+            // Intended assignment: bRet takes parseRadio's result. Success adopts gRadio1 as
+            // gRadio0, so the refresh below reads gRadio0.
+            if (bRet = parseRadio(gRadio1))
+            {
+                UpdateChildForms(gRadio0);
+                MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaReadSuccess"), GClass0App.rm.GetString("DialogTitle_Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+        else
+        {
+            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaReadFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
+
+    }
+
+    /// <summary>
+    /// Writes the whole configuration in a fixed order: general and keys, MR records with names,
+    /// VFO records, scan flags, FM presets, DTMF, contacts, scan block, and the advanced block when
+    /// enabled. Each section comes from its open form if there is one, otherwise from gRadio0. The
+    /// first failure stops the rest. Only a full success resets the device.
+    /// </summary>
+    private void deviceWrite()
+    {
+        bool bRet = false;
+        bool flagError = false;
+
+        GClass0App.uUnixTimestamp = (uint)GClass9Utils.GetUnixTimestamp(DateTime.Now);
+
+        //发送握手
+        if (!GClass4.serialPortSendConnect(GClass0App.uUnixTimestamp))
+        {
+            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ConnectFail"), GClass0App.rm.GetString("DialogTitle_Error"),
+                MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return;
+        }
+
+        if (GClass0App.bPassword)
+        {
+            FrmPasswdInput pwd = new FrmPasswdInput();
+            if (pwd.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+        }
+
+        this.Cursor = Cursors.WaitCursor;
+        // The progress range is 500. A full write takes 1 + 400 (two writes per MR slot) + 14 + 2
+        // + 1 + 1 + 2 + 1 = 422 steps.
+        showWaitForm(true, GClass0App.rm.GetString("FrmMain_WritePara"), 0, 500);
+
+        int progress = 0;
+        int length = 0;
+        // Fields not edited in the UI are given fixed bytes here, so every write sends the same
+        // values for them.
+        GClass7Firmware.GCommSetting cs = new GClass7Firmware.GCommSetting();
+        cs.byte_4 = 0;
+        cs.byte_5 = 0xFF;
+        cs.byte_8 = 0xFF;
+        cs.byte_16 = 0;
+        cs.byte_19 = 0;
+        cs.byte_18 = 0xCD;
+        cs.byte_21 = 0xCD;
+        cs.byte_17 = 0;
+        cs.byte_20 = 0;
+        cs.byte_22 = 0xCF;
+        cs.byte_23 = 0xCF;
+        cs.ushort_0 = 0xFFFF;
+        cs.byte_24 = 0;
+        cs.byte_25 = 0;
+
+        cs.byte_26 = new byte[4];
+        for (int i = 0; i < cs.byte_26.Length; i++)
+        {
+            cs.byte_26[i] = 0xFF;
+        }
+
+        cs.byte_35 = new byte[4];
+        for (int i = 0; i < cs.byte_35.Length; i++)
+        {
+            cs.byte_35[i] = 0xFF;
+        }
+
+        cs.byte_38 = new byte[6];
+        for (int i = 0; i < cs.byte_38.Length; i++)
+        {
+            cs.byte_38[i] = 0xFF;
+        }
+
+        cs.byte_42 = 0;
+
+        cs.byte_43 = new byte[4];
+        for (int i = 0; i < cs.byte_43.Length; i++)
+        {
+            cs.byte_43[i] = 0xFF;
+        }
+
+        if (FrmCommSetting.isFrmCommSettingOpen())
+        {
+            // Settings are cast to byte. The fast-call value -1 (none) becomes 0xFF.
+            cs.FastCallChannel = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iFastCallChannel;
+            cs.SQLLevel = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iSQLLevel;
+            cs.nudPressTime = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().inudPressTime;
+            cs.VoxLevel = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iVoxLevel;
+            cs.MicSensitive = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iMicSensitive;
+            cs.ChanDisplayFlag = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iChanDisplayFlag;
+            cs.BandDiffRxTx = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iBandDiffRxTx;
+            cs.PowerSave = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iPowerSave;
+            cs.DoubleWait = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iDoubleWait;
+            cs.BackLight = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iBackLight;
+            cs.TailToneFlag = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iTailToneFlag;
+            cs.VFOFlag = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iVFOFlag;
+            cs.BeepFlag = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().ibBeepFlag;
+            cs.ScanRestore = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iScanRestore;
+            cs.AutoKeyLock = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iAutoKeyLock;
+            cs.WelcomeDisplay = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iWelcomeDisplay;
+            cs.KeyTone = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iKeyTone;
+            cs.Language = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iLanguage;
+            cs.AlarmType = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iAlarmType;
+            cs.OverTone = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iOverTone;
+            cs.ToneClearFlag = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iToneClearFlag;
+            // Logo strings are copied into 16-byte buffers. CopyTo throws if the encoded text is
+            // longer than 16 bytes.
+            cs.LogoStr1 = new byte[16];
+            Encoding.Default.GetBytes(FrmCommSetting.getFrmCommSetting().getCommSetting().sLogoStr1).CopyTo(cs.LogoStr1, 0);
+            cs.LogoStr2 = new byte[16];
+            Encoding.Default.GetBytes(FrmCommSetting.getFrmCommSetting().getCommSetting().sLogoStr2).CopyTo(cs.LogoStr2, 0);
+            cs.NOAAScanFlag = (byte)FrmCommSetting.getFrmCommSetting().getCommSetting().iNOAAScanFlag;
+            
+
+            // An empty password is sent as 0xFFFFFFFF. Anything else must parse as an unsigned
+            // integer, or uint.Parse throws.
+            if (string.IsNullOrEmpty(FrmCommSetting.getFrmCommSetting().getCommSetting().sAccessPwd))
+            {
+                cs.AccessPwd = 0xffffffff;
+            }
+            else
+            {
+                cs.AccessPwd = uint.Parse(FrmCommSetting.getFrmCommSetting().getCommSetting().sAccessPwd);
+            }
+        }
+        else
+        {
+            cs.FastCallChannel = (byte)gRadio0.gsCommSetting.iFastCallChannel;
+            cs.SQLLevel = (byte)gRadio0.gsCommSetting.iSQLLevel;
+            cs.nudPressTime = (byte)gRadio0.gsCommSetting.inudPressTime;
+            cs.VoxLevel = (byte)gRadio0.gsCommSetting.iVoxLevel;
+            cs.MicSensitive = (byte)gRadio0.gsCommSetting.iMicSensitive;
+            cs.ChanDisplayFlag = (byte)gRadio0.gsCommSetting.iChanDisplayFlag;
+            cs.BandDiffRxTx = (byte)gRadio0.gsCommSetting.iBandDiffRxTx;
+            cs.PowerSave = (byte)gRadio0.gsCommSetting.iPowerSave;
+            cs.DoubleWait = (byte)gRadio0.gsCommSetting.iDoubleWait;
+            cs.BackLight = (byte)gRadio0.gsCommSetting.iBackLight;
+            cs.TailToneFlag = (byte)gRadio0.gsCommSetting.iTailToneFlag;
+            cs.VFOFlag = (byte)gRadio0.gsCommSetting.iVFOFlag;
+            cs.BeepFlag = (byte)gRadio0.gsCommSetting.ibBeepFlag;
+            cs.ScanRestore = (byte)gRadio0.gsCommSetting.iScanRestore;
+            cs.AutoKeyLock = (byte)gRadio0.gsCommSetting.iAutoKeyLock;
+            cs.WelcomeDisplay = (byte)gRadio0.gsCommSetting.iWelcomeDisplay;
+            cs.KeyTone = (byte)gRadio0.gsCommSetting.iKeyTone;
+            cs.Language = (byte)gRadio0.gsCommSetting.iLanguage;
+            cs.AlarmType = (byte)gRadio0.gsCommSetting.iAlarmType;
+            cs.OverTone = (byte)gRadio0.gsCommSetting.iOverTone;
+            cs.ToneClearFlag = (byte)gRadio0.gsCommSetting.iToneClearFlag;
+            cs.LogoStr1 = new byte[16];
+            Encoding.Default.GetBytes(gRadio0.gsCommSetting.sLogoStr1).CopyTo(cs.LogoStr1, 0);
+            cs.LogoStr2 = new byte[16];
+            Encoding.Default.GetBytes(gRadio0.gsCommSetting.sLogoStr2).CopyTo(cs.LogoStr2, 0);
+            cs.NOAAScanFlag = (byte)gRadio0.gsCommSetting.iNOAAScanFlag;
+            if (string.IsNullOrEmpty(gRadio0.gsCommSetting.sAccessPwd))
+            {
+                cs.AccessPwd = 0xffffffff;
+            }
+            else
+            {
+                cs.AccessPwd = uint.Parse(gRadio0.gsCommSetting.sAccessPwd);
+            }
+        }
+
+        if (FrmKeyswitch.IsFrmKeySwitchOpen())
+        {
+            cs.Key1Short = (byte)(FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key1Short);
+            cs.Key1Long = (byte)(FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key1Long);
+            cs.Key2Short = (byte)(FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key2Short);
+            cs.Key2Long = (byte)(FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key2Long);
+        }
+        else
+        {
+            cs.Key1Short = (byte)gRadio0.gsKeySwitch.Key1Short;
+            cs.Key1Long = (byte)gRadio0.gsKeySwitch.Key1Long;
+            cs.Key2Short = (byte)gRadio0.gsKeySwitch.Key2Short;
+            cs.Key2Long = (byte)gRadio0.gsKeySwitch.Key2Long;
+        }
+
+        GClass0App.isDecodedResponce = false;
+        // The general and key block comes first; the final argument is true only for this write
+        // and for the advanced block.
+        bRet = GClass4.firmwareWrite(0x0E70, GClass6ObjectHelper.ConvertObjectToBytes(cs), 96, GClass0App.uUnixTimestamp, true);
+        setProgress(progress++);
+
+        if (bRet)
+        {
+            if (GClass0App.isDecodedResponce)
+            {
+
+                // MR/VFO 和地址映射
+                Dictionary<int, int> addrToChans = new Dictionary<int, int>();
+
+                if (FrmChannelMRs.isValidMRs())
+                {
+                    for (int i = 0; i < 200; i++)
+                    {
+                        GStruct3ChannelForm clChanForm = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
+                        if (clChanForm.isChanlValid)
+                        {
+                            GClass7Firmware.GChannelSetting clChannelSetting = new GClass7Firmware.GChannelSetting();
+                            // Frequencies are stored as dfreqToUint's result divided by 10
+                            // (integer division).
+                            clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
+                            clChannelSetting.bRxTone = (byte)clChanForm.RxTone;
+                            clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
+                            // Packs the TX tone type into the high nibble and the RX type into the
+                            // low nibble. Example: TX type 1, RX type 2 gives 0x12.
+                            clChannelSetting.bTxRxToneType = (byte)((clChanForm.TxToneType << 4 & 0xF0) +
+                                                                    (clChanForm.RxToneType & 0x0F));
+                            // The compare result chooses the subtraction order below, so the
+                            // offset is always stored as a positive size; the direction is kept in
+                            // the low nibble of bChanFlags.
+                            byte bByte = (byte)GClass4.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                            switch (bByte)
+                            {
+                                case 1:
+                                    clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dTxFreq) -
+                                                              GClass4.dfreqToUint(clChanForm.dRxFreq)) / 10;
+                                    break;
+                                case 2:
+                                    clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dRxFreq) -
+                                                              GClass4.dfreqToUint(clChanForm.dTxFreq)) / 10;
+                                    break;
+                                default:
+                                    clChannelSetting.uFreqDiffRxTx = 0;
+                                    break;
+                            }
+                            clChannelSetting.bChanFlags = (byte)((clChanForm.AMChan << 4 & 0x10) +
+                                                                 (bByte & 0x0F));
+                            // Bit 4 = busy lockout, bits 3..2 = power, bit 1 = bandwidth, bit 0 =
+                            // reverse. Example: power 2 and bandwidth 1 give 0x08 + 0x02 = 0x0A.
+                            clChannelSetting.bTxFlags = (byte)((clChanForm.BusyNoTx << 4 & 0x10) +
+                                                               (clChanForm.TxPowerLevel << 2 & 0x0C) +
+                                                               (clChanForm.BandWidth << 1 & 0x02) +
+                                                               (clChanForm.FreqReverse & 0x01));
+                            // Bits 2..1 = PTT-ID, bit 0 = DTMF decode. Example: PTT-ID 3 with
+                            // decode on gives 0x07.
+                            clChannelSetting.bPTTIdTDMFflags = (byte)((clChanForm.PTTId << 1 & 0x06) +
+                                                                      (clChanForm.DTMFDecode & 0x01));
+
+                            clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
+                            clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
+                            GClass0App.isDecodedResponce = false;
+                            bRet = GClass4.firmwareWrite((ushort)(16 * i), GClass6ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                            setProgress(progress++);
+                            if (!bRet)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            if (!GClass0App.isDecodedResponce)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            byte[] bytes = new byte[16];
+                            // Names are cut to 16 bytes and zero-padded. 16 bytes leave no room
+                            // for a terminator.
+                            byte[] stringBytes = Encoding.Default.GetBytes(clChanForm.ChanName);
+                            length = stringBytes.Length >= 16 ? 16 : stringBytes.Length;
+                            Array.Copy(stringBytes, 0, bytes, 0, length);
+                            GClass0App.isDecodedResponce = false;
+                            // 3920 = 0x0F50, the start of the name table read back by
+                            // OnDeviceRead.
+                            bRet = GClass4.firmwareWrite((ushort)(3920 + 16 * i), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            setProgress(progress++);
+                            if (!bRet)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            if (!GClass0App.isDecodedResponce)
+                            {
+                                flagError = true;
+                                break;
+                            }
+
+
+                            addrToChans.Add(i, GClass4.dfreqToNum(clChanForm.dRxFreq));
+
+                        }
+                        else
+                        {
+                            // Unused slots are written as all 0xFF, both the record and the name,
+                            // so no old data stays in the slot.
+                            byte[] bytes = new byte[16];
+                            for (int j = 0; j < bytes.Length; j++)
+                            {
+                                bytes[j] = 0xFF;
+                            }
+                            GClass0App.isDecodedResponce = false;
+                            bRet = GClass4.firmwareWrite((ushort)(16 * i), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            setProgress(progress++);
+                            if (!bRet)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            if (!GClass0App.isDecodedResponce)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            bytes = new byte[16];
+                            for (int j = 0; j < bytes.Length; j++)
+                            {
+                                bytes[j] = 0xFF;
+                            }
+                            GClass0App.isDecodedResponce = false;
+                            bRet = GClass4.firmwareWrite((ushort)(3920 + 16 * i), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            setProgress(progress++);
+                            if (!bRet)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            if (!GClass0App.isDecodedResponce)
+                            {
+                                flagError = true;
+                                break;
+                            }
+
+                            // 0xFF masked to its low nibble gives 0x0F in the scan byte.
+                            addrToChans.Add(i, 0xFF);
+                        }
+                    }
+                }
+                else
+                {
+                    // Same encoding as the grid path, but taken from gRadio0's list, with iChan as
+                    // the slot number.
+                    int iChan = 0;
+                    foreach (GStruct3ChannelForm clChanForm in gRadio0.listChannelMR)
+                    {
+
+                        if (clChanForm.isChanlValid)
+                        {
+
+                            GClass7Firmware.GChannelSetting clChannelSetting = new GClass7Firmware.GChannelSetting();
+                            clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
+                            clChannelSetting.bRxTone = (byte)clChanForm.RxTone;
+                            clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
+                            clChannelSetting.bTxRxToneType = (byte)((clChanForm.TxToneType << 4 & 0xF0) +
+                                                                    (clChanForm.RxToneType & 0x0F));
+                            byte bByte = (byte)GClass4.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                            switch (bByte)
+                            {
+                                case 1:
+                                    clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dTxFreq) -
+                                                              GClass4.dfreqToUint(clChanForm.dRxFreq)) / 10;
+                                    break;
+                                case 2:
+                                    clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dRxFreq) -
+                                                              GClass4.dfreqToUint(clChanForm.dTxFreq)) / 10;
+                                    break;
+                                default:
+                                    clChannelSetting.uFreqDiffRxTx = 0;
+                                    break;
+                            }
+                            clChannelSetting.bChanFlags = (byte)((clChanForm.AMChan << 4 & 0x10) +
+                                                                 (bByte & 0x0F));
+                            clChannelSetting.bTxFlags = (byte)((clChanForm.BusyNoTx << 4 & 0x10) +
+                                                               (clChanForm.TxPowerLevel << 2 & 0x0C) +
+                                                               (clChanForm.BandWidth << 1 & 0x02) +
+                                                               (clChanForm.FreqReverse & 0x01));
+                            clChannelSetting.bPTTIdTDMFflags = (byte)((clChanForm.PTTId << 1 & 0x06) +
+                                                                      (clChanForm.DTMFDecode & 0x01));
+
+                            clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
+                            clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
+                            GClass0App.isDecodedResponce = false;
+                            bRet = GClass4.firmwareWrite((ushort)(16 * iChan), GClass6ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                            setProgress(progress++);
+                            if (!bRet)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            if (!GClass0App.isDecodedResponce)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            byte[] bytes = new byte[16];
+                            byte[] stringBytes = Encoding.Default.GetBytes(clChanForm.ChanName);
+                            length = stringBytes.Length >= 16 ? 16 : stringBytes.Length;
+                            Array.Copy(stringBytes, 0, bytes, 0, length);
+                            GClass0App.isDecodedResponce = false;
+                            bRet = GClass4.firmwareWrite((ushort)(3920 + 16 * iChan), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            setProgress(progress++);
+
+                            if (!bRet)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            if (!GClass0App.isDecodedResponce)
+                            {
+                                flagError = true;
+                                break;
+                            }
+
+                            addrToChans.Add(iChan, GClass4.dfreqToNum(clChanForm.dRxFreq));
+
+
+                        }
+                        else
+                        {
+
+                            byte[] bytes = new byte[16];
+                            for (int j = 0; j < bytes.Length; j++)
+                            {
+                                bytes[j] = 0xFF;
+                            }
+                            GClass0App.isDecodedResponce = false;
+                            bRet = GClass4.firmwareWrite((ushort)(16 * iChan), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            setProgress(progress++);
+                            if (!bRet)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            if (!GClass0App.isDecodedResponce)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            bytes = new byte[16];
+                            for (int j = 0; j < bytes.Length; j++)
+                            {
+                                bytes[j] = 0xFF;
+                            }
+                            GClass0App.isDecodedResponce = false;
+                            bRet = GClass4.firmwareWrite((ushort)(3920 + 16 * iChan), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            setProgress(progress++);
+                            if (!bRet)
+                            {
+                                flagError = true;
+                                break;
+                            }
+                            if (!GClass0App.isDecodedResponce)
+                            {
+                                flagError = true;
+                                break;
+                            }
+
+                            addrToChans.Add(iChan, 0xFF);
+                        }
+                        iChan++;
+                    }
+                }
+
+                if (!flagError)
+                {
+                    if (FrmChannelVFOs.IsFrmChannelVFOOpen())
+                    {
+                        for (int i = 0; i < 14; i++)
+                        {
+                            GStruct3ChannelForm clChanForm = FrmChannelVFOs.getFrmChannelVFOs().method_2(i);
+                            if (clChanForm.isChanlValid)
+                            {
+                                GClass7Firmware.GChannelSetting clChannelSetting = new GClass7Firmware.GChannelSetting();
+                                clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
+                                clChannelSetting.bRxTone = (byte)clChanForm.RxTone;
+                                clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
+                                clChannelSetting.bTxRxToneType = (byte)((clChanForm.TxToneType << 4 & 0xF0) +
+                                                                        (clChanForm.RxToneType & 0x0F));
+                                byte bByte = (byte)GClass4.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                                switch (bByte)
+                                {
+                                    case 1:
+                                        clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dTxFreq) -
+                                                                  GClass4.dfreqToUint(clChanForm.dRxFreq)) / 10;
+                                        break;
+                                    case 2:
+                                        clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dRxFreq) -
+                                                                  GClass4.dfreqToUint(clChanForm.dTxFreq)) / 10;
+                                        break;
+                                    default:
+                                        clChannelSetting.uFreqDiffRxTx = 0;
+                                        break;
+                                }
+                                clChannelSetting.bChanFlags = (byte)((clChanForm.AMChan << 4 & 0x10) +
+                                                                     (bByte & 0x0F));
+                                clChannelSetting.bTxFlags = (byte)((clChanForm.BusyNoTx << 4 & 0x10) +
+                                                                   (clChanForm.TxPowerLevel << 2 & 0x0C) +
+                                                                   (clChanForm.BandWidth << 1 & 0x02) +
+                                                                   (clChanForm.FreqReverse & 0x01));
+                                clChannelSetting.bPTTIdTDMFflags = (byte)((clChanForm.PTTId << 1 & 0x06) +
+                                                                          (clChanForm.DTMFDecode & 0x01));
+
+                                clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
+                                clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
+                                GClass0App.isDecodedResponce = false;
+                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * i), GClass6ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                                setProgress(progress++);
+                                if (!bRet)
+                                {
+                                    flagError = true;
+                                    break;
+                                }
+                                if (!GClass0App.isDecodedResponce)
+                                {
+                                    flagError = true;
+                                    break;
+                                }
+                                // Only even VFO slots add a scan entry: slots 0, 2, ..., 12 map to
+                                // keys 200..206.
+                                if (i % 2 == 0)
+                                {
+                                    addrToChans.Add(i / 2 + 200, GClass4.dfreqToNum(clChanForm.dRxFreq));
+                                }
+
+                            }
+                            else
+                            {
+                                byte[] bytes = new byte[16];
+                                for (int j = 0; j < bytes.Length; j++)
+                                {
+                                    bytes[j] = 0xFF;
+                                }
+                                GClass0App.isDecodedResponce = false;
+                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * i), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                                setProgress(progress++);
+                                if (!bRet)
+                                {
+                                    flagError = true;
+                                    break;
+                                }
+                                if (!GClass0App.isDecodedResponce)
+                                {
+                                    flagError = true;
+                                    break;
+                                }
+                                if (i % 2 == 0)
+                                {
+                                    addrToChans.Add(i / 2 + 200, 0xFF);
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        int iChan = 0;
+                        foreach (GStruct3ChannelForm clChanForm in gRadio0.listChannelVFO)
+                        {
+
+                            if (clChanForm.isChanlValid)
+                            {
+                                GClass7Firmware.GChannelSetting clChannelSetting = new GClass7Firmware.GChannelSetting();
+                                clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
+                                clChannelSetting.bRxTone = (byte)clChanForm.RxTone;
+                                clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
+                                clChannelSetting.bTxRxToneType = (byte)((clChanForm.TxToneType << 4 & 0xF0) +
+                                                                        (clChanForm.RxToneType & 0x0F));
+                                byte bByte = (byte)GClass4.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                                switch (bByte)
+                                {
+                                    case 1:
+                                        clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dTxFreq) -
+                                                                  GClass4.dfreqToUint(clChanForm.dRxFreq)) / 10;
+                                        break;
+                                    case 2:
+                                        clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dRxFreq) -
+                                                                  GClass4.dfreqToUint(clChanForm.dTxFreq)) / 10;
+                                        break;
+                                    default:
+                                        clChannelSetting.uFreqDiffRxTx = 0;
+                                        break;
+                                }
+                                clChannelSetting.bChanFlags = (byte)((clChanForm.AMChan << 4 & 0x10) +
+                                                                     (bByte & 0x0F));
+                                clChannelSetting.bTxFlags = (byte)((clChanForm.BusyNoTx << 4 & 0x10) +
+                                                                   (clChanForm.TxPowerLevel << 2 & 0x0C) +
+                                                                   (clChanForm.BandWidth << 1 & 0x02) +
+                                                                   (clChanForm.FreqReverse & 0x01));
+                                clChannelSetting.bPTTIdTDMFflags = (byte)((clChanForm.PTTId << 1 & 0x06) +
+                                                                          (clChanForm.DTMFDecode & 0x01));
+
+                                clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
+                                clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
+                                GClass0App.isDecodedResponce = false;
+                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * iChan), GClass6ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                                setProgress(progress++);
+                                if (!bRet)
+                                {
+                                    flagError = true;
+                                    break;
+                                }
+                                if (!GClass0App.isDecodedResponce)
+                                {
+                                    flagError = true;
+                                    break;
+                                }
+                                if (iChan % 2 == 0)
+                                {
+                                    addrToChans.Add(iChan / 2 + 200, GClass4.dfreqToNum(clChanForm.dRxFreq));
+                                }
+
+                            }
+                            else
+                            {
+                                byte[] bytes = new byte[16];
+                                for (int j = 0; j < bytes.Length; j++)
+                                {
+                                    bytes[j] = 0xFF;
+                                }
+                                GClass0App.isDecodedResponce = false;
+                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * iChan), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                                setProgress(progress++);
+                                if (!bRet)
+                                {
+                                    flagError = true;
+                                    break;
+                                }
+                                if (!GClass0App.isDecodedResponce)
+                                {
+                                    flagError = true;
+                                    break;
+                                }
+                                if (iChan % 2 == 0)
+                                {
+                                    addrToChans.Add(iChan / 2 + 200, 0xFF);
+                                }
+                            }
+                            iChan++;
+                        }
+                    }
+
+                    if (!flagError)
+                    {
+                        // One flag byte per key in addrToChans, so keys must run 0..Count-1
+                        // without gaps for addrToChans[i] to exist. Bit 7 = scan list 1, bit 6 =
+                        // scan list 2, low nibble from the channel's value.
+                        byte[] bytes = new byte[addrToChans.Count];
+                        for (int i = 0; i < bytes.Length; i++)
+                        {
+                            if (FrmScanLists.FrmScanListsOpen())
+                            {
+                                if (FrmScanLists.GetFrmScanLists().method_4(0).ChanIndexes.Contains(i))
+                                {
+
+                                    bytes[i] += 0x80;
+                                }
+                                if (FrmScanLists.GetFrmScanLists().method_4(1).ChanIndexes.Contains(i))
+                                {
+
+                                    bytes[i] += 0x40;
+                                }
+                            }
+                            else
+                            {
+                                if (gRadio0.listScan[0].ChanIndexes.Contains(i))
+                                {
+
+                                    bytes[i] += 0x80;
+                                }
+                                if (gRadio0.listScan[1].ChanIndexes.Contains(i))
+                                {
+
+                                    bytes[i] += 0x40;
+                                }
+                            }
+                            bytes[i] += (byte)(addrToChans[i] & 0x0F);
+                        }
+                        GClass0App.isDecodedResponce = false;
+                        // The first 128 flag bytes go to 0x0D60, matching the first read chunk.
+                        bRet = GClass4.firmwareWrite(0x0D60, bytes.Take(128).ToArray(), 128, GClass0App.uUnixTimestamp, false);
+                        setProgress(progress++);
+                        if (bRet)
+                        {
+                            if (GClass0App.isDecodedResponce)
+                            {
+                                GClass0App.isDecodedResponce = false;
+                                // The remaining length is rounded up to a multiple of 8. Example:
+                                // 207 - 128 = 79 gives (79 + 7) / 8 = 10, so 80 bytes are
+                                // declared.
+                                int length2 = ((bytes.Length - 128) + 7) / 8;
+                                bRet = GClass4.firmwareWrite(0x0DE0, bytes.Skip(128).ToArray(), (length2 * 8), GClass0App.uUnixTimestamp, false);
+                                setProgress(progress++);
+
+                                if (bRet)
+                                {
+                                    if (GClass0App.isDecodedResponce)
+                                    {
+                                        GClass7Firmware.GStruct11FreqFM clFreqFmStruct = new GClass7Firmware.GStruct11FreqFM();
+                                        if (FrmRadioFreq.IsFrmRadioFreqOpen())
+                                        {
+                                            GStruct4FreqFMChanForm clChanForm = FrmRadioFreq.GetFrmRadioFreq().getFreqFMChan();
+                                            clFreqFmStruct.freq = new ushort[20];
+                                            for (int i = 0; i < clFreqFmStruct.freq.Length; i++)
+                                            {
+                                                if (clChanForm.active[i])
+                                                {
+                                                    // FM presets are stored in tenths. Example: 98.5
+                                                    // becomes 985. Inactive presets become 0xFFFF.
+                                                    clFreqFmStruct.freq[i] = (ushort)(clChanForm.freqFM[i] * 10);
+                                                }
+                                                else
+                                                {
+                                                    clFreqFmStruct.freq[i] = 0xFFFF;
+                                                }
+                                            }
+                                        }
+                                        else
+                                        {
+                                            clFreqFmStruct.freq = new ushort[20];
+                                            for (int i = 0; i < clFreqFmStruct.freq.Length; i++)
+                                            {
+                                                if (gRadio0.gsRadioFreq.active[i])
+                                                {
+                                                    clFreqFmStruct.freq[i] = (ushort)(gRadio0.gsRadioFreq.freqFM[i]  * 10);
+                                                }
+                                                else
+                                                {
+                                                    clFreqFmStruct.freq[i] = 0xFFFF;
+                                                }
+                                            }
+                                        }
+                                        GClass0App.isDecodedResponce = false;
+                                        bRet = GClass4.firmwareWrite(0x0E40, GClass6ObjectHelper.ConvertObjectToBytes(clFreqFmStruct), 40, GClass0App.uUnixTimestamp, false);
+                                        setProgress(progress++);
+                                        if (bRet)
+                                        {
+                                            if (GClass0App.isDecodedResponce)
+                                            {
+                                                GClass7Firmware.GStruct12FirmwareSetting clCommSetting = new GClass7Firmware.GStruct12FirmwareSetting();
+                                                // These five bytes are not edited in the UI and are
+                                                // always sent as 0xFF.
+                                                clCommSetting.byte_11 = new byte[5];
+                                                for (int i = 0; i < clCommSetting.byte_11.Length; i++)
+                                                {
+                                                    clCommSetting.byte_11[i] = 0xFF;
+                                                }
+                                                if (FrmDTMFSetting.IsDTMFSettingFormOpen())
+                                                {
+                                                    clCommSetting.SideTone = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().iSideTone;
+                                                    clCommSetting.SeparatorNo = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().SeparatorNo[0];
+                                                    // The "无" choice is sent as 0; any other group code
+                                                    // is sent as its first character.
+                                                    if (FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().GroupNo.Equals("无"))
+                                                    {
+
+                                                        clCommSetting.GroupNo = 0;
+                                                    }
+                                                    else
+                                                    {
+                                                        clCommSetting.GroupNo = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().GroupNo[0];
+
+                                                    }
+                                                    clCommSetting.DecodeRsp = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().DecodeRsp;
+                                                    clCommSetting.nudResetTimeLen = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudResetTimeLen;
+                                                    // Milliseconds are sent in units of 10 ms. Example:
+                                                    // 300 becomes 30.
+                                                    clCommSetting.nudBeforehandTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudBeforehandTime / 10);
+                                                    clCommSetting.nudFirstCodeTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudFirstCodeTime / 10);
+                                                    clCommSetting.nudStarCodeTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudStarCodeTime / 10);
+                                                    clCommSetting.nudCodeTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudCodeTime / 10);
+                                                    clCommSetting.nudCodeInterval = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudCodeInterval / 10);
+                                                    // DTMF numbers take at most 7 bytes in an 8-byte
+                                                    // field, so the last byte stays 0.
+                                                    clCommSetting.txtLocalDTMFNo = new byte[8];
+                                                    byte[] stringBytes = Encoding.Default.GetBytes(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().txtLocalDTMFNo);
+                                                    length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
+                                                    Array.Copy(stringBytes, 0, clCommSetting.txtLocalDTMFNo, 0, length);
+                                                    clCommSetting.txtKillNo = new byte[8];
+                                                    stringBytes = Encoding.Default.GetBytes(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().txtKillNo);
+                                                    length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
+                                                    Array.Copy(stringBytes, 0, clCommSetting.txtKillNo, 0, length);
+                                                    clCommSetting.txtActiveNo = new byte[8];
+                                                    stringBytes = Encoding.Default.GetBytes(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().txtActiveNo);
+                                                    length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
+                                                    Array.Copy(stringBytes, 0, clCommSetting.txtActiveNo, 0, length);
+                                                    // Up and down codes take at most 15 bytes in a
+                                                    // 16-byte field, leaving a trailing 0.
+                                                    clCommSetting.txtUpCode = new byte[16];
+                                                    stringBytes = Encoding.Default.GetBytes(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().txtUpCode);
+                                                    length = stringBytes.Length >= 15 ? 15 : stringBytes.Length;
+                                                    Array.Copy(stringBytes, 0, clCommSetting.txtUpCode, 0, length);
+                                                    clCommSetting.txtDownCode = new byte[16];
+                                                    stringBytes = Encoding.Default.GetBytes(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().txtDownCode);
+                                                    length = stringBytes.Length >= 15 ? 15 : stringBytes.Length;
+                                                    Array.Copy(stringBytes, 0, clCommSetting.txtDownCode, 0, length);
+                                                }
+                                                else
+                                                {
+                                                    clCommSetting.SideTone = (byte)gRadio0.gsDTMFSetting.iSideTone;
+                                                    clCommSetting.SeparatorNo = (byte)gRadio0.gsDTMFSetting.SeparatorNo[0];
+                                                    if (gRadio0.gsDTMFSetting.GroupNo.Equals("无"))
+                                                    {
+                                                        clCommSetting.GroupNo = 0;
+                                                    }
+                                                    else
+                                                    {
+                                                        clCommSetting.GroupNo = (byte)gRadio0.gsDTMFSetting.GroupNo[0];
+
+                                                    }
+                                                    clCommSetting.DecodeRsp = (byte)gRadio0.gsDTMFSetting.DecodeRsp;
+                                                    clCommSetting.nudResetTimeLen = (byte)gRadio0.gsDTMFSetting.nudResetTimeLen;
+                                                    clCommSetting.nudBeforehandTime = (byte)(gRadio0.gsDTMFSetting.nudBeforehandTime / 10);
+                                                    clCommSetting.nudFirstCodeTime = (byte)(gRadio0.gsDTMFSetting.nudFirstCodeTime / 10);
+                                                    clCommSetting.nudStarCodeTime = (byte)(gRadio0.gsDTMFSetting.nudStarCodeTime / 10);
+                                                    clCommSetting.nudCodeTime = (byte)(gRadio0.gsDTMFSetting.nudCodeTime / 10);
+                                                    clCommSetting.nudCodeInterval = (byte)(gRadio0.gsDTMFSetting.nudCodeInterval / 10);
+                                                    clCommSetting.txtLocalDTMFNo = new byte[8];
+                                                    byte[] stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtLocalDTMFNo);
+                                                    length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
+                                                    Array.Copy(stringBytes, 0, clCommSetting.txtLocalDTMFNo, 0, length);
+                                                    clCommSetting.txtKillNo = new byte[8];
+                                                    stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtKillNo);
+                                                    length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
+                                                    Array.Copy(stringBytes, 0, clCommSetting.txtKillNo, 0, length);
+                                                    clCommSetting.txtActiveNo = new byte[8];
+                                                    stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtActiveNo);
+                                                    length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
+                                                    Array.Copy(stringBytes, 0, clCommSetting.txtActiveNo, 0, length);
+                                                    clCommSetting.txtUpCode = new byte[16];
+                                                    stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtUpCode);
+                                                    length = stringBytes.Length >= 15 ? 15 : stringBytes.Length;
+                                                    Array.Copy(stringBytes, 0, clCommSetting.txtUpCode, 0, length);
+                                                    clCommSetting.txtDownCode = new byte[16];
+                                                    stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtDownCode);
+                                                    length = stringBytes.Length >= 15 ? 15 : stringBytes.Length;
+                                                    Array.Copy(stringBytes, 0, clCommSetting.txtDownCode, 0, length);
+                                                }
+                                                if (FrmCommSetting.isFrmCommSettingOpen())
+                                                {
+                                                    clCommSetting.bKillDecode = (byte)(FrmCommSetting.getFrmCommSetting().getCommSetting().bKillDecode == true ? 1 : 0);
+                                                }
+                                                else
+                                                {
+                                                    clCommSetting.bKillDecode = (byte)(gRadio0.gsCommSetting.bKillDecode == true ? 1 : 0);
+                                                }
+                                                GClass0App.isDecodedResponce = false;
+                                                bRet = GClass4.firmwareWrite(0x0ED0, GClass6ObjectHelper.ConvertObjectToBytes(clCommSetting), 72, GClass0App.uUnixTimestamp, false);
+                                                setProgress(progress++);
+                                                if (bRet)
+                                                {
+                                                    if (GClass0App.isDecodedResponce)
+                                                    {
+                                                        byte[] stringBytes;
+                                                        GClass7Firmware.GStruct14DTMFContactList clContactDTMFList = new GClass7Firmware.GStruct14DTMFContactList();
+                                                        // Always 16 contact records. Name and code are 8
+                                                        // bytes each and filled completely, with no
+                                                        // terminator.
+                                                        clContactDTMFList.listDTDMContact = new GClass7Firmware.GStruct13DTMFContact[16];
+                                                        if (FrmContactDTMF.IsContactDTMFFormOpen())
+                                                        {
+                                                            List<GStruct6ContactDTMFForm> dtmfList;
+                                                            int numberContact = FrmContactDTMF.GetFrmContactDTMF().method_6(out dtmfList);
+                                                            for (int i = 0; i < numberContact; i++)
+                                                            {
+                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[8];
+                                                                stringBytes = Encoding.Default.GetBytes(dtmfList[i].DTMFName);
+                                                                length = stringBytes.Length >= 8 ? 8 : stringBytes.Length;
+                                                                Array.Copy(stringBytes, 0, clContactDTMFList.listDTDMContact[i].DTMFName, 0, length);
+                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[8];
+                                                                stringBytes = Encoding.Default.GetBytes(dtmfList[i].DTMFCode);
+                                                                length = stringBytes.Length >= 8 ? 8 : stringBytes.Length;
+                                                                Array.Copy(stringBytes, 0, clContactDTMFList.listDTDMContact[i].DTMFCode, 0, length);
+                                                            }
+                                                            // Empty records are marked by 0xFF in the first byte
+                                                            // of both name and code.
+                                                            for (int i = numberContact; i < 16; i++)
+                                                            {
+                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFName[0] = 0xFF;
+                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFCode[0] = 0xFF;
+                                                            }
+                                                        }
+                                                        else
+                                                        {
+                                                            for (int i = 0; i < gRadio0.listContactDTMF.Count; i++)
+                                                            {
+                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[8];
+                                                                stringBytes = Encoding.Default.GetBytes(gRadio0.listContactDTMF[i].DTMFName);
+                                                                length = stringBytes.Length >= 8 ? 8 : stringBytes.Length;
+                                                                Array.Copy(stringBytes, 0, clContactDTMFList.listDTDMContact[i].DTMFName, 0, length);
+                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[8];
+                                                                stringBytes = Encoding.Default.GetBytes(gRadio0.listContactDTMF[i].DTMFCode);
+                                                                length = stringBytes.Length >= 8 ? 8 : stringBytes.Length;
+                                                                Array.Copy(stringBytes, 0, clContactDTMFList.listDTDMContact[i].DTMFCode, 0, length);
+                                                            }
+                                                            for (int i = gRadio0.listContactDTMF.Count; i < 16; i++)
+                                                            {
+                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFName[0] = 0xFF;
+                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFCode[0] = 0xFF;
+                                                            }
+                                                        }
+
+                                                        // 256 bytes of contacts are sent in two 128-byte
+                                                        // writes. dataLen is 256 at index 0 and 256 - 128 =
+                                                        // 128 at index 1, so both writes are 128 bytes long.
+                                                        int internIter = 2;
+                                                        int dataLen = 256;
+
+                                                        for (int index = 0; index < internIter; index++)
+                                                        {
+                                                            GClass0App.isDecodedResponce = false;
+                                                            dataLen = dataLen - (128 * (index));
+                                                            int writeLen = dataLen >= 128 ? 128 : dataLen;
+                                                            bRet = GClass4.firmwareWrite((ushort)(0x1C00 + 128 * index), GClass6ObjectHelper.ConvertObjectToBytes(clContactDTMFList).Skip(128 * index).Take(writeLen).ToArray(), writeLen, GClass0App.uUnixTimestamp, false);
+                                                            setProgress(progress++);
+                                                            if (bRet)
+                                                            {
+                                                                if (GClass0App.isDecodedResponce)
+                                                                {
+                                                                    continue;
+                                                                }
+                                                                flagError = true;
+                                                                break;
+                                                            }
+                                                            flagError = true;
+                                                            break;
+                                                        }
+
+                                                        if (!flagError)
+                                                        {
+                                                            GClass7Firmware.GStruct15ScanList clScanStruct = new GClass7Firmware.GStruct15ScanList();
+                                                            if (FrmScanLists.FrmScanListsOpen())
+                                                            {
+                                                                clScanStruct.DefaultListIndex = (byte)FrmScanLists.GetFrmScanLists().GetIndexScan();
+                                                                GStruct7ScanItemForm priItem = FrmScanLists.GetFrmScanLists().method_4(0);
+                                                                clScanStruct.Pri1ScanChanEnable = (byte)(priItem.PriScanChanEnable == true ? 1 : 0);
+                                                                // In a disabled priority scan, both priority
+                                                                // channels are written as 0xFF.
+                                                                if (priItem.PriScanChanEnable)
+                                                                {
+                                                                    clScanStruct.Pri1Channel1 = (byte)(priItem.PriChannel1);
+                                                                    clScanStruct.Pri1Channel2 = (byte)(priItem.PriChannel2);
+                                                                }
+                                                                else
+                                                                {
+                                                                    clScanStruct.Pri1Channel1 = 0xFF;
+                                                                    clScanStruct.Pri1Channel2 = 0xFF;
+                                                                }
+
+                                                                priItem = FrmScanLists.GetFrmScanLists().method_4(1);
+                                                                clScanStruct.Pri2ScanChanEnable = (byte)(priItem.PriScanChanEnable == true ? 1 : 0);
+                                                                if (priItem.PriScanChanEnable)
+                                                                {
+                                                                    clScanStruct.Pri2Channel1 = (byte)(priItem.PriChannel1);
+                                                                    clScanStruct.Pri2Channel2 = (byte)(priItem.PriChannel2);
+                                                                }
+                                                                else
+                                                                {
+                                                                    clScanStruct.Pri2Channel1 = 0xFF;
+                                                                    clScanStruct.Pri2Channel2 = 0xFF;
+                                                                }
+                                                            }
+                                                            else
+                                                            {
+                                                                // From gRadio0, priority channels are written as
+                                                                // stored, even when the scan is disabled.
+                                                                // DefaultListIndex -1 is written as 0xFF.
+                                                                clScanStruct.DefaultListIndex = (byte)(gRadio0.DefaultListIndex);
+                                                                clScanStruct.Pri1ScanChanEnable = (byte)(gRadio0.listScan[0].PriScanChanEnable == true ? 1 : 0);
+                                                                clScanStruct.Pri1Channel1 = (byte)(gRadio0.listScan[0].PriChannel1);
+                                                                clScanStruct.Pri1Channel2 = (byte)(gRadio0.listScan[0].PriChannel2);
+
+                                                                clScanStruct.Pri2ScanChanEnable = (byte)(gRadio0.listScan[1].PriScanChanEnable == true ? 1 : 0);
+                                                                clScanStruct.Pri2Channel1 = (byte)(gRadio0.listScan[1].PriChannel1);
+                                                                clScanStruct.Pri2Channel2 = (byte)(gRadio0.listScan[1].PriChannel2);
+                                                            }
+                                                            GClass0App.isDecodedResponce = false;
+                                                            bRet = GClass4.firmwareWrite(0x0F18, GClass6ObjectHelper.ConvertObjectToBytes(clScanStruct), 8, GClass0App.uUnixTimestamp, false);
+                                                            setProgress(progress++);
+                                                            if (bRet)
+                                                            {
+                                                                if (GClass0App.isDecodedResponce)
+                                                                {
+                                                                    // The advanced block is written only while the
+                                                                    // advanced node is enabled, matching OnDeviceRead.
+                                                                    if (GClass0App.showAdvancePara)
+                                                                    {
+                                                                        GClass7Firmware.GStruct17AdvancePara clAdvanceSettingStruct = new GClass7Firmware.GStruct17AdvancePara();
+                                                                        if (FrmAdvancePara.IsFrmAdvanceParaOpen())
+                                                                        {
+                                                                            clAdvanceSettingStruct.iLimitFreqFlag = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().iLimitFreqFlag);
+                                                                            clAdvanceSettingStruct.i350MTxFlag = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().i350MTxFlag);
+                                                                            clAdvanceSettingStruct.bKilled = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().bKilled == true ?
+                                                                                1 : 0);
+                                                                            clAdvanceSettingStruct.i200MTxFlag = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().i200MTxFlag);
+                                                                            clAdvanceSettingStruct.i500MTxFlag = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().i500MTxFlag);
+
+                                                                            // The flag is inverted on the device: true is
+                                                                            // written as 0 and false as 1. The same applies to
+                                                                            // bProhitChanEncrypt.
+                                                                            clAdvanceSettingStruct.bProhit350M = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().bProhit350M == true ?
+                                                                                0 : 1);
+                                                                            clAdvanceSettingStruct.bProhitChanEncrypt = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().bProhitChanEncrypt == true ?
+                                                                                0 : 1);
+                                                                            clAdvanceSettingStruct.bReserved = 0xFF;
+                                                                        }
+                                                                        else
+                                                                        {
+                                                                            clAdvanceSettingStruct.iLimitFreqFlag = (byte)(gRadio0.gsAdvance.iLimitFreqFlag);
+                                                                            clAdvanceSettingStruct.i350MTxFlag = (byte)(gRadio0.gsAdvance.i350MTxFlag);
+                                                                            clAdvanceSettingStruct.bKilled = (byte)(gRadio0.gsAdvance.bKilled == true ? 1 : 0);
+                                                                            clAdvanceSettingStruct.i200MTxFlag = (byte)(gRadio0.gsAdvance.i200MTxFlag);
+                                                                            clAdvanceSettingStruct.i500MTxFlag = (byte)(gRadio0.gsAdvance.i500MTxFlag);
+                                                                            clAdvanceSettingStruct.bProhit350M = (byte)(gRadio0.gsAdvance.bProhit350M == true ? 0 :1);
+                                                                            clAdvanceSettingStruct.bProhitChanEncrypt = (byte)(gRadio0.gsAdvance.bProhitChanEncrypt == true ? 0 : 1);
+                                                                            clAdvanceSettingStruct.bReserved = 0xFF;
+                                                                        }
+                                                                        GClass0App.isDecodedResponce = false;
+                                                                        // No progress step is counted for this write.
+                                                                        bRet = GClass4.firmwareWrite(0x0F40, GClass6ObjectHelper.ConvertObjectToBytes(clAdvanceSettingStruct), 8, GClass0App.uUnixTimestamp, true);
+                                                                        if (!bRet || !GClass0App.isDecodedResponce)
+                                                                        {
+                                                                            flagError = true;
+                                                                        }
+                                                                    }
+                                                                }
+                                                                else
+                                                                {
+                                                                    flagError = true;
+                                                                }
+                                                            }
+                                                            else
+                                                            {
+                                                                flagError = true;
+                                                            }
+                                                        }
+                                                    }
+                                                    else
+                                                    {
+                                                        flagError = true;
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    flagError = true;
+                                                }
+                                            }
+                                            else
+                                            {
+                                                flagError = true;
+                                            }
+                                        }
+                                        else
+                                        {
+                                            flagError = true;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        flagError = true;
+                                    }
+                                }
+                                else
+                                {
+                                    flagError = true;
+                                }
+                            }
+                            else
+                            {
+                                flagError = true;
+                            }
+                        }
+                        else
+                        {
+                            flagError = true;
+                        }
+                    }
+
+                }
+            }
+            else
+            {
+                flagError = true;
+            }
+        }
+        else
+        {
+            flagError = true;
+        }
+
+        showWaitForm(false, string.Empty, 0, 0);
+        this.Cursor = Cursors.Default;
+        if (!flagError)
+        {
+            // The device is reset only after every block has been written; a partial write leaves
+            // it as it is.
+            GClass4.resetDevice();
+            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaWriteSuccess"), GClass0App.rm.GetString("DialogTitle_Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+        else
+        {
+            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaWriteFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
+
+    }
+
+    private void deviceUpdate()
+    {
+    }
+
+    private void deviceLog()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Plain settings passed to the device dialog.
+/// </summary>
+public struct GStruct10DeviceDialog
+{
+    public string SN_pre;
+    public string SN_path;
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Parallel arrays of 20 FM presets; freqFM is only meaningful where active is true.
+/// </summary>
+public struct GStruct4FreqFMChanForm
+{
+    public bool[] active;
+    public double[] freqFM;
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// One stored DTMF contact, made of a name and a code string.
+/// </summary>
+public struct GStruct6ContactDTMFForm
+{
+    public string DTMFName;
+    public string DTMFCode;
+}

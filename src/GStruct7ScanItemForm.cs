@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A scan list; ChanIndexes holds absolute channel indexes, and priority channels are -1 when
+/// unset.
+/// </summary>
+public struct GStruct7ScanItemForm
+{
+    public string Name;
+
+    public List<int> ChanIndexes;
+
+    public bool PriScanChanEnable;
+
+    public int PriChannel1;
+
+    public int PriChannel2;
+}
