@@ -1,3 +1,4 @@
+using PELLALIN;
 using System.Text;
 using System.Windows.Forms;
 

@@ -1,3 +1,4 @@
+using PELLALIN.Base;
 using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -112,7 +113,7 @@ public class FrmConnectionCOM : Form
                     // succeeds. If Open throws, the catch shows the error and nothing is recorded.
                     GClass0App.isSerialPortConnected = 1;
 
-                    GClass5AppSetting.UpdateAppSetting("SerialPort", this.cmbCOM.Text.Trim());
+                    AppSettingHelper.UpdateAppSetting("SerialPort", this.cmbCOM.Text.Trim());
                     GClass0App.sSerialPort = this.cmbCOM.Text.Trim();
                     this.btnConn.Text = GClass0App.rm.GetString("FrmConnectionCOM_Disconnet");
                     Close();

@@ -15,8 +15,8 @@ public partial class FrmMain : Form
     public bool decodeIsFistByteZero(byte[] bytesFrame)
     {
         // The frame is mapped onto GStruct48 and only its first byte is checked.
-        GClass8Struct.GStruct48 bh = (GClass8Struct.GStruct48) GClass6ObjectHelper.ConvertBytesToObject(bytesFrame, typeof (GClass8Struct.GStruct48));
-        return bh.byte_0 == 0;
+        ProtocolStruct.ServerStatusPacket bh = (ProtocolStruct.ServerStatusPacket) ObjectHelper.ConvertBytesToObject(bytesFrame, typeof (ProtocolStruct.ServerStatusPacket));
+        return bh.Status == 0;
     }
     /// <summary>
     /// 解析约定随机地址
@@ -26,7 +26,7 @@ public partial class FrmMain : Form
     public bool decodeAddress(byte[] bytesFrame)
     {
         // The frame is mapped but no field is checked; the method always returns true.
-        GClass8Struct.GStruct32 bh = (GClass8Struct.GStruct32) GClass6ObjectHelper.ConvertBytesToObject(bytesFrame, typeof (GClass8Struct.GStruct32));
+        ProtocolStruct.FmModePacket bh = (ProtocolStruct.FmModePacket) ObjectHelper.ConvertBytesToObject(bytesFrame, typeof (ProtocolStruct.FmModePacket));
         return true;
     }
 
@@ -37,9 +37,9 @@ public partial class FrmMain : Form
     /// </summary>
     public bool decodeCommon(byte[] bytesFrame)
     {
-        GClass8Struct.GStruct30 bh =
-            (GClass8Struct.GStruct30)
-            GClass6ObjectHelper.ConvertBytesToObject(bytesFrame.Take(8).ToArray(), typeof (GClass8Struct.GStruct30));
+        ProtocolStruct.ContactReadPacket bh =
+            (ProtocolStruct.ContactReadPacket)
+            ObjectHelper.ConvertBytesToObject(bytesFrame.Take(8).ToArray(), typeof (ProtocolStruct.ContactReadPacket));
 
         // OnDeviceRead sets bAdvance only around the 0x0F40 read, so every other frame takes this
         // branch.
@@ -50,42 +50,42 @@ public partial class FrmMain : Form
             // upward.
             if (bh.uAddr >= 0x0000 && bh.uAddr < 0x0C80)
             {
-                GStruct3ChannelForm chanMR = GClass4.decodeChannelMR(bytesFrame.Skip(8).Take(bh.byte_0).ToArray());
+                GStruct3ChannelForm chanMR = GClass4.decodeChannelMR(bytesFrame.Skip(8).Take(bh.Size).ToArray());
                 gRadio1.listChannelMR.Add(chanMR);
             }
             else if ((bh.uAddr >= 0x0C80) && (bh.uAddr < 0x0D60))
             {
-                GStruct3ChannelForm chanVFO = GClass4.decodeChannelVFO(bytesFrame.Skip(8).Take(bh.byte_0).ToArray());
+                GStruct3ChannelForm chanVFO = GClass4.decodeChannelVFO(bytesFrame.Skip(8).Take(bh.Size).ToArray());
                 gRadio1.listChannelVFO.Add(chanVFO);
             }
             else if ((bh.uAddr >= 0x0E70) && (bh.uAddr < 0x0ED0))
             {
-                GClass4.decodeCommSettingAndKeyswitch(bytesFrame.Skip(8).Take(bh.byte_0).ToArray(), out gRadio1.gsCommSetting, out gRadio1.gsKeySwitch);
+                GClass4.decodeCommSettingAndKeyswitch(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsCommSetting, out gRadio1.gsKeySwitch);
             }
             else if ((bh.uAddr >= 0x0ED0) && (bh.uAddr < 0x0F18))
             {
-                GClass4.decodeDTMFSettingAndCommSetting(bytesFrame.Skip(8).Take(bh.byte_0).ToArray(), out gRadio1.gsDTMFSetting, ref gRadio1.gsCommSetting);
+                GClass4.decodeDTMFSettingAndCommSetting(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsDTMFSetting, ref gRadio1.gsCommSetting);
             }
             else if ((bh.uAddr >= 0x0D60) && (bh.uAddr < 0x0E2F))
             {
-                GClass4.decodeListScan(bytesFrame.Skip(8).Take(bh.byte_0).ToArray(), ref GClass0App.dictListScan, ref gRadio1.listScan);
+                GClass4.decodeListScan(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref GClass0App.dictListScan, ref gRadio1.listScan);
             }
             else if ((bh.uAddr >= 0x0F50) && (bh.uAddr < 0x1BD0))
             {
-                GClass4.decodeChannels(bytesFrame.Skip(8).Take(bh.byte_0).ToArray(), ref GClass0App.dictChannels);
+                GClass4.decodeChannels(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref GClass0App.dictChannels);
             }
             else if ((bh.uAddr >= 0x1c00) && (bh.uAddr < 0x1d00))
             {
-                GClass4.decodeContactDTMF(bytesFrame.Skip(8).Take(bh.byte_0).ToArray(), ref gRadio1.listContactDTMF);
+                GClass4.decodeContactDTMF(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref gRadio1.listContactDTMF);
             }
             else if ((bh.uAddr >= 0x0e40) && (bh.uAddr < 0x0e68))
             {
-                GClass4.decodeRadioFreq(bytesFrame.Skip(8).Take(bh.byte_0).ToArray(), out gRadio1.gsRadioFreq);
+                GClass4.decodeRadioFreq(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsRadioFreq);
             }   
             else if ((bh.uAddr >= 0x0F18) && (bh.uAddr < 0x0F20))
             {
                 List<GStruct7ScanItemForm> tmpScanlist;
-                GClass4.decodeListScan2(bytesFrame.Skip(8).Take(bh.byte_0).ToArray(), gRadio1.listScan, out tmpScanlist, out gRadio1.DefaultListIndex);
+                GClass4.decodeListScan2(bytesFrame.Skip(8).Take(bh.Size).ToArray(), gRadio1.listScan, out tmpScanlist, out gRadio1.DefaultListIndex);
                 gRadio1.listScan = tmpScanlist;
             }
             else
@@ -97,7 +97,7 @@ public partial class FrmMain : Form
         {
             if ( !((bh.uAddr >=0x0EB0) && (bh.uAddr < 0x0ED0))  &&  !((bh.uAddr >=0x0E98) && (bh.uAddr < 0x0EA0))   && (bh.uAddr >= 0x0F40) && (bh.uAddr < 0x0F48))
             {
-                GClass4.decodeAdvance(bytesFrame.Skip(8).Take(bh.byte_0).ToArray(), ref gRadio1.gsAdvance);
+                GClass4.decodeAdvance(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref gRadio1.gsAdvance);
             }
         }
 
@@ -110,7 +110,7 @@ public partial class FrmMain : Form
     /// <param name="bytesFrame"></param>
     public void decodePassword(byte[] bytesFrame)
     {
-        GClass8Struct.GStruct22 ds = (GClass8Struct.GStruct22)GClass6ObjectHelper.ConvertBytesToObject(bytesFrame, typeof(GClass8Struct.GStruct22));
+        ProtocolStruct.VersionInfo ds = (ProtocolStruct.VersionInfo)ObjectHelper.ConvertBytesToObject(bytesFrame, typeof(ProtocolStruct.VersionInfo));
         // The version bytes are NUL-padded, so trailing NULs are trimmed.
         string verSoft = Encoding.Default.GetString(ds.bSoftVer).Trim('\0');
         string verHard = "1.0";

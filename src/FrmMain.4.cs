@@ -1,3 +1,6 @@
+using PELLALIN;
+using PELLALIN.Base;
+using PELLALIN2;
 using System;
 using System.IO;
 using System.IO.Ports;
@@ -173,7 +176,7 @@ public partial class FrmMain : Form
                     UpdateChildForms(gRadio0);
                 }
                 // The folder is remembered even when parseRadio rejected the content.
-                GClass5AppSetting.UpdateAppSetting("SavePath", Path.GetDirectoryName(dlgOpenFile.FileName));
+                AppSettingHelper.UpdateAppSetting("SavePath", Path.GetDirectoryName(dlgOpenFile.FileName));
                 GClass0App.sSavePath = Path.GetDirectoryName(dlgOpenFile.FileName);
             }
         }
@@ -260,7 +263,7 @@ public partial class FrmMain : Form
             }
             if (FrmContactDTMF.IsContactDTMFFormOpen())
             {
-                radio.listContactDTMF = FrmContactDTMF.GetFrmContactDTMF().method_0();
+                radio.listContactDTMF = FrmContactDTMF.GetFrmContactDTMF().GetContactDTMF();
             }
             else
             {
@@ -272,7 +275,7 @@ public partial class FrmMain : Form
                 // Exactly two scan lists are taken from the open form.
                 for (int i = 0; i < 2; i++)
                 {
-                    GStruct7ScanItemForm item = FrmScanLists.GetFrmScanLists().method_4(i);
+                    GStruct7ScanItemForm item = FrmScanLists.GetFrmScanLists().GetRowScanItem(i);
                     radio.listScan.Add(item);
                 }
                 radio.DefaultListIndex = FrmScanLists.GetFrmScanLists().GetIndexScan();
@@ -292,7 +295,7 @@ public partial class FrmMain : Form
             }
             GClass3CXF cxf = new GClass3CXF();
             cxf.exportCXF(radio, fileName);
-            GClass5AppSetting.UpdateAppSetting("SavePath", Path.GetDirectoryName(fileName));
+            AppSettingHelper.UpdateAppSetting("SavePath", Path.GetDirectoryName(fileName));
             GClass0App.sSavePath = Path.GetDirectoryName(fileName);
         }
         catch (System.Exception ex)

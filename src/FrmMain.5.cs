@@ -1,3 +1,5 @@
+using PELLALIN2;
+using PELLALIN.Base;
 using System;
 using System.IO.Ports;
 using System.Text;
@@ -329,46 +331,46 @@ public partial class FrmMain : Form
         int length = 0;
         // Fields not edited in the UI are given fixed bytes here, so every write sends the same
         // values for them.
-        GClass7Firmware.GCommSetting cs = new GClass7Firmware.GCommSetting();
-        cs.byte_4 = 0;
-        cs.byte_5 = 0xFF;
-        cs.byte_8 = 0xFF;
-        cs.byte_16 = 0;
-        cs.byte_19 = 0;
-        cs.byte_18 = 0xCD;
-        cs.byte_21 = 0xCD;
-        cs.byte_17 = 0;
-        cs.byte_20 = 0;
-        cs.byte_22 = 0xCF;
-        cs.byte_23 = 0xCF;
-        cs.ushort_0 = 0xFFFF;
-        cs.byte_24 = 0;
-        cs.byte_25 = 0;
+        FirmwareConfig.GCommSetting cs = new FirmwareConfig.GCommSetting();
+        cs.Reserved4 = 0;
+        cs.Reserved5 = 0xFF;
+        cs.Reserved8 = 0xFF;
+        cs.Reserved16 = 0;
+        cs.Side1Long = 0;
+        cs.Side1Short = 0xCD;
+        cs.Side2Long = 0xCD;
+        cs.Reserved17 = 0;
+        cs.Side2Short = 0;
+        cs.ToneType = 0xCF;
+        cs.DoubleFreqMode = 0xCF;
+        cs.TxSideTone = 0xFFFF;
+        cs.Reserved24 = 0;
+        cs.Reserved25 = 0;
 
-        cs.byte_26 = new byte[4];
-        for (int i = 0; i < cs.byte_26.Length; i++)
+        cs.PowerOnAnimation = new byte[4];
+        for (int i = 0; i < cs.PowerOnAnimation.Length; i++)
         {
-            cs.byte_26[i] = 0xFF;
+            cs.PowerOnAnimation[i] = 0xFF;
         }
 
-        cs.byte_35 = new byte[4];
-        for (int i = 0; i < cs.byte_35.Length; i++)
+        cs.Reserved35 = new byte[4];
+        for (int i = 0; i < cs.Reserved35.Length; i++)
         {
-            cs.byte_35[i] = 0xFF;
+            cs.Reserved35[i] = 0xFF;
         }
 
-        cs.byte_38 = new byte[6];
-        for (int i = 0; i < cs.byte_38.Length; i++)
+        cs.Reserved38 = new byte[6];
+        for (int i = 0; i < cs.Reserved38.Length; i++)
         {
-            cs.byte_38[i] = 0xFF;
+            cs.Reserved38[i] = 0xFF;
         }
 
-        cs.byte_42 = 0;
+        cs.Reserved42 = 0;
 
-        cs.byte_43 = new byte[4];
-        for (int i = 0; i < cs.byte_43.Length; i++)
+        cs.Reserved43 = new byte[4];
+        for (int i = 0; i < cs.Reserved43.Length; i++)
         {
-            cs.byte_43[i] = 0xFF;
+            cs.Reserved43[i] = 0xFF;
         }
 
         if (FrmCommSetting.isFrmCommSettingOpen())
@@ -471,7 +473,7 @@ public partial class FrmMain : Form
         GClass0App.isDecodedResponce = false;
         // The general and key block comes first; the final argument is true only for this write
         // and for the advanced block.
-        bRet = GClass4.firmwareWrite(0x0E70, GClass6ObjectHelper.ConvertObjectToBytes(cs), 96, GClass0App.uUnixTimestamp, true);
+        bRet = GClass4.firmwareWrite(0x0E70, ObjectHelper.ConvertObjectToBytes(cs), 96, GClass0App.uUnixTimestamp, true);
         setProgress(progress++);
 
         if (bRet)
@@ -489,7 +491,7 @@ public partial class FrmMain : Form
                         GStruct3ChannelForm clChanForm = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
                         if (clChanForm.isChanlValid)
                         {
-                            GClass7Firmware.GChannelSetting clChannelSetting = new GClass7Firmware.GChannelSetting();
+                            FirmwareConfig.GChannelSetting clChannelSetting = new FirmwareConfig.GChannelSetting();
                             // Frequencies are stored as dfreqToUint's result divided by 10
                             // (integer division).
                             clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
@@ -533,7 +535,7 @@ public partial class FrmMain : Form
                             clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                             clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
                             GClass0App.isDecodedResponce = false;
-                            bRet = GClass4.firmwareWrite((ushort)(16 * i), GClass6ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                            bRet = GClass4.firmwareWrite((ushort)(16 * i), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
@@ -628,7 +630,7 @@ public partial class FrmMain : Form
                         if (clChanForm.isChanlValid)
                         {
 
-                            GClass7Firmware.GChannelSetting clChannelSetting = new GClass7Firmware.GChannelSetting();
+                            FirmwareConfig.GChannelSetting clChannelSetting = new FirmwareConfig.GChannelSetting();
                             clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
                             clChannelSetting.bRxTone = (byte)clChanForm.RxTone;
                             clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
@@ -661,7 +663,7 @@ public partial class FrmMain : Form
                             clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                             clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
                             GClass0App.isDecodedResponce = false;
-                            bRet = GClass4.firmwareWrite((ushort)(16 * iChan), GClass6ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                            bRet = GClass4.firmwareWrite((ushort)(16 * iChan), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
@@ -751,7 +753,7 @@ public partial class FrmMain : Form
                             GStruct3ChannelForm clChanForm = FrmChannelVFOs.getFrmChannelVFOs().method_2(i);
                             if (clChanForm.isChanlValid)
                             {
-                                GClass7Firmware.GChannelSetting clChannelSetting = new GClass7Firmware.GChannelSetting();
+                                FirmwareConfig.GChannelSetting clChannelSetting = new FirmwareConfig.GChannelSetting();
                                 clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
                                 clChannelSetting.bRxTone = (byte)clChanForm.RxTone;
                                 clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
@@ -784,7 +786,7 @@ public partial class FrmMain : Form
                                 clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                                 clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
                                 GClass0App.isDecodedResponce = false;
-                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * i), GClass6ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * i), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
                                 setProgress(progress++);
                                 if (!bRet)
                                 {
@@ -839,7 +841,7 @@ public partial class FrmMain : Form
 
                             if (clChanForm.isChanlValid)
                             {
-                                GClass7Firmware.GChannelSetting clChannelSetting = new GClass7Firmware.GChannelSetting();
+                                FirmwareConfig.GChannelSetting clChannelSetting = new FirmwareConfig.GChannelSetting();
                                 clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
                                 clChannelSetting.bRxTone = (byte)clChanForm.RxTone;
                                 clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
@@ -872,7 +874,7 @@ public partial class FrmMain : Form
                                 clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                                 clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
                                 GClass0App.isDecodedResponce = false;
-                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * iChan), GClass6ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * iChan), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
                                 setProgress(progress++);
                                 if (!bRet)
                                 {
@@ -929,12 +931,12 @@ public partial class FrmMain : Form
                         {
                             if (FrmScanLists.FrmScanListsOpen())
                             {
-                                if (FrmScanLists.GetFrmScanLists().method_4(0).ChanIndexes.Contains(i))
+                                if (FrmScanLists.GetFrmScanLists().GetRowScanItem(0).ChanIndexes.Contains(i))
                                 {
 
                                     bytes[i] += 0x80;
                                 }
-                                if (FrmScanLists.GetFrmScanLists().method_4(1).ChanIndexes.Contains(i))
+                                if (FrmScanLists.GetFrmScanLists().GetRowScanItem(1).ChanIndexes.Contains(i))
                                 {
 
                                     bytes[i] += 0x40;
@@ -975,7 +977,7 @@ public partial class FrmMain : Form
                                 {
                                     if (GClass0App.isDecodedResponce)
                                     {
-                                        GClass7Firmware.GStruct11FreqFM clFreqFmStruct = new GClass7Firmware.GStruct11FreqFM();
+                                        FirmwareConfig.FreqFM clFreqFmStruct = new FirmwareConfig.FreqFM();
                                         if (FrmRadioFreq.IsFrmRadioFreqOpen())
                                         {
                                             GStruct4FreqFMChanForm clChanForm = FrmRadioFreq.GetFrmRadioFreq().getFreqFMChan();
@@ -1010,19 +1012,19 @@ public partial class FrmMain : Form
                                             }
                                         }
                                         GClass0App.isDecodedResponce = false;
-                                        bRet = GClass4.firmwareWrite(0x0E40, GClass6ObjectHelper.ConvertObjectToBytes(clFreqFmStruct), 40, GClass0App.uUnixTimestamp, false);
+                                        bRet = GClass4.firmwareWrite(0x0E40, ObjectHelper.ConvertObjectToBytes(clFreqFmStruct), 40, GClass0App.uUnixTimestamp, false);
                                         setProgress(progress++);
                                         if (bRet)
                                         {
                                             if (GClass0App.isDecodedResponce)
                                             {
-                                                GClass7Firmware.GStruct12FirmwareSetting clCommSetting = new GClass7Firmware.GStruct12FirmwareSetting();
+                                                FirmwareConfig.FirmwareSetting clCommSetting = new FirmwareConfig.FirmwareSetting();
                                                 // These five bytes are not edited in the UI and are
                                                 // always sent as 0xFF.
-                                                clCommSetting.byte_11 = new byte[5];
-                                                for (int i = 0; i < clCommSetting.byte_11.Length; i++)
+                                                clCommSetting.Reserved11 = new byte[5];
+                                                for (int i = 0; i < clCommSetting.Reserved11.Length; i++)
                                                 {
-                                                    clCommSetting.byte_11[i] = 0xFF;
+                                                    clCommSetting.Reserved11[i] = 0xFF;
                                                 }
                                                 if (FrmDTMFSetting.IsDTMFSettingFormOpen())
                                                 {
@@ -1124,22 +1126,22 @@ public partial class FrmMain : Form
                                                     clCommSetting.bKillDecode = (byte)(gRadio0.gsCommSetting.bKillDecode == true ? 1 : 0);
                                                 }
                                                 GClass0App.isDecodedResponce = false;
-                                                bRet = GClass4.firmwareWrite(0x0ED0, GClass6ObjectHelper.ConvertObjectToBytes(clCommSetting), 72, GClass0App.uUnixTimestamp, false);
+                                                bRet = GClass4.firmwareWrite(0x0ED0, ObjectHelper.ConvertObjectToBytes(clCommSetting), 72, GClass0App.uUnixTimestamp, false);
                                                 setProgress(progress++);
                                                 if (bRet)
                                                 {
                                                     if (GClass0App.isDecodedResponce)
                                                     {
                                                         byte[] stringBytes;
-                                                        GClass7Firmware.GStruct14DTMFContactList clContactDTMFList = new GClass7Firmware.GStruct14DTMFContactList();
+                                                        FirmwareConfig.DTMFContactList clContactDTMFList = new FirmwareConfig.DTMFContactList();
                                                         // Always 16 contact records. Name and code are 8
                                                         // bytes each and filled completely, with no
                                                         // terminator.
-                                                        clContactDTMFList.listDTDMContact = new GClass7Firmware.GStruct13DTMFContact[16];
+                                                        clContactDTMFList.listDTDMContact = new FirmwareConfig.DTMFContact[16];
                                                         if (FrmContactDTMF.IsContactDTMFFormOpen())
                                                         {
                                                             List<GStruct6ContactDTMFForm> dtmfList;
-                                                            int numberContact = FrmContactDTMF.GetFrmContactDTMF().method_6(out dtmfList);
+                                                            int numberContact = FrmContactDTMF.GetFrmContactDTMF().modifyContactSaveEditData(out dtmfList);
                                                             for (int i = 0; i < numberContact; i++)
                                                             {
                                                                 clContactDTMFList.listDTDMContact[i].DTMFName = new byte[8];
@@ -1194,7 +1196,7 @@ public partial class FrmMain : Form
                                                             GClass0App.isDecodedResponce = false;
                                                             dataLen = dataLen - (128 * (index));
                                                             int writeLen = dataLen >= 128 ? 128 : dataLen;
-                                                            bRet = GClass4.firmwareWrite((ushort)(0x1C00 + 128 * index), GClass6ObjectHelper.ConvertObjectToBytes(clContactDTMFList).Skip(128 * index).Take(writeLen).ToArray(), writeLen, GClass0App.uUnixTimestamp, false);
+                                                            bRet = GClass4.firmwareWrite((ushort)(0x1C00 + 128 * index), ObjectHelper.ConvertObjectToBytes(clContactDTMFList).Skip(128 * index).Take(writeLen).ToArray(), writeLen, GClass0App.uUnixTimestamp, false);
                                                             setProgress(progress++);
                                                             if (bRet)
                                                             {
@@ -1211,11 +1213,11 @@ public partial class FrmMain : Form
 
                                                         if (!flagError)
                                                         {
-                                                            GClass7Firmware.GStruct15ScanList clScanStruct = new GClass7Firmware.GStruct15ScanList();
+                                                            FirmwareConfig.ScanList clScanStruct = new FirmwareConfig.ScanList();
                                                             if (FrmScanLists.FrmScanListsOpen())
                                                             {
                                                                 clScanStruct.DefaultListIndex = (byte)FrmScanLists.GetFrmScanLists().GetIndexScan();
-                                                                GStruct7ScanItemForm priItem = FrmScanLists.GetFrmScanLists().method_4(0);
+                                                                GStruct7ScanItemForm priItem = FrmScanLists.GetFrmScanLists().GetRowScanItem(0);
                                                                 clScanStruct.Pri1ScanChanEnable = (byte)(priItem.PriScanChanEnable == true ? 1 : 0);
                                                                 // In a disabled priority scan, both priority
                                                                 // channels are written as 0xFF.
@@ -1230,7 +1232,7 @@ public partial class FrmMain : Form
                                                                     clScanStruct.Pri1Channel2 = 0xFF;
                                                                 }
 
-                                                                priItem = FrmScanLists.GetFrmScanLists().method_4(1);
+                                                                priItem = FrmScanLists.GetFrmScanLists().GetRowScanItem(1);
                                                                 clScanStruct.Pri2ScanChanEnable = (byte)(priItem.PriScanChanEnable == true ? 1 : 0);
                                                                 if (priItem.PriScanChanEnable)
                                                                 {
@@ -1258,7 +1260,7 @@ public partial class FrmMain : Form
                                                                 clScanStruct.Pri2Channel2 = (byte)(gRadio0.listScan[1].PriChannel2);
                                                             }
                                                             GClass0App.isDecodedResponce = false;
-                                                            bRet = GClass4.firmwareWrite(0x0F18, GClass6ObjectHelper.ConvertObjectToBytes(clScanStruct), 8, GClass0App.uUnixTimestamp, false);
+                                                            bRet = GClass4.firmwareWrite(0x0F18, ObjectHelper.ConvertObjectToBytes(clScanStruct), 8, GClass0App.uUnixTimestamp, false);
                                                             setProgress(progress++);
                                                             if (bRet)
                                                             {
@@ -1268,7 +1270,7 @@ public partial class FrmMain : Form
                                                                     // advanced node is enabled, matching OnDeviceRead.
                                                                     if (GClass0App.showAdvancePara)
                                                                     {
-                                                                        GClass7Firmware.GStruct17AdvancePara clAdvanceSettingStruct = new GClass7Firmware.GStruct17AdvancePara();
+                                                                        FirmwareConfig.AdvancePara clAdvanceSettingStruct = new FirmwareConfig.AdvancePara();
                                                                         if (FrmAdvancePara.IsFrmAdvanceParaOpen())
                                                                         {
                                                                             clAdvanceSettingStruct.iLimitFreqFlag = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().iLimitFreqFlag);
@@ -1300,7 +1302,7 @@ public partial class FrmMain : Form
                                                                         }
                                                                         GClass0App.isDecodedResponce = false;
                                                                         // No progress step is counted for this write.
-                                                                        bRet = GClass4.firmwareWrite(0x0F40, GClass6ObjectHelper.ConvertObjectToBytes(clAdvanceSettingStruct), 8, GClass0App.uUnixTimestamp, true);
+                                                                        bRet = GClass4.firmwareWrite(0x0F40, ObjectHelper.ConvertObjectToBytes(clAdvanceSettingStruct), 8, GClass0App.uUnixTimestamp, true);
                                                                         if (!bRet || !GClass0App.isDecodedResponce)
                                                                         {
                                                                             flagError = true;
@@ -1377,7 +1379,7 @@ public partial class FrmMain : Form
         {
             // The device is reset only after every block has been written; a partial write leaves
             // it as it is.
-            GClass4.resetDevice();
+            GClass4.serialPortSendWithoutReply();
             MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaWriteSuccess"), GClass0App.rm.GetString("DialogTitle_Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         else

@@ -1,3 +1,5 @@
+using PELLALIN.Base;
+using PELLALIN2;
 using C1.Win.C1Command;
 using System;
 using System.Collections.Generic;
@@ -400,11 +402,11 @@ public partial class FrmMain : Form
 
     private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
     {
-        // The port helper is told to close (method_1 with 1) only while connected, and before the
+        // The port helper is told to close (ClosePort with 1) only while connected, and before the
         // log closes.
         if (GClass0App.isSerialPortConnected == 1)
         {
-            GClass10SerialPort.getSerialPort().method_1(1);
+            GClass10SerialPort.getSerialPort().ClosePort(1);
         }
         CloseLog();
     }

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.IO.Ports;
 
 using C1.Win.C1Command;
+using PELLALIN;
+using PELLALIN.Base;
 
 
 public partial class FrmMain : Form

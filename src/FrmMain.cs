@@ -4,6 +4,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using C1.Win.C1Command;
+using PELLALIN.Base;
 
 
 
@@ -27,13 +28,13 @@ public partial class FrmMain : Form
             // Show comes before the text update and BringToFront so the form already exists on
             // screen when its label and bar are set.
             frmWaitTip.Show();
-            frmWaitTip.displayWaitMsgAndProgressBar(strMsg, iPos, iRange);
+            frmWaitTip.InitTask(strMsg, iPos, iRange);
             frmWaitTip.BringToFront();
         }
         else
         {
             frmWaitTip.Hide();
-            frmWaitTip.displayWaitMsgAndProgressBar(strMsg, iPos, iRange);    
+            frmWaitTip.InitTask(strMsg, iPos, iRange);    
         }
         
     }

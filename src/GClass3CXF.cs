@@ -1,3 +1,4 @@
+using PELLALIN.Base;
 using System;
 using System.Collections.Generic;
 using System.Xml;

@@ -1,9 +1,9 @@
+using PELLALIN.Base;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using C7000_FIRMWARE.Properties;
 using System.Media;
 using System.IO.Ports;
 
@@ -340,7 +340,7 @@ public static class GClass4
     public static GStruct3ChannelForm decodeChannelMR(Byte[] inputBytes)
     {
         GStruct3ChannelForm channel = new GStruct3ChannelForm();
-        GClass7Firmware.GChannelSetting gChannelSetting = (GClass7Firmware.GChannelSetting)GClass6ObjectHelper.ConvertBytesToObject(inputBytes, typeof(GClass7Firmware.GChannelSetting));
+        FirmwareConfig.GChannelSetting gChannelSetting = (FirmwareConfig.GChannelSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.GChannelSetting));
         // Only scan codes 0 to 6 mark a programmed channel. 0xFF and other codes leave it invalid,
         // and the byte content is ignored.
         if (GClass0App.dictListScan[GClass0App.ichanlIndex] >= 0 && GClass0App.dictListScan[GClass0App.ichanlIndex] <= 6)
@@ -418,7 +418,7 @@ public static class GClass4
         // example, 5 and 4 both give 2.
         idefaultVFOIndex = (GClass0App.ichanlIndex % 2 == 0) ? (GClass0App.ichanlIndex / 2) : ((GClass0App.ichanlIndex - 1) / 2);
 
-        GClass7Firmware.GChannelSetting gChannelSetting = (GClass7Firmware.GChannelSetting)GClass6ObjectHelper.ConvertBytesToObject(inputBytes, typeof(GClass7Firmware.GChannelSetting));
+        FirmwareConfig.GChannelSetting gChannelSetting = (FirmwareConfig.GChannelSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.GChannelSetting));
         // VFO scan codes are stored after the memory channels, starting at key 200.
         if (GClass0App.dictListScan[idefaultVFOIndex + 200] >= 0 && GClass0App.dictListScan[idefaultVFOIndex + 200] <= 6)
         {
@@ -481,7 +481,7 @@ public static class GClass4
     {
         commSetting = new GStruct1CommSettingForm();
         keySwitch = new GStruct2KeySwitchForm();
-        GClass7Firmware.GCommSetting gCommSetting = (GClass7Firmware.GCommSetting)GClass6ObjectHelper.ConvertBytesToObject(inputBytes, typeof(GClass7Firmware.GCommSetting));
+        FirmwareConfig.GCommSetting gCommSetting = (FirmwareConfig.GCommSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.GCommSetting));
 
         commSetting.inudPressTime = gCommSetting.nudPressTime;
         commSetting.iPowerSave = gCommSetting.PowerSave;
@@ -586,7 +586,7 @@ public static class GClass4
     public static void decodeDTMFSettingAndCommSetting(Byte[] inputBytes, out GStruct5DTMFSettingForm dtmfSetting, ref GStruct1CommSettingForm commSetting)
     {
         dtmfSetting = new GStruct5DTMFSettingForm();
-        GClass7Firmware.GStruct12FirmwareSetting gStruct12FirmwareSetting = (GClass7Firmware.GStruct12FirmwareSetting)GClass6ObjectHelper.ConvertBytesToObject(inputBytes, typeof(GClass7Firmware.GStruct12FirmwareSetting));
+        FirmwareConfig.FirmwareSetting gStruct12FirmwareSetting = (FirmwareConfig.FirmwareSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.FirmwareSetting));
 
         if (gStruct12FirmwareSetting.txtLocalDTMFNo[0] == 0xFF)
             dtmfSetting.txtLocalDTMFNo = string.Empty;
@@ -660,7 +660,7 @@ public static class GClass4
 
         for (int i = 0; i < DTMFContactCount; i++)
         {
-            GClass7Firmware.GStruct13DTMFContact dtmfContact = (GClass7Firmware.GStruct13DTMFContact)GClass6ObjectHelper.ConvertBytesToObject(inputBytes.Skip((16) * i).Take(16).ToArray(), typeof(GClass7Firmware.GStruct13DTMFContact));
+            FirmwareConfig.DTMFContact dtmfContact = (FirmwareConfig.DTMFContact)ObjectHelper.ConvertBytesToObject(inputBytes.Skip((16) * i).Take(16).ToArray(), typeof(FirmwareConfig.DTMFContact));
             // Contacts are stored back to back, 16 bytes each; the first erased name or code ends
             // the list, and later entries are skipped.
             if (dtmfContact.DTMFName[0] == 0xFF || dtmfContact.DTMFCode[0] == 0xFF)
@@ -701,7 +701,7 @@ public static class GClass4
         defaultListIndex = 0;
         lsInput = new List<GStruct7ScanItemForm>();
 
-        GClass7Firmware.GStruct15ScanList gStruct15ScanList = (GClass7Firmware.GStruct15ScanList)GClass6ObjectHelper.ConvertBytesToObject(inputBytes, typeof(GClass7Firmware.GStruct15ScanList));
+        FirmwareConfig.ScanList gStruct15ScanList = (FirmwareConfig.ScanList)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.ScanList));
 
         defaultListIndex = gStruct15ScanList.DefaultListIndex;
 
@@ -731,7 +731,7 @@ public static class GClass4
     }
     public static void decodeLogostr(Byte[] inputBytes, ref GStruct8AdvanceParaForm apForm)
     {
-        GClass7Firmware.GStruct16 gStruct16 = (GClass7Firmware.GStruct16)GClass6ObjectHelper.ConvertBytesToObject(inputBytes, typeof(GClass7Firmware.GStruct16));
+        FirmwareConfig.LogoString gStruct16 = (FirmwareConfig.LogoString)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.LogoString));
 
 
         if (gStruct16.txtLogoStr1[0] == 0xFF)
@@ -760,7 +760,7 @@ public static class GClass4
     }
     public static void decodeAdvance(Byte[] inputBytes, ref GStruct8AdvanceParaForm apForm)
     {
-        GClass7Firmware.GStruct17AdvancePara gStruct17AdvancePara = (GClass7Firmware.GStruct17AdvancePara)GClass6ObjectHelper.ConvertBytesToObject(inputBytes, typeof(GClass7Firmware.GStruct17AdvancePara));
+        FirmwareConfig.AdvancePara gStruct17AdvancePara = (FirmwareConfig.AdvancePara)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.AdvancePara));
 
         // Out-of-range values fall back to defaults. The default for 350M TX is 1, while the
         // others default to 0 or false.
@@ -922,29 +922,29 @@ public static class GClass4
 
     public static bool serialPortSendConnect(uint unixTimeStamp)
     {
-        GClass8Struct.GStruct21 gStruct21;
+        ProtocolStruct.TimeStampPacket gStruct21;
         // Every command is framed as a header (171, 205, payload length), the payload, and a
         // trailer (220, 186, CRC16). The CRC is computed over the plain payload. XOR is then
         // applied to the payload plus the 2 trailer marker bytes, so that order must stay.
         gStruct21.gsAddr.uAddr0 = ((ushort)1300);
         gStruct21.gsAddr.uSize = ((ushort)4);
         gStruct21.timeStamp = unixTimeStamp;
-        GClass8Struct.GStruct18 gStruct18;
-        gStruct18.byte0 = 171;
-        gStruct18.byte1 = 205;
+        ProtocolStruct.FrameHeader gStruct18;
+        gStruct18.HeaderByte0 = 171;
+        gStruct18.HeaderByte1 = 205;
         gStruct18.uSize = 8;
-        GClass8Struct.GStruct19 gStruct19;
-        gStruct19.byte0 = 220;
-        gStruct19.byte1 = 186;
+        ProtocolStruct.FlashWriteHeader gStruct19;
+        gStruct19.HeaderByte0 = 220;
+        gStruct19.HeaderByte1 = 186;
         #region Xor encrypt
-        byte[] bytesModified = GClass6ObjectHelper.ConvertObjectToBytes(gStruct21);
+        byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct21);
         gStruct19.uCrc16 = (GClass9Utils.crc16(bytesModified));
 
         // The 4-byte header, the payload and the 4-byte trailer.
         byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
-        GClass6ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
+        ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
         bytesModified.CopyTo(sndBytes, 4);
-        GClass6ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
+        ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
 
         sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
         #endregion
@@ -954,27 +954,27 @@ public static class GClass4
     public static bool serialportSendSetPassword(uint[] accessPWD)
     {
 
-        GClass8Struct.GStruct47 gStruct47;
+        ProtocolStruct.RemoteKeyPacket gStruct47;
         gStruct47.gsAddr.uAddr0 = ((ushort)1325);
         gStruct47.gsAddr.uSize = ((ushort)16);
-        gStruct47.uint_0 = new uint[4];
+        gStruct47.Keys = new uint[4];
         // Throws if accessPWD has more than 4 items; if it has fewer, the rest stay 0.
-        accessPWD.CopyTo(gStruct47.uint_0, 0);
-        GClass8Struct.GStruct18 gStruct18;
-        gStruct18.byte0 = 171;
-        gStruct18.byte1 = 205;
+        accessPWD.CopyTo(gStruct47.Keys, 0);
+        ProtocolStruct.FrameHeader gStruct18;
+        gStruct18.HeaderByte0 = 171;
+        gStruct18.HeaderByte1 = 205;
         gStruct18.uSize = 20;
-        GClass8Struct.GStruct19 gStruct19;
-        gStruct19.byte0 = 220;
-        gStruct19.byte1 = 186;
+        ProtocolStruct.FlashWriteHeader gStruct19;
+        gStruct19.HeaderByte0 = 220;
+        gStruct19.HeaderByte1 = 186;
         #region Xor encrypt
-        byte[] bytesModified = GClass6ObjectHelper.ConvertObjectToBytes(gStruct47);
+        byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct47);
         gStruct19.uCrc16 = (GClass9Utils.crc16(bytesModified));
 
         byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
-        GClass6ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
+        ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
         bytesModified.CopyTo(sndBytes, 4);
-        GClass6ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
+        ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
 
         sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
         #endregion
@@ -984,28 +984,28 @@ public static class GClass4
 
     public static bool serialPortRead(ushort uAddr, int iSize, uint timeStamp)
     {
-        GClass8Struct.GStruct29 gStruct29;
+        ProtocolStruct.ContactNamePacket gStruct29 = new ProtocolStruct.ContactNamePacket();
         gStruct29.gsAddr.uAddr0 = ((ushort)1307);
         gStruct29.gsAddr.uSize = ((ushort)8);
         gStruct29.uAddr = uAddr;
         // The read length is sent as a single byte, so sizes over 255 are truncated.
         gStruct29.iSize = (byte)iSize;
         gStruct29.timeStamp = timeStamp;
-        GClass8Struct.GStruct18 gStruct18;
-        gStruct18.byte0 = 171;
-        gStruct18.byte1 = 205;
+        ProtocolStruct.FrameHeader gStruct18;
+        gStruct18.HeaderByte0 = 171;
+        gStruct18.HeaderByte1 = 205;
         gStruct18.uSize = 12;
-        GClass8Struct.GStruct19 gStruct19;
-        gStruct19.byte0 = 220;
-        gStruct19.byte1 = 186;
+        ProtocolStruct.FlashWriteHeader gStruct19;
+        gStruct19.HeaderByte0 = 220;
+        gStruct19.HeaderByte1 = 186;
         #region Xor encrypt
-        byte[] bytesModified = GClass6ObjectHelper.ConvertObjectToBytes(gStruct29);
+        byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct29);
         gStruct19.uCrc16 = (GClass9Utils.crc16(bytesModified));
 
         byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
-        GClass6ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
+        ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
         bytesModified.CopyTo(sndBytes, 4);
-        GClass6ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
+        ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
 
         sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
         #endregion
@@ -1019,34 +1019,34 @@ public static class GClass4
         // refused without sending.
         if (inputSize % 8 == 0 && inputSize <= 128)
         {
-            GClass8Struct.GStruct31 gStruct31;
+            ProtocolStruct.ContactNumberPacket gStruct31;
             gStruct31.gsAddr.uAddr0 = ((ushort)1309);
             gStruct31.gsAddr.uSize = ((ushort)(8 + inputSize));
             gStruct31.uAddr = uAddr;
             gStruct31.bSize = (byte)inputSize;
-            gStruct31.byte_1 = (byte)(bFlag ? 1 : 0);
+            gStruct31.Reserved = (byte)(bFlag ? 1 : 0);
             gStruct31.uTimeStamp = uTimeStamp;
-            GClass8Struct.GStruct18 gStruct18;
-            gStruct18.byte0 = 171;
-            gStruct18.byte1 = 205;
+            ProtocolStruct.FrameHeader gStruct18;
+            gStruct18.HeaderByte0 = 171;
+            gStruct18.HeaderByte1 = 205;
             gStruct18.uSize = (ushort)(4 + gStruct31.gsAddr.uSize);
-            GClass8Struct.GStruct19 gStruct19;
-            gStruct19.byte0 = 220;
-            gStruct19.byte1 = 186;
+            ProtocolStruct.FlashWriteHeader gStruct19;
+            gStruct19.HeaderByte0 = 220;
+            gStruct19.HeaderByte1 = 186;
 
 
             #region Xor encrypt
             byte[] dataBytes = new byte[4 + gStruct31.gsAddr.uSize];
-            GClass6ObjectHelper.ConvertObjectToBytes(gStruct31).CopyTo(dataBytes, 0);
+            ObjectHelper.ConvertObjectToBytes(gStruct31).CopyTo(dataBytes, 0);
             // The payload data starts after the 12-byte command struct; inputBytes must hold
             // exactly inputSize bytes.
             inputBytes.CopyTo(dataBytes, 12);
             gStruct19.uCrc16 = (GClass9Utils.crc16(dataBytes));
 
             byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
-            GClass6ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
+            ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
             dataBytes.CopyTo(sndBytes, 4);
-            GClass6ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
+            ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
 
             sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
             #endregion
@@ -1059,24 +1059,24 @@ public static class GClass4
 
     public static bool serialPortSendWithoutReply()
     {
-        GClass8Struct.GStruct52 gStruct52;
+        ProtocolStruct.AmpTemperaturePacket gStruct52;
         gStruct52.gsAddr.uAddr0 = ((ushort)1501);
         gStruct52.gsAddr.uSize = ((ushort)0);
-        GClass8Struct.GStruct18 gStruct18;
-        gStruct18.byte0 = 171;
-        gStruct18.byte1 = 205;
+        ProtocolStruct.FrameHeader gStruct18;
+        gStruct18.HeaderByte0 = 171;
+        gStruct18.HeaderByte1 = 205;
         gStruct18.uSize = 4;
-        GClass8Struct.GStruct19 gStruct19;
-        gStruct19.byte0 = 220;
-        gStruct19.byte1 = 186;
+        ProtocolStruct.FlashWriteHeader gStruct19;
+        gStruct19.HeaderByte0 = 220;
+        gStruct19.HeaderByte1 = 186;
         #region Xor encrypt
-        byte[] bytesModified = GClass6ObjectHelper.ConvertObjectToBytes(gStruct52);
+        byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct52);
         gStruct19.uCrc16 = (GClass9Utils.crc16(bytesModified));
 
         byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
-        GClass6ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
+        ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
         bytesModified.CopyTo(sndBytes, 4);
-        GClass6ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
+        ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
 
         sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
         #endregion

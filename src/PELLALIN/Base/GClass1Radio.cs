@@ -9,15 +9,15 @@ namespace PELLALIN.Base
     /// </summary>
     public class GClass1Radio
     {
-        public GStruct1CommSettingForm gsCommSetting;
-        public GStruct2KeySwitchForm gsKeySwitch;
-        public List<GStruct3ChannelForm> listChannelMR;
-        public List<GStruct3ChannelForm> listChannelVFO;
-        public GStruct4FreqFMChanForm gsRadioFreq;
-        public GStruct5DTMFSettingForm gsDTMFSetting;
-        public List<GStruct6ContactDTMFForm> listContactDTMF;
-        public List<GStruct7ScanItemForm> listScan;
+        public global::GStruct1CommSettingForm gsCommSetting;
+        public global::GStruct2KeySwitchForm gsKeySwitch;
+        public List<global::GStruct3ChannelForm> listChannelMR;
+        public List<global::GStruct3ChannelForm> listChannelVFO;
+        public global::GStruct4FreqFMChanForm gsRadioFreq;
+        public global::GStruct5DTMFSettingForm gsDTMFSetting;
+        public List<global::GStruct6ContactDTMFForm> listContactDTMF;
+        public List<global::GStruct7ScanItemForm> listScan;
         public int DefaultListIndex;
-        public GStruct8AdvanceParaForm gsAdvance;
+        public global::GStruct8AdvanceParaForm gsAdvance;
     }
 }

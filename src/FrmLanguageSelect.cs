@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+public class FrmLanguageSelect : Form
+{
+    public FrmLanguageSelect(int iLang)
+    {
+    }
+}

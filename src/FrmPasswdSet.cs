@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+public class FrmPasswdSet : Form
+{
+    public FrmPasswdSet(int iMode)
+    {
+    }
+}
