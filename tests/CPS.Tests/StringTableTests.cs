@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using PELLALIN.Base;
+using Xunit;
+
+public class StringTableTests
+{
+    [Fact]
+    public void TheUiCultureChoosesTheTableAndRussianFallsBackToEnglish()
+    {
+        CultureInfo saved = Thread.CurrentThread.CurrentUICulture;
+        try
+        {
+            // Class0 is internal to the program: call its GetResourceManager by name.
+            System.Resources.ResourceManager rm = (System.Resources.ResourceManager)typeof(GClass0App).Assembly
+                .GetType("Class0").GetMethod("GetResourceManager").Invoke(null, null);
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
+            string english = rm.GetString("FrmMain_Text");
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh-CHS");
+            string chinese = rm.GetString("FrmMain_Text");
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("ru");
+            string russian = rm.GetString("FrmMain_Text");
+
+            Assert.False(string.IsNullOrEmpty(english));
+            Assert.False(string.IsNullOrEmpty(chinese));
+            Assert.NotEqual(english, chinese);
+            Assert.Equal(english, russian);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentUICulture = saved;
+        }
+    }
+
+    [Fact]
+    public void CxfStoresTheAccessPasswordEncryptedAndReadsItBack()
+    {
+        GClass1Radio radio = new GClass1Radio();
+        radio.gsCommSetting.sAccessPwd = "907514";
+        radio.listContactDTMF = new List<GStruct6ContactDTMFForm>();
+        radio.listChannelMR = new List<GStruct3ChannelForm>(new GStruct3ChannelForm[200]);
+        radio.listChannelVFO = new List<GStruct3ChannelForm>(new GStruct3ChannelForm[14]);
+        radio.gsRadioFreq.active = new bool[20];
+        radio.gsRadioFreq.freqFM = new double[20];
+        radio.DefaultListIndex = -1;
+        radio.listScan = new List<GStruct7ScanItemForm>();
+        for (int i = 0; i < 2; i++)
+        {
+            GStruct7ScanItemForm item = new GStruct7ScanItemForm();
+            item.ChanIndexes = new List<int>();
+            radio.listScan.Add(item);
+        }
+        string path = Path.GetTempFileName();
+        try
+        {
+            GClass3CXF cxf = new GClass3CXF();
+            Assert.True(cxf.exportCXF(radio, path));
+            Assert.DoesNotContain("907514", File.ReadAllText(path));
+
+            Assert.Equal("907514", cxf.importCXF(path).gsCommSetting.sAccessPwd);
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+}
