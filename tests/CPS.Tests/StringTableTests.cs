@@ -13,9 +13,7 @@ public class StringTableTests
         CultureInfo saved = Thread.CurrentThread.CurrentUICulture;
         try
         {
-            // Class0 is internal to the program: call its GetResourceManager by name.
-            System.Resources.ResourceManager rm = (System.Resources.ResourceManager)typeof(GClass0App).Assembly
-                .GetType("Class0").GetMethod("GetResourceManager").Invoke(null, null);
+            System.Resources.ResourceManager rm = Class0.GetResourceManager();
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
             string english = rm.GetString("FrmMain_Text");
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh-CHS");
