@@ -85,6 +85,37 @@ public partial class FrmMain : Form
     private void InitializeComponent()
     {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmMain));
+        System.Windows.Forms.TreeNode treeNode1 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodBaseInfo"));
+        System.Windows.Forms.TreeNode treeNode2 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodKeyswitch"));
+        System.Windows.Forms.TreeNode treeNode3 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodCommSetting"));
+        System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodChannelMR"));
+        System.Windows.Forms.TreeNode treeNode5 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodChannelVFO"));
+        System.Windows.Forms.TreeNode treeNode6 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodChannelList"), new System.Windows.Forms.TreeNode[] {
+            treeNode4,
+            treeNode5});
+        System.Windows.Forms.TreeNode treeNode7 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodScanList1"));
+        System.Windows.Forms.TreeNode treeNode8 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodScan"), new System.Windows.Forms.TreeNode[] {
+            treeNode7});
+        System.Windows.Forms.TreeNode treeNode9 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodDTMFSetting"));
+        System.Windows.Forms.TreeNode treeNode10 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodContactDTMF"));
+        System.Windows.Forms.TreeNode treeNode11 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodRadioFreq"));
+        System.Windows.Forms.TreeNode treeNode12 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodAccessories"));
+        System.Windows.Forms.TreeNode treeNode13 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodMenu"));
+        System.Windows.Forms.TreeNode treeNode14 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodContact"));
+        System.Windows.Forms.TreeNode treeNode15 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodAdvance"));
+        System.Windows.Forms.TreeNode treeNode16 = new System.Windows.Forms.TreeNode(resources.GetString("tvwParaList.Nodes.nodRoot"), new System.Windows.Forms.TreeNode[] {
+            treeNode1,
+            treeNode2,
+            treeNode3,
+            treeNode6,
+            treeNode8,
+            treeNode9,
+            treeNode10,
+            treeNode11,
+            treeNode12,
+            treeNode13,
+            treeNode14,
+            treeNode15});
         this.dlgOpenFile = new System.Windows.Forms.OpenFileDialog();
         this.statusStrip1 = new System.Windows.Forms.StatusStrip();
         this.tllCurrSaveFileName = new System.Windows.Forms.ToolStripStatusLabel();
@@ -536,8 +567,24 @@ public partial class FrmMain : Form
         resources.ApplyResources(this.tvwParaList, "tvwParaList");
         this.tvwParaList.ItemHeight = 20;
         this.tvwParaList.Name = "tvwParaList";
+        treeNode1.Name = "nodBaseInfo";
+        treeNode2.Name = "nodKeyswitch";
+        treeNode3.Name = "nodCommSetting";
+        treeNode4.Name = "nodChannelMR";
+        treeNode5.Name = "nodChannelVFO";
+        treeNode6.Name = "nodChannelList";
+        treeNode7.Name = "nodScanList1";
+        treeNode8.Name = "nodScan";
+        treeNode9.Name = "nodDTMFSetting";
+        treeNode10.Name = "nodContactDTMF";
+        treeNode11.Name = "nodRadioFreq";
+        treeNode12.Name = "nodAccessories";
+        treeNode13.Name = "nodMenu";
+        treeNode14.Name = "nodContact";
+        treeNode15.Name = "nodAdvance";
+        treeNode16.Name = "nodRoot";
         this.tvwParaList.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("tvwParaList.Nodes")))});
+            treeNode16});
         this.tvwParaList.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.tvwParaList_AfterLabelEdit);
         this.tvwParaList.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvwParaList_AfterSelect);
         this.tvwParaList.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.tvwParaList_NodeMouseClick);
