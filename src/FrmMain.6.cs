@@ -486,7 +486,7 @@ public partial class FrmMain : Form
     private void mnuMain_ItemAdded(object sender, ToolStripItemEventArgs e)
     {
 // 监测时有XShow菜单，隐藏此菜单。ToolStripMenuItem长度为0
-        if (e.Item.Text.Length == 0)
+        if (string.IsNullOrEmpty(e.Item.Text))
         {
             e.Item.Visible = false;
         }
