@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Resources;
 using System.Windows.Forms;
 using PELLALIN.Class;
 using Xunit;
@@ -10,7 +9,7 @@ public class ChannelEditorTests
 {
     public ChannelEditorTests()
     {
-        GClass0App.rm = new ResourceManager("Class0", typeof(GClass0App).Assembly);
+        GClass0App.rm = Class0.GetResourceManager();
         GClass0App.aFrmChannelAnalogPTTID = new string[] { "PTTIDNone", "PTTIDBOT", "PTTIDEOT", "PTTIDBOTH" }.Select(k => GClass0App.rm.GetString("FrmChannelAnalog_" + k)).ToArray();
     }
 
