@@ -16,6 +16,7 @@ public class FrmChannelVFOs : Form
     private DataGridView dgvChannels;
     private ToolStrip tolOperation;
     private ToolStripButton tbnEdit;
+    private List<GStruct3ChannelForm> closingChannels = new List<GStruct3ChannelForm>();
 
     private FrmChannelVFOs()
     {
@@ -79,6 +80,7 @@ public class FrmChannelVFOs : Form
         base.Controls.Add(this.tolOperation);
         base.Name = "FrmChannelVFOs";
         base.ShowIcon = false;
+        base.FormClosing += new FormClosingEventHandler(this.FrmChannelVFOs_FormClosing);
         base.FormClosed += new FormClosedEventHandler(this.FrmChannelVFOs_FormClosed);
         base.Load += new EventHandler(this.FrmChannelVFOs_Load);
         ((ISupportInitialize)this.dgvChannels).EndInit();
@@ -122,19 +124,27 @@ public class FrmChannelVFOs : Form
     }
 
     /// <summary>
+    /// The 14 slots are read while the grid still holds its rows: Mono disposes an MDI child
+    /// before its FormClosed.
+    /// </summary>
+    private void FrmChannelVFOs_FormClosing(object sender, FormClosingEventArgs e)
+    {
+        this.closingChannels.Clear();
+        for (int i = 0; i < 14; i++)
+        {
+            this.closingChannels.Add(this.method_2(i));
+        }
+    }
+
+    /// <summary>
     /// The 14 slots in row order are handed back to the main window.
     /// </summary>
     private void FrmChannelVFOs_FormClosed(object sender, FormClosedEventArgs e)
     {
-        List<GStruct3ChannelForm> list = new List<GStruct3ChannelForm>();
-        for (int i = 0; i < 14; i++)
-        {
-            list.Add(this.method_2(i));
-        }
         FrmMain mdiParent = (FrmMain)base.MdiParent;
         if (mdiParent != null)
         {
-            mdiParent.setVFO(list);
+            mdiParent.setVFO(this.closingChannels);
         }
     }
 
