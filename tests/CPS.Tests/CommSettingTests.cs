@@ -10,7 +10,7 @@ public class CommSettingTests
 {
     private static FrmCommSetting OpenForm(GStruct1CommSettingForm cs)
     {
-        GClass0App.rm = new System.Resources.ResourceManager("Class0", typeof(GClass0App).Assembly);
+        GClass0App.rm = Class0.GetResourceManager();
         GClass0App.aFrmCommSettingLevel = new string[10];
         for (int i = 0; i < 10; i++)
         {
