@@ -167,6 +167,8 @@ public partial class FrmMain : Form
         gRadio0.gsCommSetting.iNOAAScanFlag = 1;
         // An empty password is written to the device as 0xFFFFFFFF by deviceWrite.
         gRadio0.gsCommSetting.sAccessPwd = string.Empty;
+        gRadio0.gsCommSetting.sLogoStr1 = string.Empty;
+        gRadio0.gsCommSetting.sLogoStr2 = string.Empty;
         gRadio0.gsCommSetting.iLanguage = 0;
 
         gRadio0.gsKeySwitch.Key1Short = 3;
