@@ -124,6 +124,9 @@ public class FrmDTMFSetting : Form
         //识别码间隔长度
         this.nudCodeInterval.Value = 100;
         #endregion
+        // The checks stay off until SetDTMFSetting fills these blank fields, so a Leave raised
+        // while the window is shown does not warn about them.
+        this.isChangeSetting = true;
     }
 
     /// <summary>

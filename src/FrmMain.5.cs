@@ -1030,9 +1030,9 @@ public partial class FrmMain : Form
                                                 {
                                                     clCommSetting.SideTone = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().iSideTone;
                                                     clCommSetting.SeparatorNo = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().SeparatorNo[0];
-                                                    // The "无" choice is sent as 0; any other group code
-                                                    // is sent as its first character.
-                                                    if (FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().GroupNo.Equals("无"))
+                                                    // No group code (the editor stores it as an empty
+                                                    // string) is sent as 0; any other as its character.
+                                                    if (string.IsNullOrEmpty(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().GroupNo))
                                                     {
 
                                                         clCommSetting.GroupNo = 0;
@@ -1080,7 +1080,7 @@ public partial class FrmMain : Form
                                                 {
                                                     clCommSetting.SideTone = (byte)gRadio0.gsDTMFSetting.iSideTone;
                                                     clCommSetting.SeparatorNo = (byte)gRadio0.gsDTMFSetting.SeparatorNo[0];
-                                                    if (gRadio0.gsDTMFSetting.GroupNo.Equals("无"))
+                                                    if (string.IsNullOrEmpty(gRadio0.gsDTMFSetting.GroupNo))
                                                     {
                                                         clCommSetting.GroupNo = 0;
                                                     }

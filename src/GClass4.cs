@@ -611,7 +611,8 @@ public static class GClass4
             dtmfSetting.txtActiveNo = Encoding.Default.GetString(gStruct12FirmwareSetting.txtActiveNo).Trim('\0');
         }
 
-        // Erased separator and group digits fall back to '*' and '#'.
+        // Erased separator and group digits fall back to '*' and '#'; group 0 is none (empty), as
+        // deviceWrite sends it.
         if (gStruct12FirmwareSetting.SeparatorNo == 0xFF)
             dtmfSetting.SeparatorNo = "*";
         else
@@ -621,6 +622,8 @@ public static class GClass4
 
         if (gStruct12FirmwareSetting.GroupNo == 0xFF)
             dtmfSetting.GroupNo = "#";
+        else if (gStruct12FirmwareSetting.GroupNo == 0)
+            dtmfSetting.GroupNo = string.Empty;
         else
         {
             dtmfSetting.GroupNo = ((char)gStruct12FirmwareSetting.GroupNo).ToString();
