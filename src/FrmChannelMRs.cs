@@ -220,7 +220,7 @@ public class FrmChannelMRs : Form
             base.Name = "FrmChannelMRs";
             base.ShowIcon = false;
             base.Activated += new EventHandler(this.FrmChannelMRs_Activated);
-            base.FormClosed += new FormClosedEventHandler(this.FrmChannelMRs_FormClosed);
+            base.FormClosing += new FormClosingEventHandler(this.FrmChannelMRs_FormClosing);
             base.Load += new EventHandler(this.FrmChannelMRs_Load);
             base.MouseDoubleClick += new MouseEventHandler(this.FrmChannelMRs_MouseDoubleClick);
             ((System.ComponentModel.ISupportInitialize)this.dgvChannels).EndInit();
@@ -291,9 +291,10 @@ public class FrmChannelMRs : Form
         /// <summary>
         /// Always hands back exactly 200 channels in the grid's current row order, so any moves
         /// made with Up or Down are included. Nothing is handed back when the form has no MDI
-        /// parent.
+        /// parent. Done in FormClosing: Mono disposes an MDI child, grid rows included, before
+        /// FormClosed.
         /// </summary>
-        private void FrmChannelMRs_FormClosed(object sender, FormClosedEventArgs e)
+        private void FrmChannelMRs_FormClosing(object sender, FormClosingEventArgs e)
         {
             List<GStruct3ChannelForm> list = new List<GStruct3ChannelForm>();
             for (int i = 0; i < 200; i++)

@@ -40,7 +40,8 @@ namespace PELLALIN2
             this.channels = mdiParent.GetValidChannels();
         }
 
-        private void FrmScanLists_FormClosed(object sender, FormClosedEventArgs e)
+        // In FormClosing: Mono disposes an MDI child, grid rows included, before FormClosed.
+        private void FrmScanLists_FormClosing(object sender, FormClosingEventArgs e)
         {
             List<GStruct7ScanItemForm> list = new List<GStruct7ScanItemForm>();
             // Exactly two scan lists are always written back. A row with nothing in cell 2 (no
@@ -246,7 +247,7 @@ namespace PELLALIN2
             base.Name = "FrmScanLists";
             base.ShowIcon = false;
             base.Activated += new EventHandler(this.FrmScanLists_Activated);
-            base.FormClosed += new FormClosedEventHandler(this.FrmScanLists_FormClosed);
+            base.FormClosing += new FormClosingEventHandler(this.FrmScanLists_FormClosing);
             base.Load += new EventHandler(this.FrmScanLists_Load);
             ((ISupportInitialize)this.dgvChannels).EndInit();
             this.tolOperation.ResumeLayout(false);
@@ -258,6 +259,11 @@ namespace PELLALIN2
         public GStruct7ScanItemForm GetRowScanItem(int rowIndex)
         {
             DataGridViewRow item = this.dgvChannels.Rows[rowIndex];
+            // An empty row (cell 2 null) is an empty list, as in FormClosing.
+            if (item.Cells[2].Value == null)
+            {
+                return GClass4.CreateScanItem(rowIndex);
+            }
             GStruct7ScanItemForm scanItem = default(GStruct7ScanItemForm);
             scanItem.Name = item.Cells[1].Value.ToString();
             // Yes/No is stored in the grid as localized text, so it is read back by comparing

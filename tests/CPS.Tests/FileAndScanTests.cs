@@ -1,0 +1,340 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PELLALIN.Base;
+using PELLALIN2;
+using Xunit;
+
+/// <summary>
+/// What the tests of the main window's jobs share: the window, its private members, its tree.
+/// </summary>
+internal static class MainUi
+{
+    public static FrmMain Open()
+    {
+        GClass0App.rm = Class0.GetResourceManager();
+        FrmMain frm = new FrmMain();
+        frm.Show();
+        return frm;
+    }
+
+    public static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+    }
+
+    public static T Field<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+    }
+
+    public static GClass1Radio Radio(FrmMain frm)
+    {
+        return Field<GClass1Radio>(frm, "gRadio0");
+    }
+
+    /// <summary>
+    /// Clicks a node of the parameter tree as the user does.
+    /// </summary>
+    public static void ClickNode(FrmMain frm, string name)
+    {
+        TreeNode node = Field<TreeView>(frm, "tvwParaList").Nodes.Find(name, true)[0];
+        Call(frm, "tvwParaList_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+    }
+
+    public static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true)[0];
+    }
+
+    public static void Press(Form form, string button)
+    {
+        Find<ToolStrip>(form, "tolOperation").Items[button].PerformClick();
+    }
+
+    /// <summary>
+    /// Runs act on the form of that type once it shows; a modal dialog runs its own message loop,
+    /// which turns this timer. Any modal form still open after 5 s is closed so a test fails
+    /// instead of hanging.
+    /// </summary>
+    public static void WhenShown(string typeName, Action<Form> act)
+    {
+        Timer timer = new Timer();
+        timer.Interval = 50;
+        int ticks = 0;
+        timer.Tick += (s, e) =>
+        {
+            Form[] open = Application.OpenForms.Cast<Form>().ToArray();
+            Form form = open.FirstOrDefault(f => f.GetType().Name == typeName && f.Visible);
+            if (form != null || ++ticks > 100)
+            {
+                timer.Stop();
+                if (form != null)
+                {
+                    act(form);
+                }
+                foreach (Form f in open.Where(f => f.Modal && !f.IsDisposed))
+                {
+                    f.Close();
+                }
+            }
+        };
+        timer.Start();
+    }
+
+    public static GStruct3ChannelForm Channel(string name, double freq)
+    {
+        GStruct3ChannelForm ch = GClass4.fillChannel(0, 4);
+        ch.ChanName = name;
+        ch.dRxFreq = freq;
+        ch.dTxFreq = freq;
+        return ch;
+    }
+
+    /// <summary>
+    /// File > Open after the dialog: the import and the checks fileOpen runs, then the refresh of
+    /// the open editors.
+    /// </summary>
+    public static void OpenFile(FrmMain frm, string path)
+    {
+        GClass1Radio radio = new GClass3CXF().importCXF(path);
+        Assert.True((bool)Call(frm, "parseRadio", radio));
+        Call(frm, "UpdateChildForms", radio);
+    }
+
+    public static string TempFile(string name)
+    {
+        return Path.Combine(Path.GetTempPath(), name);
+    }
+}
+
+public class FileAndScanTests
+{
+    [Fact]
+    public void SaveThenOpenKeepsTheConfigurationAndClampsWhatIsOutOfRange()
+    {
+        FrmMain frm = MainUi.Open();
+        try
+        {
+            GClass1Radio radio = MainUi.Radio(frm);
+            GStruct3ChannelForm ch = MainUi.Channel("CH4", 145.5);
+            ch.TxPowerLevel = 9;
+            radio.listChannelMR[3] = ch;
+            radio.gsCommSetting.iVoxLevel = 7;
+            radio.gsDTMFSetting.nudCodeTime = 5000;
+            string path = MainUi.TempFile("ed1-save.cxf");
+            File.Delete(path);
+            MainUi.Call(frm, "saveFile", path);
+
+            MainUi.OpenFile(frm, path);
+            radio = MainUi.Radio(frm);
+            Assert.Equal(new[] { 3 }, Enumerable.Range(0, 200).Where(i => radio.listChannelMR[i].isChanlValid));
+            Assert.Equal("CH4", radio.listChannelMR[3].ChanName);
+            Assert.Equal(145.5, radio.listChannelMR[3].dRxFreq);
+            Assert.Equal(2, radio.listChannelMR[3].TxPowerLevel);
+            Assert.Equal(7, radio.gsCommSetting.iVoxLevel);
+            Assert.Equal(100m, radio.gsDTMFSetting.nudCodeTime);
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
+    [Fact]
+    public void ParaCommParseReplacesOnlyOutOfRangeSettings()
+    {
+        FrmMain frm = MainUi.Open();
+        try
+        {
+            object[] args = { new GStruct1CommSettingForm { inudPressTime = 11, iPowerSave = -1, iBackLight = 6, iFastCallChannel = 200, iLanguage = 2, iToneClearFlag = 11, iVoxLevel = 9, iSQLLevel = 0, iOverTone = 2 } };
+            Assert.True((bool)MainUi.Call(frm, "ParaCommParse", args));
+            GStruct1CommSettingForm cs = (GStruct1CommSettingForm)args[0];
+            Assert.Equal(new decimal[] { 2, 4, 5, -1, 1, 0 }, new decimal[] { cs.inudPressTime, cs.iPowerSave, cs.iBackLight, cs.iFastCallChannel, cs.iLanguage, cs.iToneClearFlag });
+            Assert.Equal(new[] { 9, 0, 2 }, new[] { cs.iVoxLevel, cs.iSQLLevel, cs.iOverTone });
+
+            args[0] = new GStruct1CommSettingForm { iFastCallChannel = 199, inudPressTime = 10, iPowerSave = 4, iBackLight = 5 };
+            MainUi.Call(frm, "ParaCommParse", args);
+            cs = (GStruct1CommSettingForm)args[0];
+            Assert.Equal(new decimal[] { 199, 10, 4, 5 }, new decimal[] { cs.iFastCallChannel, cs.inudPressTime, cs.iPowerSave, cs.iBackLight });
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
+    [Fact]
+    public void ParaChanParseChecksEachToneAgainstTheTableOfItsType()
+    {
+        FrmMain frm = MainUi.Open();
+        try
+        {
+            GStruct3ChannelForm ch = MainUi.Channel("A", 145.5);
+            ch.TxToneType = 1;
+            ch.TxTone = GClass0App.sToneCTCSSArray.Length;
+            ch.RxToneType = 2;
+            ch.RxTone = GClass0App.sToneDTCSCodeArray.Length - 1;
+            ch.FreqStep = GClass0App.sFreqStepArray.Length;
+            ch.BandWidth = 2;
+            ch.PTTId = 4;
+            ch.Encypt = 10;
+            object[] args = { ch };
+            Assert.True((bool)MainUi.Call(frm, "ParaChanParse", args));
+            ch = (GStruct3ChannelForm)args[0];
+            Assert.Equal(new[] { 0, GClass0App.sToneDTCSCodeArray.Length - 1, 5, 0, 0, 10 }, new[] { ch.TxTone, ch.RxTone, ch.FreqStep, ch.BandWidth, ch.PTTId, ch.Encypt });
+
+            // A tone type out of range becomes 0 (off); a CTCSS index past the DCS table is kept.
+            ch.TxToneType = 4;
+            ch.RxToneType = 1;
+            ch.RxTone = GClass0App.sToneCTCSSArray.Length - 1;
+            args[0] = ch;
+            MainUi.Call(frm, "ParaChanParse", args);
+            ch = (GStruct3ChannelForm)args[0];
+            Assert.Equal(new[] { 0, 1, GClass0App.sToneCTCSSArray.Length - 1 }, new[] { ch.TxToneType, ch.RxToneType, ch.RxTone });
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
+    [Fact]
+    public void ParaDTMFParseKeepsTimesWithin30To1000AndTheResetTimeWithin5To60()
+    {
+        FrmMain frm = MainUi.Open();
+        try
+        {
+            object[] args = { new GStruct5DTMFSettingForm { nudResetTimeLen = 4, DecodeRsp = 4, iSideTone = -1, nudBeforehandTime = 29, nudFirstCodeTime = 30, nudStarCodeTime = 1000, nudCodeTime = 1001, nudCodeInterval = 0 } };
+            Assert.True((bool)MainUi.Call(frm, "ParaDTMFParse", args));
+            GStruct5DTMFSettingForm ds = (GStruct5DTMFSettingForm)args[0];
+            Assert.Equal(new[] { 5, 0, 1 }, new[] { ds.nudResetTimeLen, ds.DecodeRsp, ds.iSideTone });
+            Assert.Equal(new decimal[] { 300, 30, 1000, 100, 100 }, new[] { ds.nudBeforehandTime, ds.nudFirstCodeTime, ds.nudStarCodeTime, ds.nudCodeTime, ds.nudCodeInterval });
+
+            args[0] = new GStruct5DTMFSettingForm { nudResetTimeLen = 60, DecodeRsp = 3, nudBeforehandTime = 1000, nudFirstCodeTime = 30, nudStarCodeTime = 30, nudCodeTime = 30, nudCodeInterval = 30 };
+            MainUi.Call(frm, "ParaDTMFParse", args);
+            ds = (GStruct5DTMFSettingForm)args[0];
+            Assert.Equal(new[] { 60, 3 }, new[] { ds.nudResetTimeLen, ds.DecodeRsp });
+            Assert.Equal(1000m, ds.nudBeforehandTime);
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
+    [Fact]
+    public void ScanListWithThreeChannelsAndAPriorityChannelIsSavedAndReopened()
+    {
+        FrmMain frm = MainUi.Open();
+        try
+        {
+            GClass1Radio radio = MainUi.Radio(frm);
+            radio.listChannelMR[0] = MainUi.Channel("ONE", 145.5);
+            radio.listChannelMR[1] = MainUi.Channel("TWO", 146.5);
+            radio.listChannelMR[4] = MainUi.Channel("FIVE", 435.025);
+            MainUi.ClickNode(frm, "nodScan");
+            FrmScanLists lists = FrmScanLists.GetFrmScanLists();
+            DataGridView grid = MainUi.Find<DataGridView>(lists, "dgvChannels");
+
+            // Edit the second list: add every channel, FIVE as priority channel 1.
+            grid.CurrentCell = grid.Rows[1].Cells[0];
+            MainUi.WhenShown("FrmScanList", dlg =>
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    MainUi.Find<ListBox>(dlg, "lstUsed").SelectedIndex = 0;
+                    MainUi.Find<Button>(dlg, "btnAdd").PerformClick();
+                }
+                MainUi.Find<CheckBox>(dlg, "chkPriScanChanEnable").Checked = true;
+                MainUi.Find<ComboBox>(dlg, "cmbPriChannel1").SelectedIndex = 2;
+                MainUi.Find<Button>(dlg, "btnOK").PerformClick();
+            });
+            MainUi.Press(lists, "tbnEdit");
+            MainUi.Press(lists, "tbnDefault");
+            Assert.Equal("FIVE", grid.Rows[1].Cells[4].Value);
+            // The first list stays empty, which a save with the editor open reads as such.
+            Assert.Empty(lists.GetRowScanItem(0).ChanIndexes);
+
+            string path = MainUi.TempFile("ed1-scan.cxf");
+            File.Delete(path);
+            MainUi.Call(frm, "saveFile", path);
+            lists.Close();
+            Assert.Equal(new[] { 0, 1, 4 }, MainUi.Radio(frm).listScan[1].ChanIndexes);
+
+            MainUi.OpenFile(frm, path);
+            radio = MainUi.Radio(frm);
+            Assert.Equal(1, radio.DefaultListIndex);
+            Assert.Empty(radio.listScan[0].ChanIndexes);
+            GStruct7ScanItemForm list2 = radio.listScan[1];
+            Assert.Equal(new[] { 0, 1, 4 }, list2.ChanIndexes);
+            Assert.True(list2.PriScanChanEnable);
+            Assert.Equal(new[] { 4, -1 }, new[] { list2.PriChannel1, list2.PriChannel2 });
+
+            MainUi.ClickNode(frm, "nodScan");
+            lists = FrmScanLists.GetFrmScanLists();
+            grid = MainUi.Find<DataGridView>(lists, "dgvChannels");
+            Assert.Equal("FIVE", grid.Rows[1].Cells[4].Value);
+            Assert.Equal(GClass0App.rm.GetString("FrmScanLists_Yes"), grid.Rows[1].Cells["clnDefaultList"].Value);
+            Assert.Equal(new[] { 0, 1, 4 }, lists.GetRowScanItem(1).ChanIndexes);
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
+    [Fact]
+    public void DecodeListScanPutsBit7InList1Bit6InList2AndKeepsTheLowNibble()
+    {
+        Dictionary<int, int> dict = new Dictionary<int, int>();
+        List<GStruct7ScanItemForm> lists = new List<GStruct7ScanItemForm> { GClass4.CreateScanItem(0), GClass4.CreateScanItem(1) };
+        GClass0App.ichanlIndex = 128;
+        GClass4.decodeListScan(new byte[] { 0x82, 0x40, 0xC1, 0xFF, 0x0F }, ref dict, ref lists);
+        Assert.Equal(new[] { 2, 0, 1, 0xFF, 0x0F }, Enumerable.Range(128, 5).Select(i => dict[i]));
+        Assert.Equal(new[] { 128, 130 }, lists[0].ChanIndexes);
+        Assert.Equal(new[] { 129, 130 }, lists[1].ChanIndexes);
+    }
+
+    [Fact]
+    public void MRGridUpDownAndDeleteShowInTheGridAndSurviveSaveAndOpen()
+    {
+        FrmMain frm = MainUi.Open();
+        try
+        {
+            GClass1Radio radio = MainUi.Radio(frm);
+            radio.listChannelMR[0] = MainUi.Channel("ONE", 145.5);
+            radio.listChannelMR[1] = MainUi.Channel("TWO", 146.5);
+            radio.listChannelMR[4] = MainUi.Channel("FIVE", 435.025);
+            MainUi.ClickNode(frm, "nodChannelMR");
+            FrmChannelMRs mrs = FrmChannelMRs.getFrmChannelMRs();
+            DataGridView grid = MainUi.Find<DataGridView>(mrs, "dgvChannels");
+
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            MainUi.Press(mrs, "tbnDown");
+            grid.CurrentCell = grid.Rows[4].Cells[0];
+            MainUi.Press(mrs, "tbnUp");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            MainUi.WhenShown("MessageBoxForm", box => box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+            MainUi.Press(mrs, "tbnDelete");
+            string[] expected = { null, "ONE", null, "FIVE", null };
+            Assert.Equal(expected, Enumerable.Range(0, 5).Select(i => (string)grid.Rows[i].Cells[1].Value));
+            Assert.Equal(Enumerable.Range(1, 200), grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[0].Value));
+
+            string path = MainUi.TempFile("ed1-mr.cxf");
+            File.Delete(path);
+            MainUi.Call(frm, "saveFile", path);
+            MainUi.OpenFile(frm, path);
+            Assert.Equal(expected, Enumerable.Range(0, 5).Select(i => (string)grid.Rows[i].Cells[1].Value));
+            Assert.Equal(new[] { 1, 3 }, Enumerable.Range(0, 200).Where(i => MainUi.Radio(frm).listChannelMR[i].isChanlValid));
+            Assert.Equal(435.025, MainUi.Radio(frm).listChannelMR[3].dRxFreq);
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using PELLALIN2;
+using Xunit;
+
+public class WindowAndHelpTests
+{
+    private static void Menu(FrmMain frm, string item)
+    {
+        MainUi.Field<ToolStripMenuItem>(frm, item).PerformClick();
+    }
+
+    [Fact]
+    public void TileCascadeAndCloseAllArrangeTheEditorsAndCloseAllKeepsTheirEdits()
+    {
+        FrmMain frm = MainUi.Open();
+        try
+        {
+            MainUi.Radio(frm).listChannelMR[0] = MainUi.Channel("ONE", 145.5);
+            MainUi.ClickNode(frm, "nodChannelMR");
+            FrmChannelMRs mrs = FrmChannelMRs.getFrmChannelMRs();
+            DataGridView grid = MainUi.Find<DataGridView>(mrs, "dgvChannels");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            MainUi.Press(mrs, "tbnDown");
+            MainUi.ClickNode(frm, "nodScan");
+            FrmScanLists lists = FrmScanLists.GetFrmScanLists();
+
+            Menu(frm, "mitWindowTile");
+            Assert.False(mrs.Bounds.IntersectsWith(lists.Bounds));
+            Menu(frm, "mitWindowCascade");
+            Assert.True(mrs.Bounds.IntersectsWith(lists.Bounds));
+            Assert.NotEqual(mrs.Location, lists.Location);
+
+            Menu(frm, "mitWindowClear");
+            Assert.Empty(frm.MdiChildren);
+            Assert.False(FrmChannelMRs.isValidMRs() || FrmScanLists.FrmScanListsOpen());
+            // The closed grid handed its rows back: the moved channel is now in slot 1.
+            Assert.Equal("ONE", MainUi.Radio(frm).listChannelMR[1].ChanName);
+            Assert.False(MainUi.Radio(frm).listChannelMR[0].isChanlValid);
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
+    [Fact]
+    public void AboutShowsTheProgramVersion()
+    {
+        FrmMain frm = MainUi.Open();
+        try
+        {
+            string version = null;
+            MainUi.WhenShown("FrmAbout", about => version = MainUi.Find<Label>(about, "lblVersion").Text);
+            Menu(frm, "mitHelpAbout");
+            Version v = typeof(FrmMain).Assembly.GetName().Version;
+            Assert.Equal(GClass0App.rm.GetString("FrmAbout_Version") + "V" + v.ToString(3), version);
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+
+    [Fact]
+    public void TrafficLogIsOpenedAtStartWrittenAndClosedWithTheWindow()
+    {
+        // Beside the program: under the test host, the host's folder.
+        string log = Path.Combine(Application.StartupPath, "vscpsrun.log");
+        string line = "\tSendData\tAB CD " + Guid.NewGuid();
+        FrmMain frm = MainUi.Open();
+        try
+        {
+            Assert.True(File.Exists(log));
+            GClass4.logWrite("SendData", line.Substring(10));
+            MainUi.Call(frm, "FrmMain_FormClosing", frm, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            Assert.Contains(line + Environment.NewLine, File.ReadAllText(log, Encoding.Unicode));
+            Assert.Throws<ObjectDisposedException>(() => GClass0App.streamWriter_0.Write("x"));
+        }
+        finally
+        {
+            frm.Dispose();
+        }
+    }
+}
