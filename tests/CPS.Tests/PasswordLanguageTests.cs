@@ -1,0 +1,59 @@
+using System.Configuration;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+public class PasswordLanguageTests
+{
+    [Fact]
+    public void PasswordSetIsTheOneTheHandshakeCheckAccepts()
+    {
+        ProtocolStruct.VersionInfo reply = new ProtocolStruct.VersionInfo();
+        reply.gsAddr.uAddr0 = 1301;
+        reply.gsAddr.uSize = ProtocolStruct.VersionInfo.size;
+        reply.bSoftVer = new byte[16];
+        reply.Padding = new byte[2];
+        reply.bPassword = 1;
+        reply.bSecret = FrmPasswdSet.passwordToWords("Secret#12345678");
+        using (FrmMain frm = new FrmMain())
+        {
+            frm.CreateControl();
+            frm.decodePassword(ObjectHelper.ConvertObjectToBytes(reply));
+        }
+
+        Assert.True(GClass0App.bPassword);
+        Assert.True(FrmPasswdInput.isPasswordRight("Secret#12345678"));
+        Assert.False(FrmPasswdInput.isPasswordRight("Secret#1234567"));
+        Assert.False(FrmPasswdInput.isPasswordRight(""));
+        // Clearing sends four zero words; a password over 16 characters or with a space is refused.
+        Assert.Equal(new uint[4], FrmPasswdSet.passwordToWords(""));
+        Assert.Null(FrmPasswdSet.passwordToWords("12345678901234567"));
+        Assert.Null(FrmPasswdSet.passwordToWords("my pass"));
+    }
+
+    [Fact]
+    public void LanguageChosenIsStoredInTheConfig()
+    {
+        string path = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath;
+        byte[] saved = File.ReadAllBytes(path);
+        int ilang = GClass0App.ilang;
+        try
+        {
+            using (FrmLanguageSelect dlg = new FrmLanguageSelect(1))
+            {
+                dlg.Show();
+                ((ComboBox)dlg.Controls["cmbLanguage"]).SelectedIndex = 0;
+                ((Button)dlg.Controls["btnOK"]).PerformClick();
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+            }
+            Assert.Equal(0, GClass0App.ilang);
+            Assert.Equal("0", ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["Language"].Value);
+        }
+        finally
+        {
+            File.WriteAllBytes(path, saved);
+            ConfigurationManager.RefreshSection("appSettings");
+            GClass0App.ilang = ilang;
+        }
+    }
+}
