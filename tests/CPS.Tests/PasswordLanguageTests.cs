@@ -17,7 +17,8 @@ public class PasswordLanguageTests
         reply.bSecret = FrmPasswdSet.passwordToWords("Secret#12345678");
         using (FrmMain frm = new FrmMain())
         {
-            frm.CreateControl();
+            // decodePassword hands the version to the window with BeginInvoke, which needs a handle.
+            System.IntPtr handle = frm.Handle;
             frm.decodePassword(ObjectHelper.ConvertObjectToBytes(reply));
         }
 
