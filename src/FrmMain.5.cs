@@ -980,7 +980,7 @@ public partial class FrmMain : Form
                                         FirmwareConfig.FreqFM clFreqFmStruct = new FirmwareConfig.FreqFM();
                                         if (FrmRadioFreq.IsFrmRadioFreqOpen())
                                         {
-                                            GStruct4FreqFMChanForm clChanForm = FrmRadioFreq.GetFrmRadioFreq().getFreqFMChan();
+                                            GStruct4FreqFMChanForm clChanForm = FrmRadioFreq.GetFrmRadioFreq().GetRadioFreq();
                                             clFreqFmStruct.freq = new ushort[20];
                                             for (int i = 0; i < clFreqFmStruct.freq.Length; i++)
                                             {

@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using PELLALIN.Base;
+using Xunit;
+
+public class RadioFreqTests
+{
+    private static FrmRadioFreq OpenForm(out DataGridView grid)
+    {
+        GClass0App.rm = new System.Resources.ResourceManager("Class0", typeof(FrmRadioFreq).Assembly);
+        FrmRadioFreq frm = FrmRadioFreq.GetFrmRadioFreq();
+        frm.Show();
+        grid = (DataGridView)frm.Controls.Find("dgvRadioFreq", false)[0];
+        return frm;
+    }
+
+    private static void Type(DataGridView grid, int row, string text)
+    {
+        grid.CurrentCell = grid.Rows[row].Cells[2];
+        grid.BeginEdit(true);
+        grid.EditingControl.Text = text;
+        grid.EndEdit();
+    }
+
+    [Fact]
+    public void PresetsTypedInTheGridComeBackThroughACxfFile()
+    {
+        DataGridView grid;
+        FrmRadioFreq frm = OpenForm(out grid);
+        Type(grid, 0, "88.1");
+        Type(grid, 4, "101.7");
+
+        GClass1Radio radio = new GClass1Radio();
+        radio.listChannelMR = new List<GStruct3ChannelForm>();
+        radio.listChannelVFO = new List<GStruct3ChannelForm>();
+        radio.listContactDTMF = new List<GStruct6ContactDTMFForm>();
+        radio.listScan = new List<GStruct7ScanItemForm>();
+        radio.gsRadioFreq = frm.GetRadioFreq();
+        string path = Path.GetTempFileName();
+        new GClass3CXF().exportCXF(radio, path);
+        frm.Close();
+
+        frm = OpenForm(out grid);
+        frm.SetRadioFreqGrid(new GClass3CXF().importCXF(path).gsRadioFreq);
+        File.Delete(path);
+        Assert.Equal("88.1", grid.Rows[0].Cells[2].Value);
+        Assert.Equal("101.7", grid.Rows[4].Cells[2].Value);
+        GStruct4FreqFMChanForm fm = frm.GetRadioFreq();
+        frm.Close();
+        Assert.Equal(new[] { 0, 4 }, System.Linq.Enumerable.Where(System.Linq.Enumerable.Range(0, 20), i => fm.active[i]));
+        Assert.Equal(88.1, fm.freqFM[0]);
+        Assert.Equal(101.7, fm.freqFM[4]);
+    }
+    [Fact]
+    public void FrequencyOutsideTheFmBandIsRefusedAndStopsTheSave()
+    {
+        DataGridView grid;
+        FrmRadioFreq frm = OpenForm(out grid);
+        Type(grid, 2, "98.5");
+        string caption = null;
+        Timer closer = new Timer { Interval = 200 };
+        closer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f != frm)
+                {
+                    caption = f.Text;
+                    f.Close();
+                    break;
+                }
+            }
+        };
+        closer.Start();
+        GClass0App.bool_4 = false;
+        GClass0App.IsFocused = true;
+        Type(grid, 2, "120.0");
+        GClass0App.IsFocused = false;
+        closer.Stop();
+        Assert.Equal("98.5", grid.Rows[2].Cells[2].Value);
+        Assert.Equal(98.5, frm.GetRadioFreq().freqFM[2]);
+        frm.Close();
+        Assert.Equal("Warning", caption);
+        Assert.True(GClass0App.bool_4);
+    }
+}
