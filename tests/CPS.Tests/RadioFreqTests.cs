@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using PELLALIN.Base;
 using Xunit;
@@ -48,10 +49,11 @@ public class RadioFreqTests
         Assert.Equal("101.7", grid.Rows[4].Cells[2].Value);
         GStruct4FreqFMChanForm fm = frm.GetRadioFreq();
         frm.Close();
-        Assert.Equal(new[] { 0, 4 }, System.Linq.Enumerable.Where(System.Linq.Enumerable.Range(0, 20), i => fm.active[i]));
+        Assert.Equal(new[] { 0, 4 }, Enumerable.Range(0, 20).Where(i => fm.active[i]));
         Assert.Equal(88.1, fm.freqFM[0]);
         Assert.Equal(101.7, fm.freqFM[4]);
     }
+
     [Fact]
     public void FrequencyOutsideTheFmBandIsRefusedAndStopsTheSave()
     {
