@@ -9,7 +9,7 @@ public class RadioFreqTests
 {
     private static FrmRadioFreq OpenForm(out DataGridView grid)
     {
-        GClass0App.rm = new System.Resources.ResourceManager("Class0", typeof(FrmRadioFreq).Assembly);
+        GClass0App.rm = Class0.GetResourceManager();
         FrmRadioFreq frm = FrmRadioFreq.GetFrmRadioFreq();
         frm.Show();
         grid = (DataGridView)frm.Controls.Find("dgvRadioFreq", false)[0];
