@@ -17,6 +17,10 @@ public class FrmRadioFreq : Form
 
     private static FrmRadioFreq instance;
     /// <summary>
+    /// The presets as the grid held them when the form began to close.
+    /// </summary>
+    private GStruct4FreqFMChanForm radioFreq;
+    /// <summary>
     /// The frequency text the cell held before the edit, put back when an entry is refused.
     /// </summary>
     private object oldFreq;
@@ -91,12 +95,20 @@ public class FrmRadioFreq : Form
         }
     }
 
+    /// <summary>
+    /// The grid is read here because Mono has emptied it by the time FormClosed is raised.
+    /// </summary>
+    private void FrmRadioFreq_FormClosing(object sender, FormClosingEventArgs e)
+    {
+        radioFreq = GetRadioFreq();
+    }
+
     private void FrmRadioFreq_FormClosed(object sender, FormClosedEventArgs e)
     {
         FrmMain frmMain = (FrmMain)this.MdiParent;
         if (frmMain != null)
         {
-            frmMain.setRadioFreq(GetRadioFreq());
+            frmMain.setRadioFreq(radioFreq);
         }
     }
 
@@ -202,6 +214,7 @@ public class FrmRadioFreq : Form
         this.Controls.Add(this.dgvRadioFreq);
         this.Name = "FrmRadioFreq";
         this.ShowIcon = false;
+        this.FormClosing += new FormClosingEventHandler(this.FrmRadioFreq_FormClosing);
         this.FormClosed += new FormClosedEventHandler(this.FrmRadioFreq_FormClosed);
         this.Load += new EventHandler(this.FrmRadioFreq_Load);
         ((ISupportInitialize)this.dgvRadioFreq).EndInit();

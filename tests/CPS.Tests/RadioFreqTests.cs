@@ -1,16 +1,16 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using PELLALIN.Base;
+using System.Reflection;
 using Xunit;
 
 public class RadioFreqTests
 {
-    private static FrmRadioFreq OpenForm(out DataGridView grid)
+    private static FrmRadioFreq OpenForm(out DataGridView grid, Form mdiParent)
     {
         GClass0App.rm = Class0.GetResourceManager();
         FrmRadioFreq frm = FrmRadioFreq.GetFrmRadioFreq();
+        frm.MdiParent = mdiParent;
         frm.Show();
         grid = (DataGridView)frm.Controls.Find("dgvRadioFreq", false)[0];
         return frm;
@@ -25,40 +25,39 @@ public class RadioFreqTests
     }
 
     [Fact]
-    public void PresetsTypedInTheGridComeBackThroughACxfFile()
+    public void PresetsTypedInTheEditorComeBackThroughACxfSaveAndOpen()
     {
-        DataGridView grid;
-        FrmRadioFreq frm = OpenForm(out grid);
-        Type(grid, 0, "88.1");
-        Type(grid, 4, "101.7");
-
-        GClass1Radio radio = new GClass1Radio();
-        radio.listChannelMR = new List<GStruct3ChannelForm>();
-        radio.listChannelVFO = new List<GStruct3ChannelForm>();
-        radio.listContactDTMF = new List<GStruct6ContactDTMFForm>();
-        radio.listScan = new List<GStruct7ScanItemForm>();
-        radio.gsRadioFreq = frm.GetRadioFreq();
+        GClass0App.rm = Class0.GetResourceManager();
         string path = Path.GetTempFileName();
-        new GClass3CXF().exportCXF(radio, path);
-        frm.Close();
+        using (FrmMain main = new FrmMain())
+        {
+            main.Show();
+            DataGridView grid;
+            FrmRadioFreq frm = OpenForm(out grid, main);
+            Type(grid, 0, "88.1");
+            Type(grid, 4, "101.7");
+            // Closing hands the presets to the main window, whose saveFile then writes them.
+            frm.Close();
+            typeof(FrmMain).GetMethod("saveFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { path });
 
-        frm = OpenForm(out grid);
-        frm.SetRadioFreqGrid(new GClass3CXF().importCXF(path).gsRadioFreq);
-        File.Delete(path);
-        Assert.Equal("88.1", grid.Rows[0].Cells[2].Value);
-        Assert.Equal("101.7", grid.Rows[4].Cells[2].Value);
-        GStruct4FreqFMChanForm fm = frm.GetRadioFreq();
-        frm.Close();
-        Assert.Equal(new[] { 0, 4 }, Enumerable.Range(0, 20).Where(i => fm.active[i]));
-        Assert.Equal(88.1, fm.freqFM[0]);
-        Assert.Equal(101.7, fm.freqFM[4]);
+            frm = OpenForm(out grid, main);
+            frm.SetRadioFreqGrid(new GClass3CXF().importCXF(path).gsRadioFreq);
+            File.Delete(path);
+            Assert.Equal("88.1", grid.Rows[0].Cells[2].Value);
+            Assert.Equal("101.7", grid.Rows[4].Cells[2].Value);
+            GStruct4FreqFMChanForm fm = frm.GetRadioFreq();
+            frm.Close();
+            Assert.Equal(new[] { 0, 4 }, Enumerable.Range(0, 20).Where(i => fm.active[i]));
+            Assert.Equal(88.1, fm.freqFM[0]);
+            Assert.Equal(101.7, fm.freqFM[4]);
+        }
     }
 
     [Fact]
     public void FrequencyOutsideTheFmBandIsRefusedAndStopsTheSave()
     {
         DataGridView grid;
-        FrmRadioFreq frm = OpenForm(out grid);
+        FrmRadioFreq frm = OpenForm(out grid, null);
         Type(grid, 2, "98.5");
         string caption = null;
         Timer closer = new Timer { Interval = 200 };
