@@ -21,6 +21,19 @@ internal static class MainUi
         return frm;
     }
 
+    /// <summary>
+    /// Disposes the window and whatever it left open (the wait window, closed dialogs), so a later
+    /// test finds no stray forms.
+    /// </summary>
+    public static void Close(FrmMain frm)
+    {
+        frm.Dispose();
+        foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+        {
+            form.Dispose();
+        }
+    }
+
     public static object Call(object target, string name, params object[] args)
     {
         return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
@@ -140,7 +153,7 @@ public class FileAndScanTests
         }
         finally
         {
-            frm.Dispose();
+            MainUi.Close(frm);
         }
     }
 
@@ -163,7 +176,7 @@ public class FileAndScanTests
         }
         finally
         {
-            frm.Dispose();
+            MainUi.Close(frm);
         }
     }
 
@@ -198,7 +211,7 @@ public class FileAndScanTests
         }
         finally
         {
-            frm.Dispose();
+            MainUi.Close(frm);
         }
     }
 
@@ -222,7 +235,7 @@ public class FileAndScanTests
         }
         finally
         {
-            frm.Dispose();
+            MainUi.Close(frm);
         }
     }
 
@@ -283,7 +296,7 @@ public class FileAndScanTests
         }
         finally
         {
-            frm.Dispose();
+            MainUi.Close(frm);
         }
     }
 
@@ -300,7 +313,47 @@ public class FileAndScanTests
     }
 
     [Fact]
-    public void MRGridUpDownAndDeleteShowInTheGridAndSurviveSaveAndOpen()
+    public void DeviceWritePacksScanMembersIntoTheFlagBytesAndReadBringsTheListsBack()
+    {
+        RadioStandIn.ImagePath = MainUi.TempFile(Guid.NewGuid().ToString("N") + ".bin");
+        FrmMain frm = MainUi.Open();
+        GClass10SerialPort port = GClass10SerialPort.getSerialPort();
+        try
+        {
+            port.serialPort.PortName = RadioStandIn.PortName;
+            port.serialPort.Open();
+            GClass1Radio radio = MainUi.Radio(frm);
+            radio.listChannelMR[0] = MainUi.Channel("ONE", 145.5);
+            radio.listChannelMR[1] = MainUi.Channel("TWO", 146.5);
+            radio.listChannelMR[4] = MainUi.Channel("FIVE", 435.025);
+            radio.listScan[0].ChanIndexes.AddRange(new[] { 0, 4 });
+            radio.listScan[1].ChanIndexes.AddRange(new[] { 1, 4 });
+            string title = null;
+            MainUi.WhenShown("MessageBoxForm", box => title = box.Text);
+            MainUi.Call(frm, "deviceWrite");
+            Assert.Equal(GClass0App.rm.GetString("DialogTitle_Info"), title);
+
+            // Bit 7 list 1, bit 6 list 2, low nibble the band (0x0F: no channel).
+            int vhf = GClass4.dfreqToNum(145.5);
+            int uhf = GClass4.dfreqToNum(435.025);
+            byte[] flags = File.ReadAllBytes(RadioStandIn.ImagePath).Skip(0x0D60).Take(5).ToArray();
+            Assert.Equal(new[] { 0x80 | vhf, 0x40 | vhf, 0x0F, 0x0F, 0xC0 | uhf }, flags.Select(b => (int)b));
+
+            MainUi.WhenShown("MessageBoxForm", box => title = box.Text);
+            MainUi.Call(frm, "OnDeviceRead");
+            Assert.Equal(new[] { 0, 4 }, MainUi.Radio(frm).listScan[0].ChanIndexes);
+            Assert.Equal(new[] { 1, 4 }, MainUi.Radio(frm).listScan[1].ChanIndexes);
+        }
+        finally
+        {
+            port.ClosePort(1);
+            MainUi.Close(frm);
+            File.Delete(RadioStandIn.ImagePath);
+        }
+    }
+
+    [Fact]
+    public void MRGridEditDeleteUpAndDownShowInTheGridAndSurviveSaveAndOpen()
     {
         FrmMain frm = MainUi.Open();
         try
@@ -320,21 +373,28 @@ public class FileAndScanTests
             grid.CurrentCell = grid.Rows[0].Cells[0];
             MainUi.WhenShown("MessageBoxForm", box => box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
             MainUi.Press(mrs, "tbnDelete");
-            string[] expected = { null, "ONE", null, "FIVE", null };
-            Assert.Equal(expected, Enumerable.Range(0, 5).Select(i => (string)grid.Rows[i].Cells[1].Value));
+            grid.CurrentCell = grid.Rows[5].Cells[0];
+            MainUi.WhenShown("FrmChannelAnalog", dlg =>
+            {
+                MainUi.Find<TextBox>(dlg, "txtChanName").Text = "SIX";
+                MainUi.Find<Button>(dlg, "btnOK").PerformClick();
+            });
+            MainUi.Press(mrs, "tbnEdit");
+            string[] expected = { null, "ONE", null, "FIVE", null, "SIX" };
+            Assert.Equal(expected, Enumerable.Range(0, 6).Select(i => (string)grid.Rows[i].Cells[1].Value));
             Assert.Equal(Enumerable.Range(1, 200), grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[0].Value));
 
             string path = MainUi.TempFile("ed1-mr.cxf");
             File.Delete(path);
             MainUi.Call(frm, "saveFile", path);
             MainUi.OpenFile(frm, path);
-            Assert.Equal(expected, Enumerable.Range(0, 5).Select(i => (string)grid.Rows[i].Cells[1].Value));
-            Assert.Equal(new[] { 1, 3 }, Enumerable.Range(0, 200).Where(i => MainUi.Radio(frm).listChannelMR[i].isChanlValid));
+            Assert.Equal(expected, Enumerable.Range(0, 6).Select(i => (string)grid.Rows[i].Cells[1].Value));
+            Assert.Equal(new[] { 1, 3, 5 }, Enumerable.Range(0, 200).Where(i => MainUi.Radio(frm).listChannelMR[i].isChanlValid));
             Assert.Equal(435.025, MainUi.Radio(frm).listChannelMR[3].dRxFreq);
         }
         finally
         {
-            frm.Dispose();
+            MainUi.Close(frm);
         }
     }
 }

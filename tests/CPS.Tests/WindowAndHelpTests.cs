@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using PELLALIN.Base;
 using PELLALIN2;
 using Xunit;
 
@@ -43,7 +44,7 @@ public class WindowAndHelpTests
         }
         finally
         {
-            frm.Dispose();
+            MainUi.Close(frm);
         }
     }
 
@@ -61,28 +62,37 @@ public class WindowAndHelpTests
         }
         finally
         {
-            frm.Dispose();
+            MainUi.Close(frm);
         }
     }
 
     [Fact]
-    public void TrafficLogIsOpenedAtStartWrittenAndClosedWithTheWindow()
+    public void TrafficLogIsOpenedAtStartTakesTheSerialTrafficAndIsClosedWithTheWindow()
     {
         // Beside the program: under the test host, the host's folder.
         string log = Path.Combine(Application.StartupPath, "vscpsrun.log");
-        string line = "\tSendData\tAB CD " + Guid.NewGuid();
+        string marker = Guid.NewGuid().ToString();
         FrmMain frm = MainUi.Open();
+        GClass10SerialPort port = GClass10SerialPort.getSerialPort();
         try
         {
             Assert.True(File.Exists(log));
-            GClass4.logWrite("SendData", line.Substring(10));
+            GClass4.logWrite("Test", marker);
+            port.serialPort.PortName = RadioStandIn.PortName;
+            port.serialPort.Open();
+            Assert.True(GClass4.serialPortSendConnect(1));
+            port.ClosePort(1);
             MainUi.Call(frm, "FrmMain_FormClosing", frm, new FormClosingEventArgs(CloseReason.UserClosing, false));
-            Assert.Contains(line + Environment.NewLine, File.ReadAllText(log, Encoding.Unicode));
+            string text = File.ReadAllText(log, Encoding.Unicode);
+            text = text.Substring(text.IndexOf(marker));
+            Assert.Contains("\tSendData\tAB CD ", text);
+            Assert.Contains("\tReceData\t15 05 ", text);
             Assert.Throws<ObjectDisposedException>(() => GClass0App.streamWriter_0.Write("x"));
         }
         finally
         {
-            frm.Dispose();
+            port.ClosePort(1);
+            MainUi.Close(frm);
         }
     }
 }
