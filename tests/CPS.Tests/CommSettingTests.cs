@@ -102,7 +102,7 @@ public class CommSettingTests
         {
             foreach (Form open in Application.OpenForms)
             {
-                if (open != form)
+                if (open.Modal)
                 {
                     open.Close();
                     break;

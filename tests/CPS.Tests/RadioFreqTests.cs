@@ -65,7 +65,7 @@ public class RadioFreqTests
         {
             foreach (Form f in Application.OpenForms)
             {
-                if (f != frm)
+                if (f.Modal)
                 {
                     caption = f.Text;
                     f.Close();
