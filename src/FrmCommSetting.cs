@@ -245,59 +245,29 @@ public partial class FrmCommSetting : Form
 
     private void txtLogoStr1_Leave(object sender, EventArgs e)
     {
-        try
-        {
-            // A non-empty entry for which isSingleByteChars is true is rejected with a warning and
-            // not stored, so commSetting keeps its previous text.
-            if (!string.IsNullOrEmpty(this.txtLogoStr1.Text.Trim()) && GClass9Utils.isSingleByteChars(this.txtLogoStr1.Text.Trim()))
-            {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmCommSetting_LogoStrRegular"),
-                    GClass0App.rm.GetString("DialogTitle_Warning"),
-                    MessageBoxButtons.OK,
-                    MessageBoxIcon.Warning);
-                // While the main window checks before saving or writing (IsFocused), bool_4 tells
-                // it to stop; otherwise the focus goes back to the box.
-                if (!GClass0App.IsFocused)
-                {
-                    this.txtLogoStr1.Focus();
-                }
-                else
-                {
-                    GClass0App.bool_4 = true;
-                }
-            }
-            else
-            {
-                this.commSetting.sLogoStr1 = this.txtLogoStr1.Text.Trim();
-            }
-        }
-        catch (Exception)
-        {
-        }
+        this.checkLogoStr(this.txtLogoStr1, ref this.commSetting.sLogoStr1);
     }
 
     private void txtLogoStr2_Leave(object sender, EventArgs e)
     {
+        this.checkLogoStr(this.txtLogoStr2, ref this.commSetting.sLogoStr2);
+    }
+
+    /// <summary>
+    /// A non-empty entry for which isSingleByteChars is true is refused and not stored, so the
+    /// logo keeps its previous text.
+    /// </summary>
+    private void checkLogoStr(TextBox box, ref string logo)
+    {
         try
         {
-            if (!string.IsNullOrEmpty(this.txtLogoStr2.Text.Trim()) && GClass9Utils.isSingleByteChars(this.txtLogoStr2.Text.Trim()))
+            if (!string.IsNullOrEmpty(box.Text.Trim()) && GClass9Utils.isSingleByteChars(box.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmCommSetting_LogoStrRegular"),
-                    GClass0App.rm.GetString("DialogTitle_Warning"),
-                    MessageBoxButtons.OK,
-                    MessageBoxIcon.Warning);
-                if (!GClass0App.IsFocused)
-                {
-                    this.txtLogoStr2.Focus();
-                }
-                else
-                {
-                    GClass0App.bool_4 = true;
-                }
+                this.refuseEntry(box, "FrmCommSetting_LogoStrRegular");
             }
             else
             {
-                this.commSetting.sLogoStr2 = this.txtLogoStr2.Text.Trim();
+                logo = box.Text.Trim();
             }
         }
         catch (Exception)
@@ -315,35 +285,13 @@ public partial class FrmCommSetting : Form
             {
                 if (!GClass9Utils.IsNumeric(this.txtAccessPwd.Text.Trim()))
                 {
-                    MessageBox.Show(this, GClass0App.rm.GetString("FrmCommSetting_PasswordIsNumber"),
-                        GClass0App.rm.GetString("DialogTitle_Warning"),
-                        MessageBoxButtons.OK,
-                        MessageBoxIcon.Warning);
-                    if (!GClass0App.IsFocused)
-                    {
-                        this.txtAccessPwd.Focus();
-                    }
-                    else
-                    {
-                        GClass0App.bool_4 = true;
-                    }
+                    this.refuseEntry(this.txtAccessPwd, "FrmCommSetting_PasswordIsNumber");
                     return;
                 }
 
                 if (this.txtAccessPwd.Text.Trim().Length != 6)
                 {
-                    MessageBox.Show(this, GClass0App.rm.GetString("FrmCommSetting_PasswordLength"),
-                        GClass0App.rm.GetString("DialogTitle_Warning"),
-                        MessageBoxButtons.OK,
-                        MessageBoxIcon.Warning);
-                    if (!GClass0App.IsFocused)
-                    {
-                        this.txtAccessPwd.Focus();
-                    }
-                    else
-                    {
-                        GClass0App.bool_4 = true;
-                    }
+                    this.refuseEntry(this.txtAccessPwd, "FrmCommSetting_PasswordLength");
                     return;
                 }
             }
@@ -351,6 +299,26 @@ public partial class FrmCommSetting : Form
         }
         catch (Exception)
         {
+        }
+    }
+
+    /// <summary>
+    /// Warns with the message of key. While the main window checks before saving or writing
+    /// (IsFocused), bool_4 tells it to stop; otherwise the focus goes back to the box.
+    /// </summary>
+    private void refuseEntry(TextBox box, string key)
+    {
+        MessageBox.Show(this, GClass0App.rm.GetString(key),
+            GClass0App.rm.GetString("DialogTitle_Warning"),
+            MessageBoxButtons.OK,
+            MessageBoxIcon.Warning);
+        if (!GClass0App.IsFocused)
+        {
+            box.Focus();
+        }
+        else
+        {
+            GClass0App.bool_4 = true;
         }
     }
 
