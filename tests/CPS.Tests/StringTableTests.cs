@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using PELLALIN.Base;
 using Xunit;
 
@@ -29,6 +30,31 @@ public class StringTableTests
         finally
         {
             Thread.CurrentThread.CurrentUICulture = saved;
+        }
+    }
+
+    [Fact]
+    public void TheFormsTakeTheirTextsFromTheUiCulture()
+    {
+        CultureInfo saved = Thread.CurrentThread.CurrentUICulture;
+        GClass0App.rm = Class0.GetResourceManager();
+        try
+        {
+            Assert.Equal("文件(&F)", FileMenuText("zh-CHS"));
+            Assert.Equal("&File", FileMenuText("en"));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentUICulture = saved;
+        }
+    }
+
+    private static string FileMenuText(string culture)
+    {
+        Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
+        using (FrmMain frm = new FrmMain())
+        {
+            return ((MenuStrip)frm.Controls.Find("mnuMain", true)[0]).Items["mitFile"].Text;
         }
     }
 
