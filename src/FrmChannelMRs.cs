@@ -455,7 +455,14 @@ public class FrmChannelMRs : Form
         /// </summary>
         public GStruct3ChannelForm GridRowToChannel(int iChan)
         {
-                DataGridViewRow row = this.dgvChannels.Rows[iChan];
+                return RowToChannel(this.dgvChannels.Rows[iChan]);
+        }
+
+        /// <summary>
+        /// The reading of GridRowToChannel on a given row, which FrmChannelVFOs' grid shares.
+        /// </summary>
+        internal static GStruct3ChannelForm RowToChannel(DataGridViewRow row)
+        {
                 bool flag = bool.Parse(row.Cells["clnChanlValid"].Value.ToString());
                 GStruct3ChannelForm form;
                 form = default(GStruct3ChannelForm);
@@ -523,7 +530,17 @@ public class FrmChannelMRs : Form
         {
             DataGridViewRow row = this.dgvChannels.Rows[iChanlKey];
             row.Cells[0].Value = iChanlKey + 1;
-          
+            ChannelToCells(row, channel);
+            row.Cells["clnChanlKey"].Value = iChanlKey;
+            return true;
+        }
+
+        /// <summary>
+        /// Writes the channel's cells 1-18 and clnChanlValid as structChannelToRow does, on a
+        /// given row, which FrmChannelVFOs' grid shares.
+        /// </summary>
+        internal static void ChannelToCells(DataGridViewRow row, GStruct3ChannelForm channel)
+        {
             if (channel.isChanlValid)
             {
                 row.Cells[1].Value = channel.ChanName;
@@ -592,8 +609,6 @@ public class FrmChannelMRs : Form
                 row.Cells[0x12].Value = null;
                 row.Cells["clnChanlValid"].Value = false;
             }
-            row.Cells["clnChanlKey"].Value = iChanlKey;
-            return true;
         }      
 
     }

@@ -182,62 +182,18 @@ public class FrmChannelVFOs : Form
         }
     }
 
-    private static string OffOnText(int value)
-    {
-        return GClass0App.rm.GetString((value == 0) ? "FrmChannelAnalog_Off" : "FrmChannelAnalog_On");
-    }
-
-    private static string ToneTypeText(int toneType)
-    {
-        return GClass0App.rm.GetString((toneType == 0) ? "FrmChannelAnalog_ToneTypeNone" : ((toneType == 1) ? "FrmChannelAnalog_ToneTypeAudio" : ((toneType == 2) ? "FrmChannelAnalog_ToneTypeAudioDigit" : "FrmChannelAnalog_ToneTypeAudioDigitR")));
-    }
-
-    private static int ToneTypeFromText(object text)
-    {
-        for (int i = 0; i < 3; i++)
-        {
-            if (text.ToString().Equals(ToneTypeText(i)))
-            {
-                return i;
-            }
-        }
-        return 3;
-    }
-
     /// <summary>
-    /// Slot i read back from its row as FrmChannelMRs.GridRowToChannel reads an MR row; an empty
-    /// slot gives the default channel, not valid.
+    /// Slot i read back from its row by FrmChannelMRs' own reading; an empty slot gives the
+    /// default channel, not valid.
     /// </summary>
     public GStruct3ChannelForm method_2(int i)
     {
-        DataGridViewRow row = this.dgvChannels.Rows[i];
-        GStruct3ChannelForm form = default(GStruct3ChannelForm);
-        if (bool.Parse(row.Cells["clnChanlValid"].Value.ToString()))
-        {
-            form.isChanlValid = true;
-            form.ChanName = row.Cells[1].Value.ToString();
-            form.BandWidth = row.Cells[2].Value.ToString().Equals("25KHz") ? 0 : 1;
-            form.dRxFreq = double.Parse(row.Cells[3].Value.ToString());
-            form.dTxFreq = double.Parse(row.Cells[4].Value.ToString());
-            form.TxPowerLevel = row.Cells[5].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_PowerLow")) ? 0 : (row.Cells[5].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_PowerMid")) ? 1 : 2);
-            form.RxToneType = ToneTypeFromText(row.Cells[6].Value);
-            form.RxTone = (form.RxToneType == 1) ? GClass4.getToneCTCSSIndex(row.Cells[7].Value.ToString()) : ((form.RxToneType == 0) ? 0 : GClass4.getToneDTCSCodeIndex(row.Cells[8].Value.ToString()));
-            form.TxToneType = ToneTypeFromText(row.Cells[9].Value);
-            form.TxTone = (form.TxToneType == 1) ? GClass4.getToneCTCSSIndex(row.Cells[10].Value.ToString()) : ((form.TxToneType == 0) ? 0 : GClass4.getToneDTCSCodeIndex(row.Cells[11].Value.ToString()));
-            form.FreqStep = GClass4.getFreqStepIndex(row.Cells[12].Value.ToString());
-            form.FreqReverse = row.Cells[13].Value.ToString().Equals(OffOnText(0)) ? 0 : 1;
-            form.Encypt = row.Cells[14].Value.ToString().Equals(OffOnText(0)) ? 0 : int.Parse(row.Cells[14].Value.ToString());
-            form.BusyNoTx = row.Cells[15].Value.ToString().Equals(OffOnText(0)) ? 0 : 1;
-            form.PTTId = GClass4.StrToPTTIDIndex(row.Cells[16].Value.ToString());
-            form.DTMFDecode = row.Cells[17].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_No")) ? 0 : 1;
-            form.AMChan = row.Cells[18].Value.ToString().Equals(OffOnText(0)) ? 0 : 1;
-        }
-        return form;
+        return FrmChannelMRs.RowToChannel(this.dgvChannels.Rows[i]);
     }
 
     /// <summary>
-    /// Writes a slot into row i with the texts FrmChannelMRs.structChannelToRow writes; an invalid
-    /// channel leaves only the number and the slot name.
+    /// Writes a slot into row i with FrmChannelMRs' cells, after clearing them (that writer leaves
+    /// the tone cells of a type None); the name column keeps the slot name.
     /// </summary>
     private void structChannelToRow(int i, GStruct3ChannelForm channel)
     {
@@ -246,41 +202,8 @@ public class FrmChannelVFOs : Form
         {
             row.Cells[c].Value = null;
         }
+        FrmChannelMRs.ChannelToCells(row, channel);
         row.Cells[0].Value = i + 1;
         row.Cells[1].Value = GClass4.fmChannelNameByIndex(i);
-        row.Cells["clnChanlValid"].Value = channel.isChanlValid;
-        if (!channel.isChanlValid)
-        {
-            return;
-        }
-        row.Cells[2].Value = (channel.BandWidth == 0) ? "25KHz" : "12.5KHz";
-        row.Cells[3].Value = channel.dRxFreq.ToString("F5");
-        row.Cells[4].Value = channel.dTxFreq.ToString("F5");
-        row.Cells[5].Value = GClass0App.rm.GetString((channel.TxPowerLevel == 0) ? "FrmChannelAnalog_PowerLow" : ((channel.TxPowerLevel == 1) ? "FrmChannelAnalog_PowerMid" : "FrmChannelAnalog_PowerHigh"));
-        row.Cells[6].Value = ToneTypeText(channel.RxToneType);
-        if (channel.RxToneType == 1)
-        {
-            row.Cells[7].Value = GClass0App.sToneCTCSSArray[channel.RxTone];
-        }
-        else if (channel.RxToneType != 0)
-        {
-            row.Cells[8].Value = GClass0App.sToneDTCSCodeArray[channel.RxTone];
-        }
-        row.Cells[9].Value = ToneTypeText(channel.TxToneType);
-        if (channel.TxToneType == 1)
-        {
-            row.Cells[10].Value = GClass0App.sToneCTCSSArray[channel.TxTone];
-        }
-        else if (channel.TxToneType != 0)
-        {
-            row.Cells[11].Value = GClass0App.sToneDTCSCodeArray[channel.TxTone];
-        }
-        row.Cells[12].Value = GClass0App.sFreqStepArray[channel.FreqStep];
-        row.Cells[13].Value = OffOnText(channel.FreqReverse);
-        row.Cells[14].Value = (channel.Encypt == 0) ? OffOnText(0) : channel.Encypt.ToString();
-        row.Cells[15].Value = OffOnText(channel.BusyNoTx);
-        row.Cells[16].Value = GClass0App.aFrmChannelAnalogPTTID[channel.PTTId];
-        row.Cells[17].Value = GClass0App.rm.GetString((channel.DTMFDecode == 0) ? "FrmChannelAnalog_No" : "FrmChannelAnalog_Yes");
-        row.Cells[18].Value = OffOnText(channel.AMChan);
     }
 }
