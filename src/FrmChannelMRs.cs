@@ -267,8 +267,9 @@ public class FrmChannelMRs : Form
 
         /// <summary>
         /// Replaces the grid with 200 fresh rows and fills them in list order, with channel i going
-        /// to row i. If the list has more than 200 entries, the row index goes out of range; the
-        /// catch stops filling at that point and keeps the rows already written.
+        /// to row i; rows past the list are written as empty slots. If the list has more than 200
+        /// entries, the row index goes out of range; the catch stops filling at that point and
+        /// keeps the rows already written.
         /// </summary>
         public void SetChannelsMR(List<GStruct3ChannelForm> channels)
         {
@@ -281,6 +282,10 @@ public class FrmChannelMRs : Form
                 {
                     this.structChannelToRow(index, form);
                     index++;
+                }
+                for (; index < 200; index++)
+                {
+                    this.structChannelToRow(index, default(GStruct3ChannelForm));
                 }
             }
             catch (Exception)
@@ -435,14 +440,16 @@ public class FrmChannelMRs : Form
                 {
                     chan = GClass4.fillChannel(1, -1);
                 }
-                FrmChannelAnalog analog = new FrmChannelAnalog(chanKey, chan, 2, string.Empty, this.channelOption1, this.channelOption2);
-                // The row is overwritten only when the dialog returns OK. Cancel leaves it
-                // unchanged.
-                if (analog.ShowDialog() == DialogResult.OK)
+                using (FrmChannelAnalog analog = new FrmChannelAnalog(chanKey, chan, 2, string.Empty, this.channelOption1, this.channelOption2))
                 {
-                    // Writes to the current row position, which also resets that row's key to its
-                    // position.
-                    this.structChannelToRow(index, analog.getStructChannel());
+                    // The row is overwritten only when the dialog returns OK. Cancel leaves it
+                    // unchanged.
+                    if (analog.ShowDialog() == DialogResult.OK)
+                    {
+                        // Writes to the current row position, which also resets that row's key to
+                        // its position.
+                        this.structChannelToRow(index, analog.getStructChannel());
+                    }
                 }
             }
         }
@@ -564,6 +571,11 @@ public class FrmChannelMRs : Form
                     row.Cells[7].Value = null;
                     row.Cells[8].Value = GClass0App.sToneDTCSCodeArray[channel.RxTone];
                 }
+                else
+                {
+                    row.Cells[7].Value = null;
+                    row.Cells[8].Value = null;
+                }
                 row.Cells[9].Value = (channel.TxToneType == 0) ? GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeNone") : ((channel.TxToneType == 1) ? GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudio") : ((channel.TxToneType == 2) ? GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit") : GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigitR")));
                 if (channel.TxToneType == 1)
                 {
@@ -574,6 +586,11 @@ public class FrmChannelMRs : Form
                 {
                     row.Cells[10].Value = null;
                     row.Cells[11].Value = GClass0App.sToneDTCSCodeArray[channel.TxTone];
+                }
+                else
+                {
+                    row.Cells[10].Value = null;
+                    row.Cells[11].Value = null;
                 }
                 // FreqStep, PTTId and the tone values are indexes into the GClass0App arrays, so
                 // they must lie within those arrays' bounds.

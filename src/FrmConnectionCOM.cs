@@ -84,9 +84,8 @@ public class FrmConnectionCOM : Form
 	        // Once connected, Enter closes the dialog rather than disconnecting by accident.
 	        this.AcceptButton = this.btnCancel;
       }
-	    // Runs after the saved port is restored, so whenever the list has items the last registry
-	    // port wins the selection.
-	    if (this.cmbCOM.Items.Count > 0) this.cmbCOM.SelectedIndex = this.cmbCOM.Items.Count - 1; //设置默认值
+	    // The last registry port is the default only when no saved or connected port was restored.
+	    if (this.cmbCOM.Items.Count > 0 && string.IsNullOrEmpty(this.cmbCOM.Text)) this.cmbCOM.SelectedIndex = this.cmbCOM.Items.Count - 1; //设置默认值
     }
 
     private void btnConn_Click(object sender, EventArgs e)
@@ -147,11 +146,13 @@ public class FrmConnectionCOM : Form
         this.cmbCOM.Items.Clear();
         try
         {
-            RegistryKey regSerialComm = Registry.LocalMachine.OpenSubKey(@"Hardware\DeviceMap\SerialComm");
-            string[] sSerialKeyName = regSerialComm.GetValueNames();
-            for (int i = 0; i < sSerialKeyName.Length; i++)
+            using (RegistryKey regSerialComm = Registry.LocalMachine.OpenSubKey(@"Hardware\DeviceMap\SerialComm"))
             {
-                cmbCOM.Items.Add((string)regSerialComm.GetValue(sSerialKeyName[i]));
+                string[] sSerialKeyName = regSerialComm.GetValueNames();
+                for (int i = 0; i < sSerialKeyName.Length; i++)
+                {
+                    cmbCOM.Items.Add((string)regSerialComm.GetValue(sSerialKeyName[i]));
+                }
             }
         }
         catch (Exception)

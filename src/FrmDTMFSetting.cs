@@ -177,11 +177,14 @@ public class FrmDTMFSetting : Form
             //识别码间隔长度    
             this.nudCodeInterval.Value = this.gsDTMFSetting.nudCodeInterval;
             #endregion
-            //恢复消息改变测功能
-            this.isChangeSetting = false;
         }
         catch (Exception)
         {
+        }
+        finally
+        {
+            //恢复消息改变测功能
+            this.isChangeSetting = false;
         }
 
     }

@@ -67,13 +67,14 @@ public class FrmDoc : Form
         foreach (System.Text.RegularExpressions.Match match in matches)
         {
             string imagePath = match.Groups[1].Value;
-            // Replace already rewrites every occurrence, so repeating a path would prepend the
-            // directory twice.
-            if (!replacedPaths.Add(imagePath))
+            // The replace below rewrites every src with this path, so repeating a path would
+            // prepend the directory twice. An absolute address (web, data) stays as it is.
+            if (!replacedPaths.Add(imagePath) || Uri.TryCreate(imagePath, UriKind.Absolute, out Uri address))
                 continue;
             // Path.Combine returns a rooted src unchanged, so absolute paths stay as they are.
             string fullImagePath = System.IO.Path.Combine(htmlDirectory, imagePath);
-            htmlContent = htmlContent.Replace(imagePath, fullImagePath);
+            // Only whole src values equal to the path are rewritten, not other text holding it.
+            htmlContent = System.Text.RegularExpressions.Regex.Replace(htmlContent, "(src\\s*=\\s*['\"])" + System.Text.RegularExpressions.Regex.Escape(imagePath) + "(['\"])", m => m.Groups[1].Value + fullImagePath + m.Groups[2].Value, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
 
         return htmlContent;

@@ -1,4 +1,4 @@
-using PELLALIN;
+﻿using PELLALIN;
 using PELLALIN.Base;
 using PELLALIN2;
 using System;
@@ -160,19 +160,18 @@ public partial class FrmMain : Form
             {
                 return;
             }
-            // The current file name and status label are updated before the import. A file that
-            // fails to import still becomes the target of a later plain Save.
-            strCurrFileName = dlgOpenFile.FileName;
-            tllCurrSaveFileName.Text = GClass0App.rm.GetString("FrmMain_CurrentFile") + strCurrFileName;
             GClass3CXF cxf = new GClass3CXF();
-            GClass1Radio radio = cxf.importCXF(strCurrFileName);
+            GClass1Radio radio = cxf.importCXF(dlgOpenFile.FileName);
             // importCXF may return null. Then nothing changes, not even the saved folder.
             if (radio != null)
             {
                 // parseRadio replaces gRadio0 only when every check passes; open child forms are
-                // then refreshed from it.
+                // then refreshed from it, and only then does the file become the target of a
+                // later plain Save.
                 if (parseRadio(radio))
                 {
+                    strCurrFileName = dlgOpenFile.FileName;
+                    tllCurrSaveFileName.Text = GClass0App.rm.GetString("FrmMain_CurrentFile") + strCurrFileName;
                     UpdateChildForms(gRadio0);
                 }
                 // The folder is remembered even when parseRadio rejected the content.

@@ -35,10 +35,12 @@ public partial class FrmMain : Form
         //发起鉴权
         if (GClass0App.bPassword)
         {
-            FrmPasswdInput pwd = new FrmPasswdInput();
-            if (pwd.ShowDialog() != DialogResult.OK)
+            using (FrmPasswdInput pwd = new FrmPasswdInput())
             {
-                return;
+                if (pwd.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
             }
         }
         //清空数据
@@ -315,10 +317,12 @@ public partial class FrmMain : Form
 
         if (GClass0App.bPassword)
         {
-            FrmPasswdInput pwd = new FrmPasswdInput();
-            if (pwd.ShowDialog() != DialogResult.OK)
+            using (FrmPasswdInput pwd = new FrmPasswdInput())
             {
-                return;
+                if (pwd.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
             }
         }
 

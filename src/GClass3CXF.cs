@@ -1,6 +1,7 @@
 using PELLALIN.Base;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using System.Linq;
 
@@ -260,11 +261,11 @@ public class GClass3CXF
                 Channel.AppendChild(xe71);
 
                 XmlElement xe72 = doc.CreateElement("TxFreq");
-                xe72.InnerText = item.dTxFreq.ToString();
+                xe72.InnerText = item.dTxFreq.ToString(CultureInfo.InvariantCulture);
                 Channel.AppendChild(xe72);
 
                 XmlElement xe73 = doc.CreateElement("RxFreq");
-                xe73.InnerText = item.dRxFreq.ToString();
+                xe73.InnerText = item.dRxFreq.ToString(CultureInfo.InvariantCulture);
                 Channel.AppendChild(xe73);
 
                 XmlElement xe74 = doc.CreateElement("TxPowerLevel");
@@ -340,11 +341,11 @@ public class GClass3CXF
                 Channel.AppendChild(xe71);
 
                 XmlElement xe72 = doc.CreateElement("TxFreq");
-                xe72.InnerText = item.dTxFreq.ToString();
+                xe72.InnerText = item.dTxFreq.ToString(CultureInfo.InvariantCulture);
                 Channel.AppendChild(xe72);
 
                 XmlElement xe73 = doc.CreateElement("RxFreq");
-                xe73.InnerText = item.dRxFreq.ToString();
+                xe73.InnerText = item.dRxFreq.ToString(CultureInfo.InvariantCulture);
                 Channel.AppendChild(xe73);
 
                 XmlElement xe74 = doc.CreateElement("TxPowerLevel");
@@ -412,7 +413,7 @@ public class GClass3CXF
             {
                 XmlElement FMFreq = doc.CreateElement("FMFreq");
                 FMFreq.SetAttribute("freqIndex", i.ToString()); //0-based
-                FMFreq.InnerText = radio.gsRadioFreq.freqFM[i].ToString();
+                FMFreq.InnerText = radio.gsRadioFreq.freqFM[i].ToString(CultureInfo.InvariantCulture);
                 FMFreqs.AppendChild(FMFreq);
             }
         }
@@ -615,8 +616,8 @@ public class GClass3CXF
                 arrChannel[chanIndex].ChanName = node.Attributes["Name"].Value;
 
                 arrChannel[chanIndex].BandWidth = int.Parse(node["BandWidth"].InnerText);
-                arrChannel[chanIndex].dTxFreq = double.Parse(node["TxFreq"].InnerText);
-                arrChannel[chanIndex].dRxFreq = double.Parse(node["RxFreq"].InnerText);
+                arrChannel[chanIndex].dTxFreq = double.Parse(node["TxFreq"].InnerText, CultureInfo.InvariantCulture);
+                arrChannel[chanIndex].dRxFreq = double.Parse(node["RxFreq"].InnerText, CultureInfo.InvariantCulture);
                 arrChannel[chanIndex].TxPowerLevel = int.Parse(node["TxPowerLevel"].InnerText);
 
                 arrChannel[chanIndex].TxToneType = int.Parse(node["AnaTxCTCFlag"].InnerText);
@@ -653,8 +654,8 @@ public class GClass3CXF
                 arrChannel[chanIndex].ChanName = node.Attributes["Name"].Value;
 
                 arrChannel[chanIndex].BandWidth = int.Parse(node["BandWidth"].InnerText);
-                arrChannel[chanIndex].dTxFreq = double.Parse(node["TxFreq"].InnerText);
-                arrChannel[chanIndex].dRxFreq = double.Parse(node["RxFreq"].InnerText);
+                arrChannel[chanIndex].dTxFreq = double.Parse(node["TxFreq"].InnerText, CultureInfo.InvariantCulture);
+                arrChannel[chanIndex].dRxFreq = double.Parse(node["RxFreq"].InnerText, CultureInfo.InvariantCulture);
                 arrChannel[chanIndex].TxPowerLevel = int.Parse(node["TxPowerLevel"].InnerText);
 
                 arrChannel[chanIndex].TxToneType = int.Parse(node["AnaTxCTCFlag"].InnerText);
@@ -684,7 +685,7 @@ public class GClass3CXF
             if (freqIndex >= 0 && freqIndex < 20)
             {
                 radio.gsRadioFreq.active[freqIndex] = true;
-                radio.gsRadioFreq.freqFM[freqIndex] = double.Parse(node.InnerText);
+                radio.gsRadioFreq.freqFM[freqIndex] = double.Parse(node.InnerText, CultureInfo.InvariantCulture);
             }
         }
 

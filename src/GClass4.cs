@@ -1143,8 +1143,8 @@ public static class GClass4
     {
         List<int> lsRes = new List<int>();
 
-        // An empty string throws here, since "" does not parse as int.
-        string[] s = sInput.Split('|');
+        // Empty pieces are dropped, so the "" of an empty list gives an empty list.
+        string[] s = sInput.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < s.Length; i++)
         {
             lsRes.Add(int.Parse(s[i]));

@@ -148,14 +148,14 @@ public class ProtocolStruct
 	public struct ChannelBlock
 	{
 		/// <summary>
-		/// The constant equals the Data length only, excluding the header.
+		/// The constant equals the Data length only, excluding the header: 8 channels of 16 bytes.
 		/// </summary>
-		public const int size = 104;
+		public const int size = 128;
 		public AddrHeader gsAddr;
 		/// <summary>  
 		/// 一组8个信道的参数，每个参数的结构都一样，用定长数组表示
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 104)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
 		public byte[] Data;
 	};
 

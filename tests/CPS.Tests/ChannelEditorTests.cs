@@ -99,7 +99,40 @@ public class ChannelEditorTests
         Assert.Equal(1, ch.TxToneType);
         Assert.Equal(8, ch.TxTone);
         Assert.Equal(0, ch.RxToneType);
+
+        // Edited again with no tone, the row shows no tone any more.
+        Drive(() => ((ToolStrip)Find<ToolStrip>(mrs, "tolOperation")).Items["tbnEdit"].PerformClick(), () =>
+        {
+            FrmChannelAnalog dlg = Dialog();
+            if (dlg == null)
+            {
+                return false;
+            }
+            Find<ComboBox>(dlg, "cmbTxToneType").SelectedIndex = 0;
+            Find<Button>(dlg, "btnOK").PerformClick();
+            return true;
+        });
+        Assert.Null(grid.Rows[1].Cells[10].Value);
+        Assert.Equal(0, mrs.GridRowToChannel(1).TxToneType);
         mrs.Close();
+    }
+
+    [Fact]
+    public void RowsPastAShortChannelListAreEmptySlots()
+    {
+        FrmChannelMRs mrs = FrmChannelMRs.getFrmChannelMRs();
+        mrs.Show();
+        try
+        {
+            mrs.SetChannelsMR(new List<GStruct3ChannelForm> { GClass4.fillChannel(0, 4) });
+            Assert.True(mrs.GridRowToChannel(0).isChanlValid);
+            Assert.False(mrs.GridRowToChannel(1).isChanlValid);
+            Assert.Equal(199, Find<DataGridView>(mrs, "dgvChannels").Rows[199].Cells["clnChanlKey"].Value);
+        }
+        finally
+        {
+            mrs.Dispose();
+        }
     }
 
     [Fact]

@@ -211,6 +211,17 @@ public class EditorTests : IDisposable
     }
 
     [Fact]
+    public void EditsAfterASettingTheControlsRefuseAreStillKept()
+    {
+        Messages(() => Click("nodDTMFSetting"));
+        FrmDTMFSetting form = FrmDTMFSetting.GetFrmDTMFSetting();
+        // A reset time past the control's 60 s stops the filling part way.
+        form.SetDTMFSetting(new GStruct5DTMFSettingForm { nudResetTimeLen = 61 });
+        Find<NumericUpDown>(form, "nudBeforehandTime").Value = 500;
+        Assert.Equal(500m, form.GetDTMFSetting().nudBeforehandTime);
+    }
+
+    [Fact]
     public void ContactTypedInTheGridIsSavedAndReadBackAndAWrongCodeIsRefused()
     {
         Click("nodContactDTMF");

@@ -158,6 +158,62 @@ public class FileAndScanTests
     }
 
     [Fact]
+    public void AFileThatFailsToOpenDoesNotBecomeTheTargetOfAPlainSave()
+    {
+        FrmMain frm = MainUi.Open();
+        string path = MainUi.TempFile("ed1-broken.cxf");
+        try
+        {
+            File.WriteAllText(path, "not a configuration");
+            OpenFileDialog dialog = MainUi.Field<OpenFileDialog>(frm, "dlgOpenFile");
+            MainUi.WhenShown("DialogForm", form =>
+            {
+                // Mono's file dialog: type the name and press Open.
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+            });
+            MainUi.WhenShown("MessageBoxForm", box => { });
+            MainUi.Call(frm, "fileOpen");
+            Assert.Equal(path, dialog.FileName);
+
+            // Save then asks for a name (closed here) instead of writing over the file.
+            MainUi.WhenShown("DialogForm", form => { });
+            MainUi.Call(frm, "mitFileSave_Click", null, EventArgs.Empty);
+            Assert.Equal("not a configuration", File.ReadAllText(path));
+        }
+        finally
+        {
+            MainUi.Close(frm);
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public void FrequenciesSavedUnderACommaLocaleOpenUnderAnother()
+    {
+        FrmMain frm = MainUi.Open();
+        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        try
+        {
+            MainUi.Radio(frm).listChannelMR[0] = MainUi.Channel("ONE", 145.5);
+            MainUi.Radio(frm).gsRadioFreq.active[0] = true;
+            MainUi.Radio(frm).gsRadioFreq.freqFM[0] = 101.7;
+            string path = MainUi.TempFile("ed1-locale.cxf");
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            MainUi.Call(frm, "saveFile", path);
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            MainUi.OpenFile(frm, path);
+            Assert.Equal(145.5, MainUi.Radio(frm).listChannelMR[0].dRxFreq);
+            Assert.Equal(101.7, MainUi.Radio(frm).gsRadioFreq.freqFM[0]);
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            MainUi.Close(frm);
+        }
+    }
+
+    [Fact]
     public void ParaCommParseReplacesOnlyOutOfRangeSettings()
     {
         FrmMain frm = MainUi.Open();

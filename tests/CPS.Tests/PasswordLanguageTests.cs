@@ -1,6 +1,9 @@
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
+using PELLALIN.Base;
 using Xunit;
 
 public class PasswordLanguageTests
@@ -30,6 +33,36 @@ public class PasswordLanguageTests
         Assert.Equal(new uint[4], FrmPasswdSet.passwordToWords(""));
         Assert.Null(FrmPasswdSet.passwordToWords("12345678901234567"));
         Assert.Null(FrmPasswdSet.passwordToWords("my pass"));
+    }
+
+    [Fact]
+    public void ComDialogShowsTheSavedPortWhenMorePortsAreListed()
+    {
+        GClass0App.rm = Class0.GetResourceManager();
+        GClass10SerialPort.getSerialPort();
+        string saved = GClass0App.sSerialPort;
+        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Hardware\DeviceMap\SerialComm"))
+        {
+            key.SetValue(@"\Device\TestSerial9", "COM9");
+        }
+        try
+        {
+            GClass0App.sSerialPort = "COM3";
+            using (FrmConnectionCOM dlg = new FrmConnectionCOM())
+            {
+                dlg.Show();
+                Assert.Equal(new object[] { "COM3", "COM9" }, ((ComboBox)dlg.Controls.Find("cmbCOM", true)[0]).Items.Cast<object>());
+                Assert.Equal("COM3", dlg.Controls.Find("cmbCOM", true)[0].Text);
+            }
+        }
+        finally
+        {
+            GClass0App.sSerialPort = saved;
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Hardware\DeviceMap\SerialComm"))
+            {
+                key.DeleteValue(@"\Device\TestSerial9");
+            }
+        }
     }
 
     [Fact]

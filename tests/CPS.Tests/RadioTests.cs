@@ -75,5 +75,8 @@ public class RadioTests : IDisposable
             frame = GClass4.XorAndReplaceBytes(frame, 4, payload.Length + 2);
             Assert.Equal(flip == 0, port.SendData(frame, true, 1000));
         }
+
+        // A payload too short for its code is dropped on the receiving thread, not thrown there.
+        typeof(GClass10SerialPort).GetMethod("ReceData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(port, new object[] { new byte[] { 0x2D, 0x05, 0x00 } });
     }
 }

@@ -67,6 +67,17 @@ public class WindowAndHelpTests
     }
 
     [Fact]
+    public void DocumentationImagesPointIntoTheProgramFolderAndWebAddressesStay()
+    {
+        // The method alone: the constructor loads doc.htm from the test host's folder.
+        object doc = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FrmDoc));
+        GC.SuppressFinalize(doc);
+        string page = "<img src=\"a.png\"><img src='img/a.png'><img src=\"http://host/a.png\"><p>a.png</p>";
+        string shown = (string)typeof(FrmDoc).GetMethod("ReplaceImagePaths", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(doc, new object[] { page, "docs" });
+        Assert.Equal("<img src=\"" + Path.Combine("docs", "a.png") + "\"><img src='" + Path.Combine("docs", "img/a.png") + "'><img src=\"http://host/a.png\"><p>a.png</p>", shown);
+    }
+
+    [Fact]
     public void TrafficLogIsOpenedAtStartTakesTheSerialTrafficAndIsClosedWithTheWindow()
     {
         // Beside the program: under the test host, the host's folder.

@@ -459,11 +459,11 @@ namespace PELLALIN.Base
         {
             ushort num = 0;
             string input = string.Empty;
-            int num2 = BitConverter.ToUInt16(data, 2);
-            // The payload starts with a little-endian 16-bit code that selects the decoder.
-            num = BitConverter.ToUInt16(data, 0);
             try
             {
+                int num2 = BitConverter.ToUInt16(data, 2);
+                // The payload starts with a little-endian 16-bit code that selects the decoder.
+                num = BitConverter.ToUInt16(data, 0);
                 input = BitConverter.ToString(data);
                 if (GClass0App.iPrintLevel > 0)
                 {

@@ -74,6 +74,8 @@ namespace PELLALIN.Base
                     {
                         continue;
                     }
+                    // An entry in a subfolder needs its folders made first.
+                    Directory.CreateDirectory(Path.GetDirectoryName(destPath));
                     using (FileStream stream2 = File.Create(destPath))
                     {
                         int count = 0x800;
