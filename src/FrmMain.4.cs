@@ -1,4 +1,4 @@
-﻿using PELLALIN;
+using PELLALIN;
 using PELLALIN.Base;
 using PELLALIN2;
 using System;
