@@ -89,17 +89,17 @@ public class FrmAbout : System.Windows.Forms.Form
         //20150720弹出框中加入对密码修改的支持
         cheatCodeAbout = Encoding.ASCII.GetBytes("radiokeys");
 
-        this.lblTitle.Text = GClass0App.rm.GetString("FrmAbout_Title");
+        this.lblTitle.Text = App.rm.GetString("FrmAbout_Title");
         System.Reflection.AssemblyName name = System.Reflection.Assembly.GetExecutingAssembly().GetName();
         string displayableVersion = name.Version.ToString();
         string str3 = displayableVersion.Substring(0, displayableVersion.LastIndexOf('.'));
-        this.lblVersion.Text = string.Format(GClass0App.rm.GetString("FrmAbout_Version") + "V{0}", str3);
+        this.lblVersion.Text = string.Format(App.rm.GetString("FrmAbout_Version") + "V{0}", str3);
         System.IO.FileInfo fileInfo = new System.IO.FileInfo(Application.ExecutablePath);
         // The time shown is the executable file's creation time on disk, not a value stored in the
         // assembly.
         this.lblTime.Text = fileInfo.CreationTime.ToString("yyyy-MM-dd HH:mm:ss");
         // A negative company ID hides label2.
-        if (GClass0App.iCompanyID < 0)
+        if (App.iCompanyID < 0)
         {
             label2.Visible = false;
         }

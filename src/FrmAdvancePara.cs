@@ -229,23 +229,23 @@ public class FrmAdvancePara : System.Windows.Forms.Form
         // Load replaces the designer items with strings from the runtime resource manager. Keep
         // Off at index 0 and On at index 1, because the selected index is stored as the flag.
         this.cmb200MTxFlag.Items.Clear();
-        this.cmb200MTxFlag.Items.Add(GClass0App.rm.GetString("FrmPremiumPara_Off"));
-        this.cmb200MTxFlag.Items.Add(GClass0App.rm.GetString("FrmPremiumPara_On"));
+        this.cmb200MTxFlag.Items.Add(App.rm.GetString("FrmPremiumPara_Off"));
+        this.cmb200MTxFlag.Items.Add(App.rm.GetString("FrmPremiumPara_On"));
 
         this.cmb350MTxFlag.Items.Clear();
-        this.cmb350MTxFlag.Items.Add(GClass0App.rm.GetString("FrmPremiumPara_Off"));
-        this.cmb350MTxFlag.Items.Add(GClass0App.rm.GetString("FrmPremiumPara_On"));
+        this.cmb350MTxFlag.Items.Add(App.rm.GetString("FrmPremiumPara_Off"));
+        this.cmb350MTxFlag.Items.Add(App.rm.GetString("FrmPremiumPara_On"));
 
         this.cmb500MTxFlag.Items.Clear();
-        this.cmb500MTxFlag.Items.Add(GClass0App.rm.GetString("FrmPremiumPara_Off"));
-        this.cmb500MTxFlag.Items.Add(GClass0App.rm.GetString("FrmPremiumPara_On"));
+        this.cmb500MTxFlag.Items.Add(App.rm.GetString("FrmPremiumPara_Off"));
+        this.cmb500MTxFlag.Items.Add(App.rm.GetString("FrmPremiumPara_On"));
 
         // Index order gives iLimitFreqFlag 0 to 5: Off, FCC, CE, GB, 430, 438.
         this.cmbLimitFreqFlag.Items.Clear();
-        this.cmbLimitFreqFlag.Items.Add(GClass0App.rm.GetString("FrmPremiumPara_Off"));
-        this.cmbLimitFreqFlag.Items.Add(GClass0App.rm.GetString("FrmPremiumPara_FCC"));
-        this.cmbLimitFreqFlag.Items.Add(GClass0App.rm.GetString("FrmPremiumPara_CE"));
-        this.cmbLimitFreqFlag.Items.Add(GClass0App.rm.GetString("FrmPremiumPara_GB"));
+        this.cmbLimitFreqFlag.Items.Add(App.rm.GetString("FrmPremiumPara_Off"));
+        this.cmbLimitFreqFlag.Items.Add(App.rm.GetString("FrmPremiumPara_FCC"));
+        this.cmbLimitFreqFlag.Items.Add(App.rm.GetString("FrmPremiumPara_CE"));
+        this.cmbLimitFreqFlag.Items.Add(App.rm.GetString("FrmPremiumPara_GB"));
         this.cmbLimitFreqFlag.Items.Add("430（136-174  400-430）");
         this.cmbLimitFreqFlag.Items.Add("438（136-174  400-438）");
 
@@ -308,22 +308,22 @@ public class FrmAdvancePara : System.Windows.Forms.Form
         {
             // A non-empty entry for which isSingleByteChars is true is rejected with a warning and
             // not stored, so advanceParam keeps its previous text.
-            if (!string.IsNullOrEmpty(this.txtLogoStr1.Text.Trim()) && GClass9Utils.isSingleByteChars(this.txtLogoStr1.Text.Trim()))
+            if (!string.IsNullOrEmpty(this.txtLogoStr1.Text.Trim()) && Utils.isSingleByteChars(this.txtLogoStr1.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmCommSetting_LogoStrRegular"),
-                    GClass0App.rm.GetString("DialogTitle_Warning"),
+                MessageBox.Show(this, App.rm.GetString("FrmCommSetting_LogoStrRegular"),
+                    App.rm.GetString("DialogTitle_Warning"),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
 
-                // Focus is pulled back to the box only when GClass0App.IsFocused is false;
-                // otherwise GClass0App.bool_4 is set.
-                if (!GClass0App.IsFocused)
+                // Focus is pulled back to the box only when App.IsFocused is false;
+                // otherwise App.bool_4 is set.
+                if (!App.IsFocused)
                 {
                     this.txtLogoStr1.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else
@@ -341,19 +341,19 @@ public class FrmAdvancePara : System.Windows.Forms.Form
     {
         try
         {
-            if (!string.IsNullOrEmpty(this.txtLogoStr2.Text.Trim()) && GClass9Utils.isSingleByteChars(this.txtLogoStr2.Text.Trim()))
+            if (!string.IsNullOrEmpty(this.txtLogoStr2.Text.Trim()) && Utils.isSingleByteChars(this.txtLogoStr2.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmCommSetting_LogoStrRegular"),
-                    GClass0App.rm.GetString("DialogTitle_Warning"),
+                MessageBox.Show(this, App.rm.GetString("FrmCommSetting_LogoStrRegular"),
+                    App.rm.GetString("DialogTitle_Warning"),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
-                if (!GClass0App.IsFocused)
+                if (!App.IsFocused)
                 {
                     this.txtLogoStr2.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else
@@ -375,19 +375,19 @@ public class FrmAdvancePara : System.Windows.Forms.Form
             // storing.
             if (!string.IsNullOrEmpty(this.txtAccessPwd.Text.Trim()))
             {
-                if (!GClass9Utils.IsNumeric(this.txtAccessPwd.Text.Trim()))
+                if (!Utils.IsNumeric(this.txtAccessPwd.Text.Trim()))
                 {
-                    MessageBox.Show(this, GClass0App.rm.GetString("FrmCommSetting_PasswordIsNumber"),
-                        GClass0App.rm.GetString("DialogTitle_Warning"),
+                    MessageBox.Show(this, App.rm.GetString("FrmCommSetting_PasswordIsNumber"),
+                        App.rm.GetString("DialogTitle_Warning"),
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
-                    if (!GClass0App.IsFocused)
+                    if (!App.IsFocused)
                     {
                         this.txtAccessPwd.Focus();
                     }
                     else
                     {
-                        GClass0App.bool_4 = true;
+                        App.bool_4 = true;
                     }
                     return;
                 }
@@ -396,17 +396,17 @@ public class FrmAdvancePara : System.Windows.Forms.Form
                 // not the length one.
                 if (this.txtAccessPwd.Text.Trim().Length != 6)
                 {
-                    MessageBox.Show(this, GClass0App.rm.GetString("FrmCommSetting_PasswordLength"),
-                        GClass0App.rm.GetString("DialogTitle_Warning"),
+                    MessageBox.Show(this, App.rm.GetString("FrmCommSetting_PasswordLength"),
+                        App.rm.GetString("DialogTitle_Warning"),
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
-                    if (!GClass0App.IsFocused)
+                    if (!App.IsFocused)
                     {
                         this.txtAccessPwd.Focus();
                     }
                     else
                     {
-                        GClass0App.bool_4 = true;
+                        App.bool_4 = true;
                     }
                     return;
                 }

@@ -71,8 +71,8 @@ public class FrmBaseInfo : System.Windows.Forms.Form
     /// </summary>
     public void FrmUISetVersions(GStruct0BaseInfoForm bi)
     {
-        this.lblSWVer.Text = GClass0App.rm.GetString("FrmBaseInfo_SoftVer") + bi.strSoftVer;
-        this.lblHWVer.Text = GClass0App.rm.GetString("FrmBaseInfo_HardVer") + bi.strHardVer;
+        this.lblSWVer.Text = App.rm.GetString("FrmBaseInfo_SoftVer") + bi.strSoftVer;
+        this.lblHWVer.Text = App.rm.GetString("FrmBaseInfo_HardVer") + bi.strHardVer;
     }
 
     private System.ComponentModel.IContainer components = null;

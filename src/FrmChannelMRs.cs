@@ -360,7 +360,7 @@ public class FrmChannelMRs : Form
             int index = this.dgvChannels.CurrentRow.Index;
             // Only a row that holds a channel can be cleared, and only after the user confirms.
             // Cancel leaves the row untouched.
-            if ((((index >= 0) && (index < this.dgvChannels.RowCount)) && bool.Parse(this.dgvChannels.Rows[index].Cells["clnChanlValid"].Value.ToString())) && (MessageBox.Show(GClass0App.rm.GetString("FrmChannelMRs_DeleteChanConfirm"), GClass0App.rm.GetString("DialogTitle_Ask"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.Cancel))
+            if ((((index >= 0) && (index < this.dgvChannels.RowCount)) && bool.Parse(this.dgvChannels.Rows[index].Cells["clnChanlValid"].Value.ToString())) && (MessageBox.Show(App.rm.GetString("FrmChannelMRs_DeleteChanConfirm"), App.rm.GetString("DialogTitle_Ask"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.Cancel))
             {
                 // The default struct has isChanlValid false, so structChannelToRow blanks the row.
                 this.structChannelToRow(index, default(GStruct3ChannelForm));
@@ -435,10 +435,10 @@ public class FrmChannelMRs : Form
                 // two can differ.
                 int chanKey = int.Parse(this.dgvChannels.Rows[index].Cells["clnChanlKey"].Value.ToString());
                 // An empty slot is opened in the editor with a channel built by
-                // GClass4.fillChannel instead of the all-zero default.
+                // RadioHelper.fillChannel instead of the all-zero default.
                 if (!chan.isChanlValid)
                 {
-                    chan = GClass4.fillChannel(1, -1);
+                    chan = RadioHelper.fillChannel(1, -1);
                 }
                 using (FrmChannelAnalog analog = new FrmChannelAnalog(chanKey, chan, 2, string.Empty, this.channelOption1, this.channelOption2))
                 {
@@ -484,46 +484,46 @@ public class FrmChannelMRs : Form
                     form.dTxFreq = double.Parse(row.Cells[4].Value.ToString());
                     // Each comparison uses the same resource key as the writer. Text that matches
                     // neither Low nor Mid falls through to level 2.
-                    form.TxPowerLevel = row.Cells[5].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_PowerLow")) ? 0 : (row.Cells[5].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_PowerMid")) ? 1 : 2);
+                    form.TxPowerLevel = row.Cells[5].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_PowerLow")) ? 0 : (row.Cells[5].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_PowerMid")) ? 1 : 2);
                     // Text matching none of the first three tone types falls through to 3. This is
                     // the reverse of the ToneTypeAudioDigitR text written for type 3.
-                    form.RxToneType = row.Cells[6].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeNone")) ? 0 : (row.Cells[6].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudio")) ? 1 : (row.Cells[6].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit")) ? 2 : 3));
+                    form.RxToneType = row.Cells[6].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeNone")) ? 0 : (row.Cells[6].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudio")) ? 1 : (row.Cells[6].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit")) ? 2 : 3));
                     // Type 1 reads its code from the CTCSS column (7). Types 2 and 3 share the
                     // DTCS column (8), so the writer fills only one of the two.
                     if (form.RxToneType == 1)
                     {
-                        form.RxTone = GClass4.getToneCTCSSIndex(row.Cells[7].Value.ToString());
+                        form.RxTone = RadioHelper.getToneCTCSSIndex(row.Cells[7].Value.ToString());
                     }
                     else if ((form.RxToneType == 2) || (form.RxToneType == 3))
                     {
-                        form.RxTone = GClass4.getToneDTCSCodeIndex(row.Cells[8].Value.ToString());
+                        form.RxTone = RadioHelper.getToneDTCSCodeIndex(row.Cells[8].Value.ToString());
                     }
                     else
                     {
                         form.RxTone = 0;
                     }
-                    form.TxToneType = row.Cells[9].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeNone")) ? 0 : (row.Cells[9].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudio")) ? 1 : (row.Cells[9].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit")) ? 2 : 3));
+                    form.TxToneType = row.Cells[9].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeNone")) ? 0 : (row.Cells[9].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudio")) ? 1 : (row.Cells[9].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit")) ? 2 : 3));
                     if (form.TxToneType == 1)
                     {
-                        form.TxTone = GClass4.getToneCTCSSIndex(row.Cells[10].Value.ToString());
+                        form.TxTone = RadioHelper.getToneCTCSSIndex(row.Cells[10].Value.ToString());
                     }
                     else if ((form.TxToneType == 2) || (form.TxToneType == 3))
                     {
-                        form.TxTone = GClass4.getToneDTCSCodeIndex(row.Cells[11].Value.ToString());
+                        form.TxTone = RadioHelper.getToneDTCSCodeIndex(row.Cells[11].Value.ToString());
                     }
                     else
                     {
                         form.TxTone = 0;
                     }
-                    form.FreqStep = GClass4.getFreqStepIndex(row.Cells[12].Value.ToString());
-                    form.FreqReverse = row.Cells[13].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
+                    form.FreqStep = RadioHelper.getFreqStepIndex(row.Cells[12].Value.ToString());
+                    form.FreqReverse = row.Cells[13].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
                     // The column shows the Off text when the value is 0 and the plain number
                     // otherwise. Any non-Off text is therefore parsed as an int.
-                    form.Encypt = row.Cells[14].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : int.Parse(row.Cells[14].Value.ToString());
-                    form.BusyNoTx = row.Cells[15].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
-                    form.PTTId = GClass4.StrToPTTIDIndex(row.Cells[0x10].Value.ToString());
-                    form.DTMFDecode = row.Cells[0x11].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_No")) ? 0 : 1;
-                    form.AMChan = row.Cells[0x12].Value.ToString().Equals(GClass0App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
+                    form.Encypt = row.Cells[14].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : int.Parse(row.Cells[14].Value.ToString());
+                    form.BusyNoTx = row.Cells[15].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
+                    form.PTTId = RadioHelper.StrToPTTIDIndex(row.Cells[0x10].Value.ToString());
+                    form.DTMFDecode = row.Cells[0x11].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_No")) ? 0 : 1;
+                    form.AMChan = row.Cells[0x12].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
                 }                
                 return form;
         }
@@ -556,51 +556,51 @@ public class FrmChannelMRs : Form
                 // it back unchanged.
                 row.Cells[3].Value = channel.dRxFreq.ToString("F5");
                 row.Cells[4].Value = channel.dTxFreq.ToString("F5");
-                row.Cells[5].Value = (channel.TxPowerLevel == 0) ? GClass0App.rm.GetString("FrmChannelAnalog_PowerLow") : ((channel.TxPowerLevel == 1) ? GClass0App.rm.GetString("FrmChannelAnalog_PowerMid") : GClass0App.rm.GetString("FrmChannelAnalog_PowerHigh"));
-                row.Cells[6].Value = (channel.RxToneType == 0) ? GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeNone") : ((channel.RxToneType == 1) ? GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudio") : ((channel.RxToneType == 2) ? GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit") : GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigitR")));
+                row.Cells[5].Value = (channel.TxPowerLevel == 0) ? App.rm.GetString("FrmChannelAnalog_PowerLow") : ((channel.TxPowerLevel == 1) ? App.rm.GetString("FrmChannelAnalog_PowerMid") : App.rm.GetString("FrmChannelAnalog_PowerHigh"));
+                row.Cells[6].Value = (channel.RxToneType == 0) ? App.rm.GetString("FrmChannelAnalog_ToneTypeNone") : ((channel.RxToneType == 1) ? App.rm.GetString("FrmChannelAnalog_ToneTypeAudio") : ((channel.RxToneType == 2) ? App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit") : App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigitR")));
                 // RxTone indexes a different table depending on the tone type. Type 1 uses the
                 // CTCSS array and types 2 or 3 use the DTCS array, so the index is meaningful only
                 // together with its type.
                 if (channel.RxToneType == 1)
                 {
-                    row.Cells[7].Value = GClass0App.sToneCTCSSArray[channel.RxTone];
+                    row.Cells[7].Value = App.sToneCTCSSArray[channel.RxTone];
                     row.Cells[8].Value = null;
                 }
                 else if ((channel.RxToneType == 2) || (channel.RxToneType == 3))
                 {
                     row.Cells[7].Value = null;
-                    row.Cells[8].Value = GClass0App.sToneDTCSCodeArray[channel.RxTone];
+                    row.Cells[8].Value = App.sToneDTCSCodeArray[channel.RxTone];
                 }
                 else
                 {
                     row.Cells[7].Value = null;
                     row.Cells[8].Value = null;
                 }
-                row.Cells[9].Value = (channel.TxToneType == 0) ? GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeNone") : ((channel.TxToneType == 1) ? GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudio") : ((channel.TxToneType == 2) ? GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit") : GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigitR")));
+                row.Cells[9].Value = (channel.TxToneType == 0) ? App.rm.GetString("FrmChannelAnalog_ToneTypeNone") : ((channel.TxToneType == 1) ? App.rm.GetString("FrmChannelAnalog_ToneTypeAudio") : ((channel.TxToneType == 2) ? App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit") : App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigitR")));
                 if (channel.TxToneType == 1)
                 {
-                    row.Cells[10].Value = GClass0App.sToneCTCSSArray[channel.TxTone];
+                    row.Cells[10].Value = App.sToneCTCSSArray[channel.TxTone];
                     row.Cells[11].Value = null;
                 }
                 else if ((channel.TxToneType == 2) || (channel.TxToneType == 3))
                 {
                     row.Cells[10].Value = null;
-                    row.Cells[11].Value = GClass0App.sToneDTCSCodeArray[channel.TxTone];
+                    row.Cells[11].Value = App.sToneDTCSCodeArray[channel.TxTone];
                 }
                 else
                 {
                     row.Cells[10].Value = null;
                     row.Cells[11].Value = null;
                 }
-                // FreqStep, PTTId and the tone values are indexes into the GClass0App arrays, so
+                // FreqStep, PTTId and the tone values are indexes into the App arrays, so
                 // they must lie within those arrays' bounds.
-                row.Cells[12].Value = GClass0App.sFreqStepArray[channel.FreqStep];
-                row.Cells[13].Value = (channel.FreqReverse == 0) ? GClass0App.rm.GetString("FrmChannelAnalog_Off") : GClass0App.rm.GetString("FrmChannelAnalog_On");
-                row.Cells[14].Value = (channel.Encypt == 0) ? GClass0App.rm.GetString("FrmChannelAnalog_Off") : channel.Encypt.ToString();
-                row.Cells[15].Value = (channel.BusyNoTx == 0) ? GClass0App.rm.GetString("FrmChannelAnalog_Off") : GClass0App.rm.GetString("FrmChannelAnalog_On");
-                row.Cells[0x10].Value = GClass0App.aFrmChannelAnalogPTTID[channel.PTTId];
-                row.Cells[0x11].Value = (channel.DTMFDecode == 0) ? GClass0App.rm.GetString("FrmChannelAnalog_No") : GClass0App.rm.GetString("FrmChannelAnalog_Yes");
-                row.Cells[0x12].Value = (channel.AMChan == 0) ? GClass0App.rm.GetString("FrmChannelAnalog_Off") : GClass0App.rm.GetString("FrmChannelAnalog_On");
+                row.Cells[12].Value = App.sFreqStepArray[channel.FreqStep];
+                row.Cells[13].Value = (channel.FreqReverse == 0) ? App.rm.GetString("FrmChannelAnalog_Off") : App.rm.GetString("FrmChannelAnalog_On");
+                row.Cells[14].Value = (channel.Encypt == 0) ? App.rm.GetString("FrmChannelAnalog_Off") : channel.Encypt.ToString();
+                row.Cells[15].Value = (channel.BusyNoTx == 0) ? App.rm.GetString("FrmChannelAnalog_Off") : App.rm.GetString("FrmChannelAnalog_On");
+                row.Cells[0x10].Value = App.aFrmChannelAnalogPTTID[channel.PTTId];
+                row.Cells[0x11].Value = (channel.DTMFDecode == 0) ? App.rm.GetString("FrmChannelAnalog_No") : App.rm.GetString("FrmChannelAnalog_Yes");
+                row.Cells[0x12].Value = (channel.AMChan == 0) ? App.rm.GetString("FrmChannelAnalog_Off") : App.rm.GetString("FrmChannelAnalog_On");
                 // GridRowToChannel and tbnDelete check this flag before reading any other cell.
                 row.Cells["clnChanlValid"].Value = true;
             }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using PELLALIN.Class;
 
 /// <summary>
-/// The 14 VFO slots, two (A and B) per band of GClass4.fmChannelNameByIndex, in a grid with the
+/// The 14 VFO slots, two (A and B) per band of RadioHelper.fmChannelNameByIndex, in a grid with the
 /// columns and texts of FrmChannelMRs. Row i is slot i; its name is the slot's.
 /// </summary>
 public class FrmChannelVFOs : Form
@@ -172,8 +172,8 @@ public class FrmChannelVFOs : Form
         GStruct3ChannelForm chan = this.method_2(index);
         if (!chan.isChanlValid)
         {
-            chan = GClass4.fillChannel(0, index);
-            chan.ChanName = GClass4.fmChannelNameByIndex(index);
+            chan = RadioHelper.fillChannel(0, index);
+            chan.ChanName = RadioHelper.fmChannelNameByIndex(index);
         }
         FrmChannelAnalog analog = new FrmChannelAnalog(index, chan, 0, string.Empty, false, false);
         if (analog.ShowDialog() == DialogResult.OK)
@@ -204,6 +204,6 @@ public class FrmChannelVFOs : Form
         }
         FrmChannelMRs.ChannelToCells(row, channel);
         row.Cells[0].Value = i + 1;
-        row.Cells[1].Value = GClass4.fmChannelNameByIndex(i);
+        row.Cells[1].Value = RadioHelper.fmChannelNameByIndex(i);
     }
 }

@@ -46,10 +46,10 @@ public partial class FrmCommSetting : Form
     /// </summary>
     private void FrmCommSetting_Load(object sender, EventArgs e)
     {
-        string sOff = GClass0App.rm.GetString("FrmCommSetting_Off");
-        string sOn = GClass0App.rm.GetString("FrmCommSetting_On");
-        string sSeconds = GClass0App.rm.GetString("FrmCommSetting_Seconds");
-        string sMilliseconds = GClass0App.rm.GetString("FrmCommSetting_Milliseconds");
+        string sOff = App.rm.GetString("FrmCommSetting_Off");
+        string sOn = App.rm.GetString("FrmCommSetting_On");
+        string sSeconds = App.rm.GetString("FrmCommSetting_Seconds");
+        string sMilliseconds = App.rm.GetString("FrmCommSetting_Milliseconds");
 
         // 0 off, 1..4 every 5 s.
         this.cmbPowerSave.Items.Clear();
@@ -66,11 +66,11 @@ public partial class FrmCommSetting : Form
         {
             this.cmbBackLight.Items.Add(string.Format(sSeconds, i * 5));
         }
-        this.cmbBackLight.Items.Add(GClass0App.rm.GetString("FrmCommSetting_AlwaysOn"));
+        this.cmbBackLight.Items.Add(App.rm.GetString("FrmCommSetting_AlwaysOn"));
 
         this.cmbChanDisplay.Items.Clear();
-        this.cmbChanDisplay.Items.Add(GClass0App.rm.GetString("FrmCommSetting_Frequency"));
-        this.cmbChanDisplay.Items.Add(GClass0App.rm.GetString("FrmCommSetting_ChannelName"));
+        this.cmbChanDisplay.Items.Add(App.rm.GetString("FrmCommSetting_Frequency"));
+        this.cmbChanDisplay.Items.Add(App.rm.GetString("FrmCommSetting_ChannelName"));
         this.cmbChanDisplay.Items.Add("CTCSS/DCS");
 
         this.cmbTailTone.Items.Clear();
@@ -83,13 +83,13 @@ public partial class FrmCommSetting : Form
 
         // Levels 0..9 are the ten level labels; the microphone takes the first five (0..4).
         this.cmbVoxLevel.Items.Clear();
-        this.cmbVoxLevel.Items.AddRange(GClass0App.aFrmCommSettingLevel);
+        this.cmbVoxLevel.Items.AddRange(App.aFrmCommSettingLevel);
         this.cmbSQLLevel.Items.Clear();
-        this.cmbSQLLevel.Items.AddRange(GClass0App.aFrmCommSettingLevel);
+        this.cmbSQLLevel.Items.AddRange(App.aFrmCommSettingLevel);
         this.cmbMicSensitive.Items.Clear();
         for (int i = 0; i < 5; i++)
         {
-            this.cmbMicSensitive.Items.Add(GClass0App.aFrmCommSettingLevel[i]);
+            this.cmbMicSensitive.Items.Add(App.aFrmCommSettingLevel[i]);
         }
 
         this.cmbDoubleWait.Items.Clear();
@@ -104,23 +104,23 @@ public partial class FrmCommSetting : Form
 
         this.cmbKeyTone.Items.Clear();
         this.cmbKeyTone.Items.Add(sOff);
-        this.cmbKeyTone.Items.Add(GClass0App.rm.GetString("FrmCommSetting_Key"));
-        this.cmbKeyTone.Items.Add(GClass0App.rm.GetString("FrmCommSetting_Menu"));
+        this.cmbKeyTone.Items.Add(App.rm.GetString("FrmCommSetting_Key"));
+        this.cmbKeyTone.Items.Add(App.rm.GetString("FrmCommSetting_Menu"));
 
         this.cmbLanguage.Items.Clear();
-        this.cmbLanguage.Items.Add(GClass0App.rm.GetString("FrmCommSetting_English"));
-        this.cmbLanguage.Items.Add(GClass0App.rm.GetString("FrmCommSetting_Chinese"));
+        this.cmbLanguage.Items.Add(App.rm.GetString("FrmCommSetting_English"));
+        this.cmbLanguage.Items.Add(App.rm.GetString("FrmCommSetting_Chinese"));
 
         this.cmbBeep.Items.Clear();
-        this.cmbBeep.Items.Add(GClass0App.rm.GetString("FrmCommSetting_Mute"));
-        this.cmbBeep.Items.Add(GClass0App.rm.GetString("FrmCommSetting_Beep"));
+        this.cmbBeep.Items.Add(App.rm.GetString("FrmCommSetting_Mute"));
+        this.cmbBeep.Items.Add(App.rm.GetString("FrmCommSetting_Beep"));
 
         this.cmbAutoKeyLock.Items.Clear();
         this.cmbAutoKeyLock.Items.Add(sOff);
         this.cmbAutoKeyLock.Items.Add(sOn);
 
         this.cmbScanRestore.Items.Clear();
-        this.cmbScanRestore.Items.Add(GClass0App.rm.GetString("FrmCommSetting_Resume"));
+        this.cmbScanRestore.Items.Add(App.rm.GetString("FrmCommSetting_Resume"));
         this.cmbScanRestore.Items.Add(string.Format(sSeconds, 5));
         this.cmbScanRestore.Items.Add(string.Format(sSeconds, 10));
 
@@ -131,7 +131,7 @@ public partial class FrmCommSetting : Form
 
         this.cmbAlarmType.Items.Clear();
         this.cmbAlarmType.Items.Add(sOff);
-        this.cmbAlarmType.Items.Add(GClass0App.rm.GetString("FrmCommSetting_Local"));
+        this.cmbAlarmType.Items.Add(App.rm.GetString("FrmCommSetting_Local"));
 
         this.cmbOverTone.Items.Clear();
         this.cmbOverTone.Items.Add(sOff);
@@ -140,8 +140,8 @@ public partial class FrmCommSetting : Form
 
         // 0 end mono, 1 all; the values up to 10 that the radio also takes have no name.
         this.cmbToneClear.Items.Clear();
-        this.cmbToneClear.Items.Add(GClass0App.rm.GetString("FrmCommSetting_EndMono"));
-        this.cmbToneClear.Items.Add(GClass0App.rm.GetString("FrmCommSetting_All"));
+        this.cmbToneClear.Items.Add(App.rm.GetString("FrmCommSetting_EndMono"));
+        this.cmbToneClear.Items.Add(App.rm.GetString("FrmCommSetting_All"));
         for (int i = 2; i <= 10; i++)
         {
             this.cmbToneClear.Items.Add(i.ToString());
@@ -211,7 +211,7 @@ public partial class FrmCommSetting : Form
         this.listFastCallChannel.Clear();
         this.cmbFastCallChannel.Items.Clear();
         this.listFastCallChannel.Add(-1);
-        this.cmbFastCallChannel.Items.Add(GClass0App.rm.GetString("FrmCommSetting_None"));
+        this.cmbFastCallChannel.Items.Add(App.rm.GetString("FrmCommSetting_None"));
         foreach (KeyValuePair<int, string> channel in channels)
         {
             this.listFastCallChannel.Add(channel.Key);
@@ -261,7 +261,7 @@ public partial class FrmCommSetting : Form
     {
         try
         {
-            if (!string.IsNullOrEmpty(box.Text.Trim()) && GClass9Utils.isSingleByteChars(box.Text.Trim()))
+            if (!string.IsNullOrEmpty(box.Text.Trim()) && Utils.isSingleByteChars(box.Text.Trim()))
             {
                 this.refuseEntry(box, "FrmCommSetting_LogoStrRegular");
             }
@@ -283,7 +283,7 @@ public partial class FrmCommSetting : Form
             // exactly 6 characters after trimming. Each failed check returns before storing.
             if (!string.IsNullOrEmpty(this.txtAccessPwd.Text.Trim()))
             {
-                if (!GClass9Utils.IsNumeric(this.txtAccessPwd.Text.Trim()))
+                if (!Utils.IsNumeric(this.txtAccessPwd.Text.Trim()))
                 {
                     this.refuseEntry(this.txtAccessPwd, "FrmCommSetting_PasswordIsNumber");
                     return;
@@ -308,17 +308,17 @@ public partial class FrmCommSetting : Form
     /// </summary>
     private void refuseEntry(TextBox box, string key)
     {
-        MessageBox.Show(this, GClass0App.rm.GetString(key),
-            GClass0App.rm.GetString("DialogTitle_Warning"),
+        MessageBox.Show(this, App.rm.GetString(key),
+            App.rm.GetString("DialogTitle_Warning"),
             MessageBoxButtons.OK,
             MessageBoxIcon.Warning);
-        if (!GClass0App.IsFocused)
+        if (!App.IsFocused)
         {
             box.Focus();
         }
         else
         {
-            GClass0App.bool_4 = true;
+            App.bool_4 = true;
         }
     }
 
@@ -343,17 +343,17 @@ public partial class FrmCommSetting : Form
 
     private void cmbVoxLevel_SelectedIndexChanged(object sender, EventArgs e)
     {
-        this.commSetting.iVoxLevel = GClass4.GetIndexFromString0(this.cmbVoxLevel.Text);
+        this.commSetting.iVoxLevel = RadioHelper.GetIndexFromString0(this.cmbVoxLevel.Text);
     }
 
     private void cmbMicSensitive_SelectedIndexChanged(object sender, EventArgs e)
     {
-        this.commSetting.iMicSensitive = GClass4.GetIndexFromString0(this.cmbMicSensitive.Text);
+        this.commSetting.iMicSensitive = RadioHelper.GetIndexFromString0(this.cmbMicSensitive.Text);
     }
 
     private void cmbSQLLevel_SelectedIndexChanged(object sender, EventArgs e)
     {
-        this.commSetting.iSQLLevel = GClass4.GetIndexFromString0(this.cmbSQLLevel.Text);
+        this.commSetting.iSQLLevel = RadioHelper.GetIndexFromString0(this.cmbSQLLevel.Text);
     }
 
     private void cmbPowerSave_SelectedIndexChanged(object sender, EventArgs e)

@@ -68,19 +68,19 @@ public class FrmConnectionCOM : Form
     private void FrmConnectionCOM_Load(object sender, EventArgs e)
     {
 	    loadSerialComm();
-      if (GClass0App.isSerialPortConnected == 0)
+      if (App.isSerialPortConnected == 0)
       {
-	      if (!string.IsNullOrEmpty(GClass0App.sSerialPort) && GClass0App.sSerialPort.Substring(0, 3).Equals("COM"))
+	      if (!string.IsNullOrEmpty(App.sSerialPort) && App.sSerialPort.Substring(0, 3).Equals("COM"))
           {
-              this.cmbCOM.Text = GClass0App.sSerialPort;
+              this.cmbCOM.Text = App.sSerialPort;
           }
           //串口连接按钮
-          this.btnConn.Text = GClass0App.rm.GetString("FrmConnectionCOM_Connet");
+          this.btnConn.Text = App.rm.GetString("FrmConnectionCOM_Connet");
 		    this.AcceptButton = this.btnConn;
-      }else if (GClass0App.isSerialPortConnected == 1)
+      }else if (App.isSerialPortConnected == 1)
       {
-          this.cmbCOM.Text = GClass0App.sSerialPort;
-          this.btnConn.Text = GClass0App.rm.GetString("FrmConnectionCOM_Disconnet");
+          this.cmbCOM.Text = App.sSerialPort;
+          this.btnConn.Text = App.rm.GetString("FrmConnectionCOM_Disconnet");
 	        // Once connected, Enter closes the dialog rather than disconnecting by accident.
 	        this.AcceptButton = this.btnCancel;
       }
@@ -94,45 +94,45 @@ public class FrmConnectionCOM : Form
         {
             // The mode is taken from the button caption, so the caption must come from the same
             // resource key that is set in Load and after each toggle.
-            if (this.btnConn.Text.Equals(GClass0App.rm.GetString("FrmConnectionCOM_Connet")))
+            if (this.btnConn.Text.Equals(App.rm.GetString("FrmConnectionCOM_Connet")))
             {
                 if (!string.IsNullOrEmpty(this.cmbCOM.Text.Trim()))
                 {
-                    GClass10SerialPort.getSerialPort().serialPort.PortName = this.cmbCOM.Text.Trim().ToUpper();
+                    RadioSerialPort.getSerialPort().serialPort.PortName = this.cmbCOM.Text.Trim().ToUpper();
                     // An already open port is refused with a warning and the state is left
                     // unchanged.
-                    if (GClass10SerialPort.getSerialPort().serialPort.IsOpen)
+                    if (RadioSerialPort.getSerialPort().serialPort.IsOpen)
                     {
-                        MessageBox.Show(this.cmbCOM.Text.Trim().ToUpper() + GClass0App.rm.GetString("FrmConnectionCOM_IsOpen"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(this.cmbCOM.Text.Trim().ToUpper() + App.rm.GetString("FrmConnectionCOM_IsOpen"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
-                    GClass10SerialPort.getSerialPort().serialPort.Open();
+                    RadioSerialPort.getSerialPort().serialPort.Open();
 
                     // The connected flag and the saved setting are updated only after Open
                     // succeeds. If Open throws, the catch shows the error and nothing is recorded.
-                    GClass0App.isSerialPortConnected = 1;
+                    App.isSerialPortConnected = 1;
 
                     AppSettingHelper.UpdateAppSetting("SerialPort", this.cmbCOM.Text.Trim());
-                    GClass0App.sSerialPort = this.cmbCOM.Text.Trim();
-                    this.btnConn.Text = GClass0App.rm.GetString("FrmConnectionCOM_Disconnet");
+                    App.sSerialPort = this.cmbCOM.Text.Trim();
+                    this.btnConn.Text = App.rm.GetString("FrmConnectionCOM_Disconnet");
                     Close();
                 }
             }
             else
             {
-                if (GClass10SerialPort.getSerialPort().serialPort.IsOpen)
+                if (RadioSerialPort.getSerialPort().serialPort.IsOpen)
                 {
-                    GClass10SerialPort.getSerialPort().serialPort.Close();
+                    RadioSerialPort.getSerialPort().serialPort.Close();
                 }
-                GClass0App.isSerialPortConnected = 0;
+                App.isSerialPortConnected = 0;
                 // Disconnecting clears the stored timestamp along with the connected flag.
-                GClass0App.uUnixTimestamp = 0;
-                this.btnConn.Text = GClass0App.rm.GetString("FrmConnectionCOM_Connet");
+                App.uUnixTimestamp = 0;
+                this.btnConn.Text = App.rm.GetString("FrmConnectionCOM_Connet");
             }
         }
         catch (Exception ex)
         {
-            MessageBox.Show(GClass0App.rm.GetString("FrmMain_ErrInfo") + ex.Message, GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(App.rm.GetString("FrmMain_ErrInfo") + ex.Message, App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
 	  /// <summary>

@@ -164,12 +164,12 @@ public class FrmContactDTMF : Form
             String name = dgvContact.Rows[e.RowIndex].Cells[1].Value.ToString();
             String code = dgvContact.Rows[e.RowIndex].Cells[2].Value.ToString();
 
-            if (!string.IsNullOrEmpty(name) && GClass9Utils.isSingleByteChars(name))
+            if (!string.IsNullOrEmpty(name) && Utils.isSingleByteChars(name))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmContactDTMF_NameIsRegular"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                if (GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmContactDTMF_NameIsRegular"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                if (App.IsFocused)
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
                 return;
             }
@@ -178,20 +178,20 @@ public class FrmContactDTMF : Form
             {
                 if (code.Length != 3)
                 {
-                    MessageBox.Show(this, GClass0App.rm.GetString("FrmContactDTMF_DTMFCodeLen"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    if (GClass0App.IsFocused)
+                    MessageBox.Show(this, App.rm.GetString("FrmContactDTMF_DTMFCodeLen"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    if (App.IsFocused)
                     {
-                        GClass0App.bool_4 = true;
+                        App.bool_4 = true;
                     }
                     return;
                 }
 
-                if (!GClass9Utils.isKeyboardChars(code))
+                if (!Utils.isKeyboardChars(code))
                 {
-                    MessageBox.Show(this, GClass0App.rm.GetString("FrmContactDTMF_DTMFCodeLegality"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    if (GClass0App.IsFocused)
+                    MessageBox.Show(this, App.rm.GetString("FrmContactDTMF_DTMFCodeLegality"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    if (App.IsFocused)
                     {
-                        GClass0App.bool_4 = true;
+                        App.bool_4 = true;
                     }
                     return;
                 }
@@ -246,8 +246,8 @@ public class FrmContactDTMF : Form
     {
         // Both values must be non-empty. The name must not be single-byte text, and the code must
         // be exactly three keyboard characters, for example "12#".
-        if (!string.IsNullOrEmpty(nameStr) && !string.IsNullOrEmpty(dtmfCode) && !GClass9Utils.isSingleByteChars(nameStr) &&
-            GClass9Utils.isKeyboardChars(dtmfCode) && dtmfCode.Length == 3)
+        if (!string.IsNullOrEmpty(nameStr) && !string.IsNullOrEmpty(dtmfCode) && !Utils.isSingleByteChars(nameStr) &&
+            Utils.isKeyboardChars(dtmfCode) && dtmfCode.Length == 3)
         {
             return true;
         }
@@ -275,7 +275,7 @@ public class FrmContactDTMF : Form
             valStr = System.Text.Encoding.GetEncoding("gb2312").GetBytes(valTemp);
             byteVal = valStr.Length;
 
-            if ((byteVal != 2) && (!GClass9Utils.isAllowedChars(valTemp)))
+            if ((byteVal != 2) && (!Utils.isAllowedChars(valTemp)))
             {
                 break;
             }

@@ -69,7 +69,7 @@ public class FrmDTMFSetting : Form
     {
         //初始化编组号Combox
         this.cmbGroupNo.Items.Clear();
-        this.cmbGroupNo.Items.Add(GClass0App.rm.GetString("FrmDTMFSetting_None"));
+        this.cmbGroupNo.Items.Add(App.rm.GetString("FrmDTMFSetting_None"));
         this.cmbGroupNo.Items.Add("A");
         this.cmbGroupNo.Items.Add("B");
         this.cmbGroupNo.Items.Add("C");
@@ -81,16 +81,16 @@ public class FrmDTMFSetting : Form
         this.cmbDecodeRsp.Items.Clear();
         // The index order here (none, ring, reply, both) is the number stored in DecodeRsp.
         // Reordering these items changes the meaning of the saved values.
-        this.cmbDecodeRsp.Items.Add(GClass0App.rm.GetString("FrmDTMFSetting_Null"));
-        this.cmbDecodeRsp.Items.Add(GClass0App.rm.GetString("FrmDTMFSetting_DecodeRspRing"));
-        this.cmbDecodeRsp.Items.Add(GClass0App.rm.GetString("FrmDTMFSetting_DecodeRspReply"));
-        this.cmbDecodeRsp.Items.Add(GClass0App.rm.GetString("FrmDTMFSetting_DecodeRspBoth"));
+        this.cmbDecodeRsp.Items.Add(App.rm.GetString("FrmDTMFSetting_Null"));
+        this.cmbDecodeRsp.Items.Add(App.rm.GetString("FrmDTMFSetting_DecodeRspRing"));
+        this.cmbDecodeRsp.Items.Add(App.rm.GetString("FrmDTMFSetting_DecodeRspReply"));
+        this.cmbDecodeRsp.Items.Add(App.rm.GetString("FrmDTMFSetting_DecodeRspBoth"));
 
         //初始化侧音Combox
         this.cmbSideTone.Items.Clear();
         // Index 0 is off and 1 is on. iSideTone stores the index, so this order must stay fixed.
-        this.cmbSideTone.Items.Add(GClass0App.rm.GetString("FrmDTMFSetting_Off"));
-        this.cmbSideTone.Items.Add(GClass0App.rm.GetString("FrmDTMFSetting_On"));
+        this.cmbSideTone.Items.Add(App.rm.GetString("FrmDTMFSetting_Off"));
+        this.cmbSideTone.Items.Add(App.rm.GetString("FrmDTMFSetting_On"));
 
         #region 界面复位
         //本机识别码 
@@ -221,66 +221,66 @@ public class FrmDTMFSetting : Form
         {
             if (string.IsNullOrEmpty(this.txtLocalDTMFNo.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_LDTMFCodeIsNotNull"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                // Focus goes back to the field only when GClass0App.IsFocused is false. Otherwise
-                // GClass0App.bool_4 is set instead.
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_LDTMFCodeIsNotNull"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                // Focus goes back to the field only when App.IsFocused is false. Otherwise
+                // App.bool_4 is set instead.
+                if (!App.IsFocused)
                 {
                     this.txtLocalDTMFNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtLocalDTMFNo.Text.Trim().Length != 3)
             {   //本机识别码必须等于3个字符
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_LDTMFCodeLen"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_LDTMFCodeLen"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtLocalDTMFNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
-            else if (!GClass9Utils.isKeyboardChars(this.txtLocalDTMFNo.Text.Trim()))
+            else if (!Utils.isKeyboardChars(this.txtLocalDTMFNo.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_LDTMFCodeLegality"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_LDTMFCodeLegality"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtLocalDTMFNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtLocalDTMFNo.Text.Trim().Contains(this.cmbGroupNo.Text.Trim()))
             {
                 //本机识别码不可含有编组码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_LDTMFCodeWithGrpCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_LDTMFCodeWithGrpCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtLocalDTMFNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtLocalDTMFNo.Text.Trim().Contains(this.cmbSeparatorNo.Text.Trim()))
             {
                 //本机识别码不可含有分隔符
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_LDTMFCodeWithSeparatorCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_LDTMFCodeWithSeparatorCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtLocalDTMFNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else
@@ -309,77 +309,77 @@ public class FrmDTMFSetting : Form
         {
             if (string.IsNullOrEmpty(this.txtKillNo.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_KillCodeIsNotNull"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_KillCodeIsNotNull"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtKillNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Length != 5)
             {   //遥毙识别码必须等于5个字符
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_KillCodeLen"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_KillCodeLen"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtKillNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
-            else if (!GClass9Utils.isKeyboardChars(this.txtKillNo.Text.Trim()))
+            else if (!Utils.isKeyboardChars(this.txtKillNo.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_KillCodeLegality"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_KillCodeLegality"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtKillNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Contains(this.cmbGroupNo.Text.Trim()))
             {
                 //遥毙码不可含有编组码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_KillCodeWithGrpCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_KillCodeWithGrpCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtKillNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Contains(this.cmbSeparatorNo.Text.Trim()))
             {
                 //遥毙码不可含有分隔符
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_KillCodeWithSeparatorCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_KillCodeWithSeparatorCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtKillNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Equals(this.txtActiveNo.Text.Trim()))
             {
                 //遥毙码不可等于遥活码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_KillCodeWithReviveCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_KillCodeWithReviveCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtKillNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else
@@ -408,77 +408,77 @@ public class FrmDTMFSetting : Form
         {
             if (string.IsNullOrEmpty(this.txtActiveNo.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_ReviveCodeIsNotNull"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_ReviveCodeIsNotNull"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtActiveNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Length != 5)
             {   //遥活识别码必须等于5个字符
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_ReviveCodeLen"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_ReviveCodeLen"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtActiveNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
-            else if (!GClass9Utils.isKeyboardChars(this.txtActiveNo.Text.Trim()))
+            else if (!Utils.isKeyboardChars(this.txtActiveNo.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_ReviveCodeLegality"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_ReviveCodeLegality"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtActiveNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Contains(this.cmbGroupNo.Text.Trim()))
             {
                 //遥活码不可含有编组码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_ReviveCodeWithGrpCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_ReviveCodeWithGrpCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtActiveNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Contains(this.cmbSeparatorNo.Text.Trim()))
             {
                 //遥活码不可含有分隔符
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_ReviveCodeWithSeparatorCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_ReviveCodeWithSeparatorCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtActiveNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Equals(this.txtKillNo.Text.Trim()))
             {
                 //遥活码不可等于遥毙码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_ReviveCodeWithKillCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_ReviveCodeWithKillCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtActiveNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else
@@ -508,53 +508,53 @@ public class FrmDTMFSetting : Form
             if (this.txtLocalDTMFNo.Text.Trim().Contains(this.cmbSeparatorNo.Text.Trim()))
             {
                 //分隔符不能包含本机识别码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_SeparatorCodeWithLDTMFCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_SeparatorCodeWithLDTMFCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.cmbSeparatorNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Contains(this.cmbSeparatorNo.Text.Trim()))
             {
                 //分隔符不能包含遥毙识别码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_SeparatorCodeWithKillCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_SeparatorCodeWithKillCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.cmbSeparatorNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Contains(this.cmbSeparatorNo.Text.Trim()))
             {
                 //分隔符不能包含遥活识别码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_SeparatorCodeWithReviveCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_SeparatorCodeWithReviveCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.cmbSeparatorNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.cmbSeparatorNo.Text.Trim().Equals(this.cmbGroupNo.Text.Trim()))
             { 
                 //分隔符不能等于编组码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_SeparatorCodeWithGrpCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_SeparatorCodeWithGrpCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.cmbSeparatorNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else
@@ -586,54 +586,54 @@ public class FrmDTMFSetting : Form
             if (this.txtLocalDTMFNo.Text.Trim().Contains(this.cmbGroupNo.Text.Trim()))
             {
                 //编组码不能包含本机识别码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_GrpCodeWithLDTMFCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_GrpCodeWithLDTMFCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.cmbGroupNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Contains(this.cmbGroupNo.Text.Trim()))
             {
                 //编组码不能包含遥毙识别码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_GrpCodeWithKillCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_GrpCodeWithKillCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.cmbGroupNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Contains(this.cmbGroupNo.Text.Trim()))
             {
                 //编组码不能包含遥活识别码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_GrpCodeWithReviveCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_GrpCodeWithReviveCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.cmbGroupNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.cmbGroupNo.Text.Trim().Equals(this.cmbSeparatorNo.Text.Trim()))
             { 
                 //编组码不能等于分隔符
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_GrpCodeWithSeparatorCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_GrpCodeWithSeparatorCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     // Focus returns to the separator combo here, not the group combo.
                     this.cmbSeparatorNo.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.cmbGroupNo.SelectedIndex == 0)
@@ -679,38 +679,38 @@ public class FrmDTMFSetting : Form
         {
             if (string.IsNullOrEmpty(this.txtUpCode.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_UpCodeIsNotNull"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_UpCodeIsNotNull"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtUpCode.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
-            else if (!GClass9Utils.isKeyboardChars(this.txtUpCode.Text.Trim()))
+            else if (!Utils.isKeyboardChars(this.txtUpCode.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_UpCodeLegality"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_UpCodeLegality"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtUpCode.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtUpCode.Text.Trim().Equals(this.txtDownCode.Text.Trim()))
             { //P码不可等于END码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_UpCodeWithDownCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_UpCodeWithDownCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtUpCode.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else
@@ -739,38 +739,38 @@ public class FrmDTMFSetting : Form
         {
             if (string.IsNullOrEmpty(this.txtDownCode.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_DownCodeIsNotNull"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_DownCodeIsNotNull"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtDownCode.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
-            else if (!GClass9Utils.isKeyboardChars(this.txtDownCode.Text.Trim()))
+            else if (!Utils.isKeyboardChars(this.txtDownCode.Text.Trim()))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_DownCodeLegality"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_DownCodeLegality"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtDownCode.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else if (this.txtDownCode.Text.Trim().Equals(this.txtUpCode.Text.Trim()))
             { //END码不可等于P码
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmDTMFSetting_DownCodeWithUpCode"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                if (!GClass0App.IsFocused)
+                MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_DownCodeWithUpCode"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (!App.IsFocused)
                 {
                     this.txtDownCode.Focus();
                 }
                 else
                 {
-                    GClass0App.bool_4 = true;
+                    App.bool_4 = true;
                 }
             }
             else

@@ -59,49 +59,49 @@ public partial class FrmKeyswitch : Form
     private void FrmKeyswitch_Load(object sender, EventArgs e)
     {
         this.cmbKey1ShortPress.Items.Clear();
-        this.cmbKey1ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_None"));
-        this.cmbKey1ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyFlashlight"));
-        this.cmbKey1ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyPower"));
-        this.cmbKey1ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyMonitor"));
-        this.cmbKey1ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyScan"));
-        this.cmbKey1ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyVOX"));
-        this.cmbKey1ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyAlarm"));
-        this.cmbKey1ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyFM"));
-        this.cmbKey1ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_Key1750"));
+        this.cmbKey1ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_None"));
+        this.cmbKey1ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyFlashlight"));
+        this.cmbKey1ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyPower"));
+        this.cmbKey1ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyMonitor"));
+        this.cmbKey1ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyScan"));
+        this.cmbKey1ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyVOX"));
+        this.cmbKey1ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyAlarm"));
+        this.cmbKey1ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyFM"));
+        this.cmbKey1ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_Key1750"));
 
         this.cmbKey1LongPress.Items.Clear();
-        this.cmbKey1LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_None"));
-        this.cmbKey1LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyFlashlight"));
-        this.cmbKey1LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyPower"));
-        this.cmbKey1LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyMonitor"));
-        this.cmbKey1LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyScan"));
-        this.cmbKey1LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyVOX"));
-        this.cmbKey1LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyAlarm"));
-        this.cmbKey1LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyFM"));
-        this.cmbKey1LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_Key1750"));
+        this.cmbKey1LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_None"));
+        this.cmbKey1LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyFlashlight"));
+        this.cmbKey1LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyPower"));
+        this.cmbKey1LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyMonitor"));
+        this.cmbKey1LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyScan"));
+        this.cmbKey1LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyVOX"));
+        this.cmbKey1LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyAlarm"));
+        this.cmbKey1LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyFM"));
+        this.cmbKey1LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_Key1750"));
 
 
         this.cmbKey2ShortPress.Items.Clear();
-        this.cmbKey2ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_None"));
-        this.cmbKey2ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyFlashlight"));
-        this.cmbKey2ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyPower"));
-        this.cmbKey2ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyMonitor"));
-        this.cmbKey2ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyScan"));
-        this.cmbKey2ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyVOX"));
-        this.cmbKey2ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyAlarm"));
-        this.cmbKey2ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyFM"));
-        this.cmbKey2ShortPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_Key1750"));
+        this.cmbKey2ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_None"));
+        this.cmbKey2ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyFlashlight"));
+        this.cmbKey2ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyPower"));
+        this.cmbKey2ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyMonitor"));
+        this.cmbKey2ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyScan"));
+        this.cmbKey2ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyVOX"));
+        this.cmbKey2ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyAlarm"));
+        this.cmbKey2ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyFM"));
+        this.cmbKey2ShortPress.Items.Add(App.rm.GetString("FrmKeyswitch_Key1750"));
 
         this.cmbKey2LongPress.Items.Clear();
-        this.cmbKey2LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_None"));
-        this.cmbKey2LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyFlashlight"));
-        this.cmbKey2LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyPower"));
-        this.cmbKey2LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyMonitor"));
-        this.cmbKey2LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyScan"));
-        this.cmbKey2LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyVOX"));
-        this.cmbKey2LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyAlarm"));
-        this.cmbKey2LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_KeyFM"));
-        this.cmbKey2LongPress.Items.Add(GClass0App.rm.GetString("FrmKeyswitch_Key1750"));
+        this.cmbKey2LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_None"));
+        this.cmbKey2LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyFlashlight"));
+        this.cmbKey2LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyPower"));
+        this.cmbKey2LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyMonitor"));
+        this.cmbKey2LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyScan"));
+        this.cmbKey2LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyVOX"));
+        this.cmbKey2LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyAlarm"));
+        this.cmbKey2LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_KeyFM"));
+        this.cmbKey2LongPress.Items.Add(App.rm.GetString("FrmKeyswitch_Key1750"));
 
 
         // Setting the index fires the SelectedIndexChanged handlers, so this writes 0 into all

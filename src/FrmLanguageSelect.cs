@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 /// <summary>
-/// Picks the program's language. The list index is the GClass0App.ilang value Program.Main reads
+/// Picks the program's language. The list index is the App.ilang value Program.Main reads
 /// from the Language setting: 0 Chinese, 1 English, 2 Russian.
 /// </summary>
 public class FrmLanguageSelect : System.Windows.Forms.Form
@@ -85,8 +85,8 @@ public class FrmLanguageSelect : System.Windows.Forms.Form
     {
         if (this.cmbLanguage.SelectedIndex >= 0)
         {
-            GClass0App.ilang = this.cmbLanguage.SelectedIndex;
-            AppSettingHelper.UpdateAppSetting("Language", GClass0App.ilang.ToString());
+            App.ilang = this.cmbLanguage.SelectedIndex;
+            AppSettingHelper.UpdateAppSetting("Language", App.ilang.ToString());
         }
         base.DialogResult = DialogResult.OK;
     }

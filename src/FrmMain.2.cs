@@ -43,49 +43,49 @@ public partial class FrmMain : Form
 
         // OnDeviceRead sets bAdvance only around the 0x0F40 read, so every other frame takes this
         // branch.
-        if (!GClass0App.bAdvance)
+        if (!App.bAdvance)
         {
             // MR records: 0x0000 to 0x0C7F, 200 records of 16 bytes. Each frame is appended, so
             // records must arrive in slot order; OnDeviceRead requests them one per slot from 0
             // upward.
             if (bh.uAddr >= 0x0000 && bh.uAddr < 0x0C80)
             {
-                GStruct3ChannelForm chanMR = GClass4.decodeChannelMR(bytesFrame.Skip(8).Take(bh.Size).ToArray());
+                GStruct3ChannelForm chanMR = RadioHelper.decodeChannelMR(bytesFrame.Skip(8).Take(bh.Size).ToArray());
                 gRadio1.listChannelMR.Add(chanMR);
             }
             else if ((bh.uAddr >= 0x0C80) && (bh.uAddr < 0x0D60))
             {
-                GStruct3ChannelForm chanVFO = GClass4.decodeChannelVFO(bytesFrame.Skip(8).Take(bh.Size).ToArray());
+                GStruct3ChannelForm chanVFO = RadioHelper.decodeChannelVFO(bytesFrame.Skip(8).Take(bh.Size).ToArray());
                 gRadio1.listChannelVFO.Add(chanVFO);
             }
             else if ((bh.uAddr >= 0x0E70) && (bh.uAddr < 0x0ED0))
             {
-                GClass4.decodeCommSettingAndKeyswitch(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsCommSetting, out gRadio1.gsKeySwitch);
+                RadioHelper.decodeCommSettingAndKeyswitch(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsCommSetting, out gRadio1.gsKeySwitch);
             }
             else if ((bh.uAddr >= 0x0ED0) && (bh.uAddr < 0x0F18))
             {
-                GClass4.decodeDTMFSettingAndCommSetting(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsDTMFSetting, ref gRadio1.gsCommSetting);
+                RadioHelper.decodeDTMFSettingAndCommSetting(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsDTMFSetting, ref gRadio1.gsCommSetting);
             }
             else if ((bh.uAddr >= 0x0D60) && (bh.uAddr < 0x0E2F))
             {
-                GClass4.decodeListScan(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref GClass0App.dictListScan, ref gRadio1.listScan);
+                RadioHelper.decodeListScan(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref App.dictListScan, ref gRadio1.listScan);
             }
             else if ((bh.uAddr >= 0x0F50) && (bh.uAddr < 0x1BD0))
             {
-                GClass4.decodeChannels(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref GClass0App.dictChannels);
+                RadioHelper.decodeChannels(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref App.dictChannels);
             }
             else if ((bh.uAddr >= 0x1c00) && (bh.uAddr < 0x1d00))
             {
-                GClass4.decodeContactDTMF(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref gRadio1.listContactDTMF);
+                RadioHelper.decodeContactDTMF(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref gRadio1.listContactDTMF);
             }
             else if ((bh.uAddr >= 0x0e40) && (bh.uAddr < 0x0e68))
             {
-                GClass4.decodeRadioFreq(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsRadioFreq);
+                RadioHelper.decodeRadioFreq(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsRadioFreq);
             }   
             else if ((bh.uAddr >= 0x0F18) && (bh.uAddr < 0x0F20))
             {
                 List<GStruct7ScanItemForm> tmpScanlist;
-                GClass4.decodeListScan2(bytesFrame.Skip(8).Take(bh.Size).ToArray(), gRadio1.listScan, out tmpScanlist, out gRadio1.DefaultListIndex);
+                RadioHelper.decodeListScan2(bytesFrame.Skip(8).Take(bh.Size).ToArray(), gRadio1.listScan, out tmpScanlist, out gRadio1.DefaultListIndex);
                 gRadio1.listScan = tmpScanlist;
             }
             else
@@ -97,7 +97,7 @@ public partial class FrmMain : Form
         {
             if ( !((bh.uAddr >=0x0EB0) && (bh.uAddr < 0x0ED0))  &&  !((bh.uAddr >=0x0E98) && (bh.uAddr < 0x0EA0))   && (bh.uAddr >= 0x0F40) && (bh.uAddr < 0x0F48))
             {
-                GClass4.decodeAdvance(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref gRadio1.gsAdvance);
+                RadioHelper.decodeAdvance(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref gRadio1.gsAdvance);
             }
         }
 
@@ -116,14 +116,14 @@ public partial class FrmMain : Form
         string verHard = "1.0";
         // When the password flag is set, OnDeviceRead and deviceWrite ask for a password before
         // any transfer.
-        GClass0App.bPassword = ds.bPassword == 1;
-        GClass0App.bSecret = new byte[16];
+        App.bPassword = ds.bPassword == 1;
+        App.bSecret = new byte[16];
         // Each bSecret element is 4 bytes long and is copied with its bytes reversed, so word i
         // lands at offset i*4. Example: 0x11223344 becomes 11 22 33 44 in that order. 16 bytes
         // hold four such words.
         for (int i = 0; i < ds.bSecret.Length; i++)
         {
-            BitConverter.GetBytes(ds.bSecret[i]).Reverse().ToArray().CopyTo(GClass0App.bSecret, (i*4));
+            BitConverter.GetBytes(ds.bSecret[i]).Reverse().ToArray().CopyTo(App.bSecret, (i*4));
         }
         DelInvokeUI delInvoke = new DelInvokeUI(baseInfoSetVersion);
         // BeginInvoke queues the update on the UI thread and does not wait for it, so this decoder
@@ -280,14 +280,14 @@ public partial class FrmMain : Form
         }
         if (ch.TxToneType == 1)
         {
-            if (ch.TxTone < 0 || ch.TxTone > GClass0App.sToneCTCSSArray.Length - 1)
+            if (ch.TxTone < 0 || ch.TxTone > App.sToneCTCSSArray.Length - 1)
             {
                 ch.TxTone = 0;
             }
         }
         else if ((ch.TxToneType == 2) || (ch.TxToneType == 3))
         {
-            if (ch.TxTone < 0 || ch.TxTone > GClass0App.sToneDTCSCodeArray.Length - 1)
+            if (ch.TxTone < 0 || ch.TxTone > App.sToneDTCSCodeArray.Length - 1)
             {
                 ch.TxTone = 0;
             }
@@ -298,20 +298,20 @@ public partial class FrmMain : Form
         }
         if (ch.RxToneType == 1)
         {
-            if (ch.RxTone < 0 || ch.RxTone > GClass0App.sToneCTCSSArray.Length - 1)
+            if (ch.RxTone < 0 || ch.RxTone > App.sToneCTCSSArray.Length - 1)
             {
                 ch.RxTone = 0;
             }
         }
         else if ((ch.RxToneType == 2) || (ch.RxToneType == 3))
         {
-            if (ch.RxTone < 0 || ch.RxTone > GClass0App.sToneDTCSCodeArray.Length - 1)
+            if (ch.RxTone < 0 || ch.RxTone > App.sToneDTCSCodeArray.Length - 1)
             {
                 ch.RxTone = 0;
             }
         }
         // An out-of-range step index becomes entry 5 of sFreqStepArray, not 0.
-        if (ch.FreqStep < 0 || ch.FreqStep > GClass0App.sFreqStepArray.Length - 1)
+        if (ch.FreqStep < 0 || ch.FreqStep > App.sFreqStepArray.Length - 1)
         {
             ch.FreqStep = 5;
         }

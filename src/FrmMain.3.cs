@@ -5,7 +5,7 @@ using System.Windows.Forms;
 public partial class FrmMain : Form
 {
     /// <summary>
-    /// Polls GClass0App.bool_0 every 5 ms, so the timeout counts sleep time only. Example: 1000 ms
+    /// Polls App.bool_0 every 5 ms, so the timeout counts sleep time only. Example: 1000 ms
     /// allows about 200 polls. Returns true on timeout and sets bool_0 so the next wait does not
     /// start out already expired. Returns false when the flag was set in time. This blocks the
     /// calling thread, UI thread included.
@@ -14,12 +14,12 @@ public partial class FrmMain : Form
     {
         int count = 0;
         this.Cursor = Cursors.WaitCursor;
-        while (GClass0App.bool_0==false)
+        while (App.bool_0==false)
         {
             if (count >= iTimeOutMs)
             {
                 this.Cursor = Cursors.Default;
-                GClass0App.bool_0 = true;
+                App.bool_0 = true;
                 return true;
             }
             Thread.Sleep(5);

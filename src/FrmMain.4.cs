@@ -21,38 +21,38 @@ public partial class FrmMain : Form
 //保存路径
             if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["SavePath"]))
             {
-                GClass0App.sSavePath = ConfigurationManager.AppSettings["SavePath"].ToString();
+                App.sSavePath = ConfigurationManager.AppSettings["SavePath"].ToString();
             }
             else
             {
-                GClass0App.sSavePath = Application.StartupPath;
+                App.sSavePath = Application.StartupPath;
             }
             //保存上次使用的端口
             if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["SerialPort"]))
             {
-                GClass0App.sSerialPort = ConfigurationManager.AppSettings["SerialPort"].ToString();
+                App.sSerialPort = ConfigurationManager.AppSettings["SerialPort"].ToString();
             }
 //公司id
             if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["CompanyID"]))
             {
                 // int.Parse throws on a non-numeric value. The catch below then shows one error
                 // and skips the later keys, so PrintLevel keeps whatever value it already had.
-                GClass0App.iCompanyID = int.Parse(ConfigurationManager.AppSettings["CompanyID"].ToString());
+                App.iCompanyID = int.Parse(ConfigurationManager.AppSettings["CompanyID"].ToString());
             }
 
 //打印级别
             if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["PrintLevel"]))
             {
-                GClass0App.iPrintLevel = int.Parse(ConfigurationManager.AppSettings["PrintLevel"].ToString());
+                App.iPrintLevel = int.Parse(ConfigurationManager.AppSettings["PrintLevel"].ToString());
             }
             else
             {
-                GClass0App.iPrintLevel = 1;
+                App.iPrintLevel = 1;
             }
         }
         catch (System.Exception)
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_LoadParaFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(this, App.rm.GetString("FrmMain_LoadParaFail"), App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
 
@@ -62,23 +62,23 @@ public partial class FrmMain : Form
     private void loadUI()
     {
         // Ten level labels; the settings form maps levels 1..10 onto indexes 0..9.
-        GClass0App.aFrmCommSettingLevel = new string[10];
-        GClass0App.aFrmCommSettingLevel[0] = GClass0App.rm.GetString("FrmCommSetting_Level1");
-        GClass0App.aFrmCommSettingLevel[1] = GClass0App.rm.GetString("FrmCommSetting_Level2");
-        GClass0App.aFrmCommSettingLevel[2] = GClass0App.rm.GetString("FrmCommSetting_Level3");
-        GClass0App.aFrmCommSettingLevel[3] = GClass0App.rm.GetString("FrmCommSetting_Level4");
-        GClass0App.aFrmCommSettingLevel[4] = GClass0App.rm.GetString("FrmCommSetting_Level5");
-        GClass0App.aFrmCommSettingLevel[5] = GClass0App.rm.GetString("FrmCommSetting_Level6");
-        GClass0App.aFrmCommSettingLevel[6] = GClass0App.rm.GetString("FrmCommSetting_Level7");
-        GClass0App.aFrmCommSettingLevel[7] = GClass0App.rm.GetString("FrmCommSetting_Level8");
-        GClass0App.aFrmCommSettingLevel[8] = GClass0App.rm.GetString("FrmCommSetting_Level9");
-        GClass0App.aFrmCommSettingLevel[9] = GClass0App.rm.GetString("FrmCommSetting_Level10");
+        App.aFrmCommSettingLevel = new string[10];
+        App.aFrmCommSettingLevel[0] = App.rm.GetString("FrmCommSetting_Level1");
+        App.aFrmCommSettingLevel[1] = App.rm.GetString("FrmCommSetting_Level2");
+        App.aFrmCommSettingLevel[2] = App.rm.GetString("FrmCommSetting_Level3");
+        App.aFrmCommSettingLevel[3] = App.rm.GetString("FrmCommSetting_Level4");
+        App.aFrmCommSettingLevel[4] = App.rm.GetString("FrmCommSetting_Level5");
+        App.aFrmCommSettingLevel[5] = App.rm.GetString("FrmCommSetting_Level6");
+        App.aFrmCommSettingLevel[6] = App.rm.GetString("FrmCommSetting_Level7");
+        App.aFrmCommSettingLevel[7] = App.rm.GetString("FrmCommSetting_Level8");
+        App.aFrmCommSettingLevel[8] = App.rm.GetString("FrmCommSetting_Level9");
+        App.aFrmCommSettingLevel[9] = App.rm.GetString("FrmCommSetting_Level10");
         // The four PTT-ID labels match the valid PTTId range 0..3 used by ParaChanParse.
-        GClass0App.aFrmChannelAnalogPTTID = new string[4];
-        GClass0App.aFrmChannelAnalogPTTID[0] = GClass0App.rm.GetString("FrmChannelAnalog_PTTIDNone");
-        GClass0App.aFrmChannelAnalogPTTID[1] = GClass0App.rm.GetString("FrmChannelAnalog_PTTIDBOT");
-        GClass0App.aFrmChannelAnalogPTTID[2] = GClass0App.rm.GetString("FrmChannelAnalog_PTTIDEOT");
-        GClass0App.aFrmChannelAnalogPTTID[3] = GClass0App.rm.GetString("FrmChannelAnalog_PTTIDBOTH");
+        App.aFrmChannelAnalogPTTID = new string[4];
+        App.aFrmChannelAnalogPTTID[0] = App.rm.GetString("FrmChannelAnalog_PTTIDNone");
+        App.aFrmChannelAnalogPTTID[1] = App.rm.GetString("FrmChannelAnalog_PTTIDBOT");
+        App.aFrmChannelAnalogPTTID[2] = App.rm.GetString("FrmChannelAnalog_PTTIDEOT");
+        App.aFrmChannelAnalogPTTID[3] = App.rm.GetString("FrmChannelAnalog_PTTIDBOTH");
 
         // FrmMain_KeyPress compares typed characters with these byte arrays one by one, so they
         // must stay single-byte ASCII.
@@ -98,21 +98,21 @@ public partial class FrmMain : Form
         // The advanced node is removed unless this is the serial build. In that build it stays and
         // showAdvancePara is on, which makes OnDeviceRead and deviceWrite also transfer the 0x0F40
         // block.
-        if (!GClass0App.flSerialVersion)
+        if (!App.flSerialVersion)
         {
-            GClass0App.showAdvancePara = false;
+            App.showAdvancePara = false;
             tvwParaList.Nodes["nodRoot"].Nodes["nodAdvance"].Remove();
         }
         else
         {
-            GClass0App.showAdvancePara = true;
+            App.showAdvancePara = true;
         }
        
         tvwParaList.ExpandAll();
 
-        this.Text = GClass0App.rm.GetString("FrmMain_Text");
+        this.Text = App.rm.GetString("FrmMain_Text");
         // In the serial build, the title shows the executable's creation time as its build stamp.
-        if (GClass0App.flSerialVersion)
+        if (App.flSerialVersion)
         {
             //串口程序-根据文件创建时间得到程序版本日期
             FileInfo fi = new FileInfo(Application.ExecutablePath);
@@ -151,8 +151,8 @@ public partial class FrmMain : Form
             dlgOpenFile.CheckPathExists = true;
             dlgOpenFile.DereferenceLinks = true;
             // Filter index 0 is treated as the first filter, so *.cxf is preselected.
-            dlgOpenFile.Filter = GClass0App.rm.GetString("FrmMain_ConfigFile") + "(*)|*.cxf|" + GClass0App.rm.GetString("FrmMain_File") + "(*.*)|*.*";
-            dlgOpenFile.InitialDirectory = GClass0App.sSavePath;
+            dlgOpenFile.Filter = App.rm.GetString("FrmMain_ConfigFile") + "(*)|*.cxf|" + App.rm.GetString("FrmMain_File") + "(*.*)|*.*";
+            dlgOpenFile.InitialDirectory = App.sSavePath;
             dlgOpenFile.FilterIndex = 0;
             dlgOpenFile.ValidateNames = true;
             dlgOpenFile.Multiselect = false;
@@ -160,8 +160,8 @@ public partial class FrmMain : Form
             {
                 return;
             }
-            GClass3CXF cxf = new GClass3CXF();
-            GClass1Radio radio = cxf.importCXF(dlgOpenFile.FileName);
+            CxfFile cxf = new CxfFile();
+            RadioConfig radio = cxf.importCXF(dlgOpenFile.FileName);
             // importCXF may return null. Then nothing changes, not even the saved folder.
             if (radio != null)
             {
@@ -171,17 +171,17 @@ public partial class FrmMain : Form
                 if (parseRadio(radio))
                 {
                     strCurrFileName = dlgOpenFile.FileName;
-                    tllCurrSaveFileName.Text = GClass0App.rm.GetString("FrmMain_CurrentFile") + strCurrFileName;
+                    tllCurrSaveFileName.Text = App.rm.GetString("FrmMain_CurrentFile") + strCurrFileName;
                     UpdateChildForms(gRadio0);
                 }
                 // The folder is remembered even when parseRadio rejected the content.
                 AppSettingHelper.UpdateAppSetting("SavePath", Path.GetDirectoryName(dlgOpenFile.FileName));
-                GClass0App.sSavePath = Path.GetDirectoryName(dlgOpenFile.FileName);
+                App.sSavePath = Path.GetDirectoryName(dlgOpenFile.FileName);
             }
         }
         catch (System.Exception ex)
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ReadParaFail") + ex.Message, GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(this, App.rm.GetString("FrmMain_ReadParaFail") + ex.Message, App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
 
@@ -197,7 +197,7 @@ public partial class FrmMain : Form
         }
         try
         {
-            GClass1Radio radio = new GClass1Radio();
+            RadioConfig radio = new RadioConfig();
             if (FrmKeyswitch.IsFrmKeySwitchOpen())
             {
                 radio.gsKeySwitch = FrmKeyswitch.GetFrmKeyswitch().structKeySwitch();
@@ -292,14 +292,14 @@ public partial class FrmMain : Form
             {
                 radio.gsAdvance = gRadio0.gsAdvance;
             }
-            GClass3CXF cxf = new GClass3CXF();
+            CxfFile cxf = new CxfFile();
             cxf.exportCXF(radio, fileName);
             AppSettingHelper.UpdateAppSetting("SavePath", Path.GetDirectoryName(fileName));
-            GClass0App.sSavePath = Path.GetDirectoryName(fileName);
+            App.sSavePath = Path.GetDirectoryName(fileName);
         }
         catch (System.Exception ex)
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_SaveParaFail") + ex.Message, GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(this, App.rm.GetString("FrmMain_SaveParaFail") + ex.Message, App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
 
@@ -314,8 +314,8 @@ public partial class FrmMain : Form
             dlgSaveFile.CheckFileExists = false;
             dlgSaveFile.CheckPathExists = true;
             dlgSaveFile.DereferenceLinks = true;
-            dlgSaveFile.Filter = GClass0App.rm.GetString("FrmMain_ConfigFile") + "(*)|*.cxf|" + GClass0App.rm.GetString("FrmMain_File") + "(*.*)|*.*";
-            dlgSaveFile.InitialDirectory = GClass0App.sSavePath;
+            dlgSaveFile.Filter = App.rm.GetString("FrmMain_ConfigFile") + "(*)|*.cxf|" + App.rm.GetString("FrmMain_File") + "(*.*)|*.*";
+            dlgSaveFile.InitialDirectory = App.sSavePath;
             dlgSaveFile.FilterIndex = 0;
             dlgSaveFile.ValidateNames = true;
             dlgSaveFile.RestoreDirectory = true;
@@ -324,7 +324,7 @@ public partial class FrmMain : Form
             if (dlgSaveFile.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(dlgSaveFile.FileName))
             {
                 strCurrFileName = dlgSaveFile.FileName;
-                tllCurrSaveFileName.Text = GClass0App.rm.GetString("FrmMain_CurrentFile") + strCurrFileName;
+                tllCurrSaveFileName.Text = App.rm.GetString("FrmMain_CurrentFile") + strCurrFileName;
                 saveFile(strCurrFileName);
             }
         }
@@ -351,17 +351,17 @@ public partial class FrmMain : Form
     /// </summary>
     /// <param name="radio"></param>
     /// <returns></returns>
-    private bool parseRadio(GClass1Radio radio)
+    private bool parseRadio(RadioConfig radio)
     {
         
         if (!ParaCommParse(ref radio.gsCommSetting))
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaCommParseFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(this, App.rm.GetString("FrmMain_ParaCommParseFail"), App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return false;
         }
         if (!ParaKeyParse(ref radio.gsKeySwitch))
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaKeyParseFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(this, App.rm.GetString("FrmMain_ParaKeyParseFail"), App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return false;
         }
         for (int i = 0; i < radio.listChannelMR.Count; i++)
@@ -373,7 +373,7 @@ public partial class FrmMain : Form
                 GStruct3ChannelForm ch = radio.listChannelMR[i];
                 if (!ParaChanParse(ref ch))
                 {
-                    MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaMRChanParseFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(this, App.rm.GetString("FrmMain_ParaMRChanParseFail"), App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 radio.listChannelMR[i] = ch;
@@ -386,7 +386,7 @@ public partial class FrmMain : Form
                 GStruct3ChannelForm ch = radio.listChannelVFO[i];
                 if (!ParaChanParse(ref ch))
                 {
-                    MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaVFOChanParseFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(this, App.rm.GetString("FrmMain_ParaVFOChanParseFail"), App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 radio.listChannelVFO[i] = ch;
@@ -394,7 +394,7 @@ public partial class FrmMain : Form
         }
         if (!ParaDTMFParse(ref radio.gsDTMFSetting))
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaDTMFParseFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(this, App.rm.GetString("FrmMain_ParaDTMFParseFail"), App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return false;
         }
         // Adoption is by reference; the caller's object becomes gRadio0.
@@ -407,7 +407,7 @@ public partial class FrmMain : Form
     /// </summary>
     /// <param name="form"></param>
     /// <param name="radio"></param>
-    private void SetActiveChildForm(Form form, GClass1Radio radio)
+    private void SetActiveChildForm(Form form, RadioConfig radio)
     {
         if (form is FrmBaseInfo)
         {
@@ -456,7 +456,7 @@ public partial class FrmMain : Form
     /// 配置数据改变通知更新
     /// </summary>
     /// <param name="clRadio"></param>
-    private void UpdateChildForms(GClass1Radio clRadio)
+    private void UpdateChildForms(RadioConfig clRadio)
     {
         foreach (Form frm in this.MdiChildren)
         {

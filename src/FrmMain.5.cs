@@ -23,17 +23,17 @@ public partial class FrmMain : Form
         bool flagError = false;
 
         // One timestamp per session is sent with the handshake and with every later read.
-        GClass0App.uUnixTimestamp = (uint)GClass9Utils.GetUnixTimestamp(DateTime.Now);
+        App.uUnixTimestamp = (uint)Utils.GetUnixTimestamp(DateTime.Now);
 
         //发送握手
-        if (!GClass4.serialPortSendConnect(GClass0App.uUnixTimestamp))
+        if (!RadioHelper.serialPortSendConnect(App.uUnixTimestamp))
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ConnectFail"), GClass0App.rm.GetString("DialogTitle_Error"),
+            MessageBox.Show(this, App.rm.GetString("FrmMain_ConnectFail"), App.rm.GetString("DialogTitle_Error"),
                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return;
         }
         //发起鉴权
-        if (GClass0App.bPassword)
+        if (App.bPassword)
         {
             using (FrmPasswdInput pwd = new FrmPasswdInput())
             {
@@ -44,11 +44,11 @@ public partial class FrmMain : Form
             }
         }
         //清空数据
-        gRadio1 = new GClass1Radio();
+        gRadio1 = new RadioConfig();
         gRadio1.listChannelMR = new List<GStruct3ChannelForm>();
         gRadio1.listChannelVFO = new List<GStruct3ChannelForm>();
-        GClass0App.dictListScan = new Dictionary<int, int>();
-        GClass0App.dictChannels = new Dictionary<int, string>();
+        App.dictListScan = new Dictionary<int, int>();
+        App.dictChannels = new Dictionary<int, string>();
         gRadio1.gsRadioFreq.active = new bool[20];
         gRadio1.gsRadioFreq.freqFM = new double[20];
         gRadio1.listContactDTMF = new List<GStruct6ContactDTMFForm>();
@@ -61,60 +61,60 @@ public partial class FrmMain : Form
             gRadio1.listScan.Add(item);
         }
         // Normal routing in decodeCommon, until the advanced block is read.
-        GClass0App.bAdvance = false;
+        App.bAdvance = false;
         this.Cursor = Cursors.WaitCursor;
         // The progress range is 300. A full read takes 4 + 25 + 200 + 14 + 2 + 2 + 1 = 248 steps,
         // so the bar never fills.
-        showWaitForm(true, GClass0App.rm.GetString("FrmMain_ReadPara"), 0, 300);
+        showWaitForm(true, App.rm.GetString("FrmMain_ReadPara"), 0, 300);
 
         int progress = 0;
         // Every read clears isDecodedResponce first. Success needs both the send to succeed and
         // the decoder to set this flag again, so a reply that is never decoded counts as a
         // failure.
-        GClass0App.isDecodedResponce = false;
+        App.isDecodedResponce = false;
         // The general and key block (96 bytes) is read first, because the DTMF decoder later adds
         // to the same gsCommSetting.
-        bRet = GClass4.serialPortRead(0x0E70, 96, GClass0App.uUnixTimestamp);
+        bRet = RadioHelper.serialPortRead(0x0E70, 96, App.uUnixTimestamp);
         progress = 1;
         setProgress(0);
-        if (bRet && GClass0App.isDecodedResponce)
+        if (bRet && App.isDecodedResponce)
         {
-            GClass0App.isDecodedResponce = false;
-            bRet = GClass4.serialPortRead(0x0ED0, 72, GClass0App.uUnixTimestamp);
+            App.isDecodedResponce = false;
+            bRet = RadioHelper.serialPortRead(0x0ED0, 72, App.uUnixTimestamp);
             setProgress(progress++);
-            if (bRet && GClass0App.isDecodedResponce)
+            if (bRet && App.isDecodedResponce)
             {
-                GClass0App.ichanlIndex = 0;
-                GClass0App.isDecodedResponce = false;
+                App.ichanlIndex = 0;
+                App.isDecodedResponce = false;
                 // Scan membership, first 128 channels (0..127); ichanlIndex tells the decoder
                 // where this chunk starts.
-                bRet = GClass4.serialPortRead(0x0D60, 128, GClass0App.uUnixTimestamp);
+                bRet = RadioHelper.serialPortRead(0x0D60, 128, App.uUnixTimestamp);
                 setProgress(progress++);
-                if (bRet && GClass0App.isDecodedResponce)
+                if (bRet && App.isDecodedResponce)
                 {
-                    GClass0App.ichanlIndex = 128;
-                    GClass0App.isDecodedResponce = false;
+                    App.ichanlIndex = 128;
+                    App.isDecodedResponce = false;
                     // The second membership chunk starts at channel 128. 79 bytes cover the
                     // remaining 72 MR slots plus the 7 entries for VFO pairs: 200 + 7 = 207 = 128
                     // + 79.
-                    bRet = GClass4.serialPortRead(0x0DE0, 79, GClass0App.uUnixTimestamp);
+                    bRet = RadioHelper.serialPortRead(0x0DE0, 79, App.uUnixTimestamp);
                     setProgress(progress++);
-                    if (bRet && GClass0App.isDecodedResponce)
+                    if (bRet && App.isDecodedResponce)
                     {
                         int ListBuff_Item_Num = 25;
-                        GClass0App.ichanlIndex = 0;
+                        App.ichanlIndex = 0;
                         // Names: 25 chunks of 128 bytes, which is 8 names of 16 bytes each. 25 *
                         // 128 = 3200 = 200 names, so ichanlIndex is set to the first slot of each
                         // chunk (i * 8).
                         for (int i = 0; i < ListBuff_Item_Num; i++)
                         {
-                            GClass0App.ichanlIndex = i * 8;
-                            GClass0App.isDecodedResponce = false;
-                            bRet = GClass4.serialPortRead((ushort)(0x0F50 + 128 * i), 128, GClass0App.uUnixTimestamp);
+                            App.ichanlIndex = i * 8;
+                            App.isDecodedResponce = false;
+                            bRet = RadioHelper.serialPortRead((ushort)(0x0F50 + 128 * i), 128, App.uUnixTimestamp);
                             setProgress(progress++);
                             if (bRet)
                             {
-                                if (!GClass0App.isDecodedResponce)
+                                if (!App.isDecodedResponce)
                                 {
                                     flagError = true;
                                     break;
@@ -128,18 +128,18 @@ public partial class FrmMain : Form
                         }
                         if (!flagError)
                         {
-                            GClass0App.ichanlIndex = 0;
+                            App.ichanlIndex = 0;
                             // MR records are read one 16-byte slot at a time in slot order,
                             // because decodeCommon appends them to the list.
                             for (int i = 0; i < 200; i++)
                             {
-                                GClass0App.ichanlIndex = i;
-                                GClass0App.isDecodedResponce = false;
-                                bRet = GClass4.serialPortRead((ushort)(16 * i), 16, GClass0App.uUnixTimestamp);
+                                App.ichanlIndex = i;
+                                App.isDecodedResponce = false;
+                                bRet = RadioHelper.serialPortRead((ushort)(16 * i), 16, App.uUnixTimestamp);
                                 setProgress(progress++);
                                 if (bRet)
                                 {
-                                    if (!GClass0App.isDecodedResponce)
+                                    if (!App.isDecodedResponce)
                                     {
                                         flagError = true;
                                         break;
@@ -153,17 +153,17 @@ public partial class FrmMain : Form
                             }
                             if (!flagError)
                             {
-                                GClass0App.ichanlIndex = 0;
+                                App.ichanlIndex = 0;
                                 // VFO records, 14 slots from 0x0C80, also appended in order.
                                 for (int i = 0; i < 14; i++)
                                 {
-                                    GClass0App.ichanlIndex = i;
-                                    GClass0App.isDecodedResponce = false;
-                                    bRet = GClass4.serialPortRead((ushort)(0x0C80 + 16 * i), 16, GClass0App.uUnixTimestamp);
+                                    App.ichanlIndex = i;
+                                    App.isDecodedResponce = false;
+                                    bRet = RadioHelper.serialPortRead((ushort)(0x0C80 + 16 * i), 16, App.uUnixTimestamp);
                                     setProgress(progress++);
                                     if (bRet)
                                     {
-                                        if (!GClass0App.isDecodedResponce)
+                                        if (!App.isDecodedResponce)
                                         {
                                             flagError = true;
                                             break;
@@ -178,17 +178,17 @@ public partial class FrmMain : Form
                                 if (!flagError)
                                 {
                                     ListBuff_Item_Num = 2;
-                                    GClass0App.ichanlIndex = 0;
+                                    App.ichanlIndex = 0;
                                     // Contacts: 2 chunks of 128 bytes from 0x1C00.
                                     for (int i = 0; i < ListBuff_Item_Num; i++)
                                     {
-                                        GClass0App.ichanlIndex = i * 8;
-                                        GClass0App.isDecodedResponce = false;
-                                        bRet = GClass4.serialPortRead((ushort)(0x1C00 + 128 * i), 128, GClass0App.uUnixTimestamp);
+                                        App.ichanlIndex = i * 8;
+                                        App.isDecodedResponce = false;
+                                        bRet = RadioHelper.serialPortRead((ushort)(0x1C00 + 128 * i), 128, App.uUnixTimestamp);
                                         setProgress(progress++);
                                         if (bRet)
                                         {
-                                            if (!GClass0App.isDecodedResponce)
+                                            if (!App.isDecodedResponce)
                                             {
                                                 flagError = true;
                                                 break;
@@ -202,30 +202,30 @@ public partial class FrmMain : Form
                                     }
                                     if (!flagError)
                                     {
-                                        GClass0App.isDecodedResponce = false;
-                                        bRet = GClass4.serialPortRead(0x0E40, 40, GClass0App.uUnixTimestamp);
+                                        App.isDecodedResponce = false;
+                                        bRet = RadioHelper.serialPortRead(0x0E40, 40, App.uUnixTimestamp);
                                         setProgress(progress++);
-                                        if (bRet && GClass0App.isDecodedResponce)
+                                        if (bRet && App.isDecodedResponce)
                                         {
-                                            GClass0App.isDecodedResponce = false;
+                                            App.isDecodedResponce = false;
                                             // The scan block is read after the membership chunks
                                             // so decodeListScan2 can add to the lists they built.
-                                            bRet = GClass4.serialPortRead(0x0F18, 8, GClass0App.uUnixTimestamp);
+                                            bRet = RadioHelper.serialPortRead(0x0F18, 8, App.uUnixTimestamp);
                                             setProgress(progress++);
-                                            if (bRet && GClass0App.isDecodedResponce)
+                                            if (bRet && App.isDecodedResponce)
                                             {
-                                                if (GClass0App.showAdvancePara)
+                                                if (App.showAdvancePara)
                                                 {
                                                     // bAdvance is set only for this one read, so
                                                     // decodeCommon sends the frame to the advanced
                                                     // decoder.
-                                                    GClass0App.bAdvance = true;
-                                                    GClass0App.isDecodedResponce = false;
-                                                    bRet = GClass4.serialPortRead(0x0F40, 8, GClass0App.uUnixTimestamp);
+                                                    App.bAdvance = true;
+                                                    App.isDecodedResponce = false;
+                                                    bRet = RadioHelper.serialPortRead(0x0F40, 8, App.uUnixTimestamp);
                                                     setProgress(progress++);
-                                                    if (bRet && GClass0App.isDecodedResponce)
+                                                    if (bRet && App.isDecodedResponce)
                                                     {
-                                                        GClass0App.bAdvance = false;
+                                                        App.bAdvance = false;
                                                     }
                                                     else
                                                     {
@@ -235,7 +235,7 @@ public partial class FrmMain : Form
 
                                                 // Cleared on every path, so a later read or stray
                                                 // frame is routed normally.
-                                                GClass0App.bAdvance = false;
+                                                App.bAdvance = false;
                                             }
                                             else
                                             {
@@ -284,12 +284,12 @@ public partial class FrmMain : Form
             if (bRet = parseRadio(gRadio1))
             {
                 UpdateChildForms(gRadio0);
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaReadSuccess"), GClass0App.rm.GetString("DialogTitle_Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, App.rm.GetString("FrmMain_ParaReadSuccess"), App.rm.GetString("DialogTitle_Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
         else
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaReadFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(this, App.rm.GetString("FrmMain_ParaReadFail"), App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
     }
@@ -305,17 +305,17 @@ public partial class FrmMain : Form
         bool bRet = false;
         bool flagError = false;
 
-        GClass0App.uUnixTimestamp = (uint)GClass9Utils.GetUnixTimestamp(DateTime.Now);
+        App.uUnixTimestamp = (uint)Utils.GetUnixTimestamp(DateTime.Now);
 
         //发送握手
-        if (!GClass4.serialPortSendConnect(GClass0App.uUnixTimestamp))
+        if (!RadioHelper.serialPortSendConnect(App.uUnixTimestamp))
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ConnectFail"), GClass0App.rm.GetString("DialogTitle_Error"),
+            MessageBox.Show(this, App.rm.GetString("FrmMain_ConnectFail"), App.rm.GetString("DialogTitle_Error"),
                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return;
         }
 
-        if (GClass0App.bPassword)
+        if (App.bPassword)
         {
             using (FrmPasswdInput pwd = new FrmPasswdInput())
             {
@@ -329,7 +329,7 @@ public partial class FrmMain : Form
         this.Cursor = Cursors.WaitCursor;
         // The progress range is 500. A full write takes 1 + 400 (two writes per MR slot) + 14 + 2
         // + 1 + 1 + 2 + 1 = 422 steps.
-        showWaitForm(true, GClass0App.rm.GetString("FrmMain_WritePara"), 0, 500);
+        showWaitForm(true, App.rm.GetString("FrmMain_WritePara"), 0, 500);
 
         int progress = 0;
         int length = 0;
@@ -474,15 +474,15 @@ public partial class FrmMain : Form
             cs.Key2Long = (byte)gRadio0.gsKeySwitch.Key2Long;
         }
 
-        GClass0App.isDecodedResponce = false;
+        App.isDecodedResponce = false;
         // The general and key block comes first; the final argument is true only for this write
         // and for the advanced block.
-        bRet = GClass4.firmwareWrite(0x0E70, ObjectHelper.ConvertObjectToBytes(cs), 96, GClass0App.uUnixTimestamp, true);
+        bRet = RadioHelper.firmwareWrite(0x0E70, ObjectHelper.ConvertObjectToBytes(cs), 96, App.uUnixTimestamp, true);
         setProgress(progress++);
 
         if (bRet)
         {
-            if (GClass0App.isDecodedResponce)
+            if (App.isDecodedResponce)
             {
 
                 // MR/VFO 和地址映射
@@ -498,7 +498,7 @@ public partial class FrmMain : Form
                             FirmwareConfig.GChannelSetting clChannelSetting = new FirmwareConfig.GChannelSetting();
                             // Frequencies are stored as dfreqToUint's result divided by 10
                             // (integer division).
-                            clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
+                            clChannelSetting.uFreq = RadioHelper.dfreqToUint(clChanForm.dRxFreq) / 10;
                             clChannelSetting.bRxTone = (byte)clChanForm.RxTone;
                             clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
                             // Packs the TX tone type into the high nibble and the RX type into the
@@ -508,16 +508,16 @@ public partial class FrmMain : Form
                             // The compare result chooses the subtraction order below, so the
                             // offset is always stored as a positive size; the direction is kept in
                             // the low nibble of bChanFlags.
-                            byte bByte = (byte)GClass4.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                            byte bByte = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
                             switch (bByte)
                             {
                                 case 1:
-                                    clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dTxFreq) -
-                                                              GClass4.dfreqToUint(clChanForm.dRxFreq)) / 10;
+                                    clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dTxFreq) -
+                                                              RadioHelper.dfreqToUint(clChanForm.dRxFreq)) / 10;
                                     break;
                                 case 2:
-                                    clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dRxFreq) -
-                                                              GClass4.dfreqToUint(clChanForm.dTxFreq)) / 10;
+                                    clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dRxFreq) -
+                                                              RadioHelper.dfreqToUint(clChanForm.dTxFreq)) / 10;
                                     break;
                                 default:
                                     clChannelSetting.uFreqDiffRxTx = 0;
@@ -538,15 +538,15 @@ public partial class FrmMain : Form
 
                             clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                             clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
-                            GClass0App.isDecodedResponce = false;
-                            bRet = GClass4.firmwareWrite((ushort)(16 * i), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                            App.isDecodedResponce = false;
+                            bRet = RadioHelper.firmwareWrite((ushort)(16 * i), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
                                 flagError = true;
                                 break;
                             }
-                            if (!GClass0App.isDecodedResponce)
+                            if (!App.isDecodedResponce)
                             {
                                 flagError = true;
                                 break;
@@ -557,24 +557,24 @@ public partial class FrmMain : Form
                             byte[] stringBytes = Encoding.Default.GetBytes(clChanForm.ChanName);
                             length = stringBytes.Length >= 16 ? 16 : stringBytes.Length;
                             Array.Copy(stringBytes, 0, bytes, 0, length);
-                            GClass0App.isDecodedResponce = false;
+                            App.isDecodedResponce = false;
                             // 3920 = 0x0F50, the start of the name table read back by
                             // OnDeviceRead.
-                            bRet = GClass4.firmwareWrite((ushort)(3920 + 16 * i), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            bRet = RadioHelper.firmwareWrite((ushort)(3920 + 16 * i), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
                                 flagError = true;
                                 break;
                             }
-                            if (!GClass0App.isDecodedResponce)
+                            if (!App.isDecodedResponce)
                             {
                                 flagError = true;
                                 break;
                             }
 
 
-                            addrToChans.Add(i, GClass4.dfreqToNum(clChanForm.dRxFreq));
+                            addrToChans.Add(i, RadioHelper.dfreqToNum(clChanForm.dRxFreq));
 
                         }
                         else
@@ -586,15 +586,15 @@ public partial class FrmMain : Form
                             {
                                 bytes[j] = 0xFF;
                             }
-                            GClass0App.isDecodedResponce = false;
-                            bRet = GClass4.firmwareWrite((ushort)(16 * i), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            App.isDecodedResponce = false;
+                            bRet = RadioHelper.firmwareWrite((ushort)(16 * i), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
                                 flagError = true;
                                 break;
                             }
-                            if (!GClass0App.isDecodedResponce)
+                            if (!App.isDecodedResponce)
                             {
                                 flagError = true;
                                 break;
@@ -604,15 +604,15 @@ public partial class FrmMain : Form
                             {
                                 bytes[j] = 0xFF;
                             }
-                            GClass0App.isDecodedResponce = false;
-                            bRet = GClass4.firmwareWrite((ushort)(3920 + 16 * i), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            App.isDecodedResponce = false;
+                            bRet = RadioHelper.firmwareWrite((ushort)(3920 + 16 * i), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
                                 flagError = true;
                                 break;
                             }
-                            if (!GClass0App.isDecodedResponce)
+                            if (!App.isDecodedResponce)
                             {
                                 flagError = true;
                                 break;
@@ -635,21 +635,21 @@ public partial class FrmMain : Form
                         {
 
                             FirmwareConfig.GChannelSetting clChannelSetting = new FirmwareConfig.GChannelSetting();
-                            clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
+                            clChannelSetting.uFreq = RadioHelper.dfreqToUint(clChanForm.dRxFreq) / 10;
                             clChannelSetting.bRxTone = (byte)clChanForm.RxTone;
                             clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
                             clChannelSetting.bTxRxToneType = (byte)((clChanForm.TxToneType << 4 & 0xF0) +
                                                                     (clChanForm.RxToneType & 0x0F));
-                            byte bByte = (byte)GClass4.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                            byte bByte = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
                             switch (bByte)
                             {
                                 case 1:
-                                    clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dTxFreq) -
-                                                              GClass4.dfreqToUint(clChanForm.dRxFreq)) / 10;
+                                    clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dTxFreq) -
+                                                              RadioHelper.dfreqToUint(clChanForm.dRxFreq)) / 10;
                                     break;
                                 case 2:
-                                    clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dRxFreq) -
-                                                              GClass4.dfreqToUint(clChanForm.dTxFreq)) / 10;
+                                    clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dRxFreq) -
+                                                              RadioHelper.dfreqToUint(clChanForm.dTxFreq)) / 10;
                                     break;
                                 default:
                                     clChannelSetting.uFreqDiffRxTx = 0;
@@ -666,15 +666,15 @@ public partial class FrmMain : Form
 
                             clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                             clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
-                            GClass0App.isDecodedResponce = false;
-                            bRet = GClass4.firmwareWrite((ushort)(16 * iChan), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                            App.isDecodedResponce = false;
+                            bRet = RadioHelper.firmwareWrite((ushort)(16 * iChan), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
                                 flagError = true;
                                 break;
                             }
-                            if (!GClass0App.isDecodedResponce)
+                            if (!App.isDecodedResponce)
                             {
                                 flagError = true;
                                 break;
@@ -683,8 +683,8 @@ public partial class FrmMain : Form
                             byte[] stringBytes = Encoding.Default.GetBytes(clChanForm.ChanName);
                             length = stringBytes.Length >= 16 ? 16 : stringBytes.Length;
                             Array.Copy(stringBytes, 0, bytes, 0, length);
-                            GClass0App.isDecodedResponce = false;
-                            bRet = GClass4.firmwareWrite((ushort)(3920 + 16 * iChan), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            App.isDecodedResponce = false;
+                            bRet = RadioHelper.firmwareWrite((ushort)(3920 + 16 * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
 
                             if (!bRet)
@@ -692,13 +692,13 @@ public partial class FrmMain : Form
                                 flagError = true;
                                 break;
                             }
-                            if (!GClass0App.isDecodedResponce)
+                            if (!App.isDecodedResponce)
                             {
                                 flagError = true;
                                 break;
                             }
 
-                            addrToChans.Add(iChan, GClass4.dfreqToNum(clChanForm.dRxFreq));
+                            addrToChans.Add(iChan, RadioHelper.dfreqToNum(clChanForm.dRxFreq));
 
 
                         }
@@ -710,15 +710,15 @@ public partial class FrmMain : Form
                             {
                                 bytes[j] = 0xFF;
                             }
-                            GClass0App.isDecodedResponce = false;
-                            bRet = GClass4.firmwareWrite((ushort)(16 * iChan), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            App.isDecodedResponce = false;
+                            bRet = RadioHelper.firmwareWrite((ushort)(16 * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
                                 flagError = true;
                                 break;
                             }
-                            if (!GClass0App.isDecodedResponce)
+                            if (!App.isDecodedResponce)
                             {
                                 flagError = true;
                                 break;
@@ -728,15 +728,15 @@ public partial class FrmMain : Form
                             {
                                 bytes[j] = 0xFF;
                             }
-                            GClass0App.isDecodedResponce = false;
-                            bRet = GClass4.firmwareWrite((ushort)(3920 + 16 * iChan), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                            App.isDecodedResponce = false;
+                            bRet = RadioHelper.firmwareWrite((ushort)(3920 + 16 * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
                                 flagError = true;
                                 break;
                             }
-                            if (!GClass0App.isDecodedResponce)
+                            if (!App.isDecodedResponce)
                             {
                                 flagError = true;
                                 break;
@@ -758,21 +758,21 @@ public partial class FrmMain : Form
                             if (clChanForm.isChanlValid)
                             {
                                 FirmwareConfig.GChannelSetting clChannelSetting = new FirmwareConfig.GChannelSetting();
-                                clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
+                                clChannelSetting.uFreq = RadioHelper.dfreqToUint(clChanForm.dRxFreq) / 10;
                                 clChannelSetting.bRxTone = (byte)clChanForm.RxTone;
                                 clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
                                 clChannelSetting.bTxRxToneType = (byte)((clChanForm.TxToneType << 4 & 0xF0) +
                                                                         (clChanForm.RxToneType & 0x0F));
-                                byte bByte = (byte)GClass4.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                                byte bByte = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
                                 switch (bByte)
                                 {
                                     case 1:
-                                        clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dTxFreq) -
-                                                                  GClass4.dfreqToUint(clChanForm.dRxFreq)) / 10;
+                                        clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dTxFreq) -
+                                                                  RadioHelper.dfreqToUint(clChanForm.dRxFreq)) / 10;
                                         break;
                                     case 2:
-                                        clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dRxFreq) -
-                                                                  GClass4.dfreqToUint(clChanForm.dTxFreq)) / 10;
+                                        clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dRxFreq) -
+                                                                  RadioHelper.dfreqToUint(clChanForm.dTxFreq)) / 10;
                                         break;
                                     default:
                                         clChannelSetting.uFreqDiffRxTx = 0;
@@ -789,15 +789,15 @@ public partial class FrmMain : Form
 
                                 clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                                 clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
-                                GClass0App.isDecodedResponce = false;
-                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * i), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                                App.isDecodedResponce = false;
+                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + 16 * i), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, App.uUnixTimestamp, false);
                                 setProgress(progress++);
                                 if (!bRet)
                                 {
                                     flagError = true;
                                     break;
                                 }
-                                if (!GClass0App.isDecodedResponce)
+                                if (!App.isDecodedResponce)
                                 {
                                     flagError = true;
                                     break;
@@ -806,7 +806,7 @@ public partial class FrmMain : Form
                                 // keys 200..206.
                                 if (i % 2 == 0)
                                 {
-                                    addrToChans.Add(i / 2 + 200, GClass4.dfreqToNum(clChanForm.dRxFreq));
+                                    addrToChans.Add(i / 2 + 200, RadioHelper.dfreqToNum(clChanForm.dRxFreq));
                                 }
 
                             }
@@ -817,15 +817,15 @@ public partial class FrmMain : Form
                                 {
                                     bytes[j] = 0xFF;
                                 }
-                                GClass0App.isDecodedResponce = false;
-                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * i), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                                App.isDecodedResponce = false;
+                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + 16 * i), bytes, bytes.Length, App.uUnixTimestamp, false);
                                 setProgress(progress++);
                                 if (!bRet)
                                 {
                                     flagError = true;
                                     break;
                                 }
-                                if (!GClass0App.isDecodedResponce)
+                                if (!App.isDecodedResponce)
                                 {
                                     flagError = true;
                                     break;
@@ -846,21 +846,21 @@ public partial class FrmMain : Form
                             if (clChanForm.isChanlValid)
                             {
                                 FirmwareConfig.GChannelSetting clChannelSetting = new FirmwareConfig.GChannelSetting();
-                                clChannelSetting.uFreq = GClass4.dfreqToUint(clChanForm.dRxFreq) / 10;
+                                clChannelSetting.uFreq = RadioHelper.dfreqToUint(clChanForm.dRxFreq) / 10;
                                 clChannelSetting.bRxTone = (byte)clChanForm.RxTone;
                                 clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
                                 clChannelSetting.bTxRxToneType = (byte)((clChanForm.TxToneType << 4 & 0xF0) +
                                                                         (clChanForm.RxToneType & 0x0F));
-                                byte bByte = (byte)GClass4.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                                byte bByte = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
                                 switch (bByte)
                                 {
                                     case 1:
-                                        clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dTxFreq) -
-                                                                  GClass4.dfreqToUint(clChanForm.dRxFreq)) / 10;
+                                        clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dTxFreq) -
+                                                                  RadioHelper.dfreqToUint(clChanForm.dRxFreq)) / 10;
                                         break;
                                     case 2:
-                                        clChannelSetting.uFreqDiffRxTx = (GClass4.dfreqToUint(clChanForm.dRxFreq) -
-                                                                  GClass4.dfreqToUint(clChanForm.dTxFreq)) / 10;
+                                        clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dRxFreq) -
+                                                                  RadioHelper.dfreqToUint(clChanForm.dTxFreq)) / 10;
                                         break;
                                     default:
                                         clChannelSetting.uFreqDiffRxTx = 0;
@@ -877,22 +877,22 @@ public partial class FrmMain : Form
 
                                 clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                                 clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
-                                GClass0App.isDecodedResponce = false;
-                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * iChan), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, GClass0App.uUnixTimestamp, false);
+                                App.isDecodedResponce = false;
+                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + 16 * iChan), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, App.uUnixTimestamp, false);
                                 setProgress(progress++);
                                 if (!bRet)
                                 {
                                     flagError = true;
                                     break;
                                 }
-                                if (!GClass0App.isDecodedResponce)
+                                if (!App.isDecodedResponce)
                                 {
                                     flagError = true;
                                     break;
                                 }
                                 if (iChan % 2 == 0)
                                 {
-                                    addrToChans.Add(iChan / 2 + 200, GClass4.dfreqToNum(clChanForm.dRxFreq));
+                                    addrToChans.Add(iChan / 2 + 200, RadioHelper.dfreqToNum(clChanForm.dRxFreq));
                                 }
 
                             }
@@ -903,15 +903,15 @@ public partial class FrmMain : Form
                                 {
                                     bytes[j] = 0xFF;
                                 }
-                                GClass0App.isDecodedResponce = false;
-                                bRet = GClass4.firmwareWrite((ushort)(0x0C80 + 16 * iChan), bytes, bytes.Length, GClass0App.uUnixTimestamp, false);
+                                App.isDecodedResponce = false;
+                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + 16 * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
                                 setProgress(progress++);
                                 if (!bRet)
                                 {
                                     flagError = true;
                                     break;
                                 }
-                                if (!GClass0App.isDecodedResponce)
+                                if (!App.isDecodedResponce)
                                 {
                                     flagError = true;
                                     break;
@@ -961,25 +961,25 @@ public partial class FrmMain : Form
                             }
                             bytes[i] += (byte)(addrToChans[i] & 0x0F);
                         }
-                        GClass0App.isDecodedResponce = false;
+                        App.isDecodedResponce = false;
                         // The first 128 flag bytes go to 0x0D60, matching the first read chunk.
-                        bRet = GClass4.firmwareWrite(0x0D60, bytes.Take(128).ToArray(), 128, GClass0App.uUnixTimestamp, false);
+                        bRet = RadioHelper.firmwareWrite(0x0D60, bytes.Take(128).ToArray(), 128, App.uUnixTimestamp, false);
                         setProgress(progress++);
                         if (bRet)
                         {
-                            if (GClass0App.isDecodedResponce)
+                            if (App.isDecodedResponce)
                             {
-                                GClass0App.isDecodedResponce = false;
+                                App.isDecodedResponce = false;
                                 // The remaining length is rounded up to a multiple of 8. Example:
                                 // 207 - 128 = 79 gives (79 + 7) / 8 = 10, so 80 bytes are
                                 // declared.
                                 int length2 = ((bytes.Length - 128) + 7) / 8;
-                                bRet = GClass4.firmwareWrite(0x0DE0, bytes.Skip(128).ToArray(), (length2 * 8), GClass0App.uUnixTimestamp, false);
+                                bRet = RadioHelper.firmwareWrite(0x0DE0, bytes.Skip(128).ToArray(), (length2 * 8), App.uUnixTimestamp, false);
                                 setProgress(progress++);
 
                                 if (bRet)
                                 {
-                                    if (GClass0App.isDecodedResponce)
+                                    if (App.isDecodedResponce)
                                     {
                                         FirmwareConfig.FreqFM clFreqFmStruct = new FirmwareConfig.FreqFM();
                                         if (FrmRadioFreq.IsFrmRadioFreqOpen())
@@ -1015,12 +1015,12 @@ public partial class FrmMain : Form
                                                 }
                                             }
                                         }
-                                        GClass0App.isDecodedResponce = false;
-                                        bRet = GClass4.firmwareWrite(0x0E40, ObjectHelper.ConvertObjectToBytes(clFreqFmStruct), 40, GClass0App.uUnixTimestamp, false);
+                                        App.isDecodedResponce = false;
+                                        bRet = RadioHelper.firmwareWrite(0x0E40, ObjectHelper.ConvertObjectToBytes(clFreqFmStruct), 40, App.uUnixTimestamp, false);
                                         setProgress(progress++);
                                         if (bRet)
                                         {
-                                            if (GClass0App.isDecodedResponce)
+                                            if (App.isDecodedResponce)
                                             {
                                                 FirmwareConfig.FirmwareSetting clCommSetting = new FirmwareConfig.FirmwareSetting();
                                                 // These five bytes are not edited in the UI and are
@@ -1129,12 +1129,12 @@ public partial class FrmMain : Form
                                                 {
                                                     clCommSetting.bKillDecode = (byte)(gRadio0.gsCommSetting.bKillDecode == true ? 1 : 0);
                                                 }
-                                                GClass0App.isDecodedResponce = false;
-                                                bRet = GClass4.firmwareWrite(0x0ED0, ObjectHelper.ConvertObjectToBytes(clCommSetting), 72, GClass0App.uUnixTimestamp, false);
+                                                App.isDecodedResponce = false;
+                                                bRet = RadioHelper.firmwareWrite(0x0ED0, ObjectHelper.ConvertObjectToBytes(clCommSetting), 72, App.uUnixTimestamp, false);
                                                 setProgress(progress++);
                                                 if (bRet)
                                                 {
-                                                    if (GClass0App.isDecodedResponce)
+                                                    if (App.isDecodedResponce)
                                                     {
                                                         byte[] stringBytes;
                                                         FirmwareConfig.DTMFContactList clContactDTMFList = new FirmwareConfig.DTMFContactList();
@@ -1197,14 +1197,14 @@ public partial class FrmMain : Form
 
                                                         for (int index = 0; index < internIter; index++)
                                                         {
-                                                            GClass0App.isDecodedResponce = false;
+                                                            App.isDecodedResponce = false;
                                                             dataLen = dataLen - (128 * (index));
                                                             int writeLen = dataLen >= 128 ? 128 : dataLen;
-                                                            bRet = GClass4.firmwareWrite((ushort)(0x1C00 + 128 * index), ObjectHelper.ConvertObjectToBytes(clContactDTMFList).Skip(128 * index).Take(writeLen).ToArray(), writeLen, GClass0App.uUnixTimestamp, false);
+                                                            bRet = RadioHelper.firmwareWrite((ushort)(0x1C00 + 128 * index), ObjectHelper.ConvertObjectToBytes(clContactDTMFList).Skip(128 * index).Take(writeLen).ToArray(), writeLen, App.uUnixTimestamp, false);
                                                             setProgress(progress++);
                                                             if (bRet)
                                                             {
-                                                                if (GClass0App.isDecodedResponce)
+                                                                if (App.isDecodedResponce)
                                                                 {
                                                                     continue;
                                                                 }
@@ -1263,16 +1263,16 @@ public partial class FrmMain : Form
                                                                 clScanStruct.Pri2Channel1 = (byte)(gRadio0.listScan[1].PriChannel1);
                                                                 clScanStruct.Pri2Channel2 = (byte)(gRadio0.listScan[1].PriChannel2);
                                                             }
-                                                            GClass0App.isDecodedResponce = false;
-                                                            bRet = GClass4.firmwareWrite(0x0F18, ObjectHelper.ConvertObjectToBytes(clScanStruct), 8, GClass0App.uUnixTimestamp, false);
+                                                            App.isDecodedResponce = false;
+                                                            bRet = RadioHelper.firmwareWrite(0x0F18, ObjectHelper.ConvertObjectToBytes(clScanStruct), 8, App.uUnixTimestamp, false);
                                                             setProgress(progress++);
                                                             if (bRet)
                                                             {
-                                                                if (GClass0App.isDecodedResponce)
+                                                                if (App.isDecodedResponce)
                                                                 {
                                                                     // The advanced block is written only while the
                                                                     // advanced node is enabled, matching OnDeviceRead.
-                                                                    if (GClass0App.showAdvancePara)
+                                                                    if (App.showAdvancePara)
                                                                     {
                                                                         FirmwareConfig.AdvancePara clAdvanceSettingStruct = new FirmwareConfig.AdvancePara();
                                                                         if (FrmAdvancePara.IsFrmAdvanceParaOpen())
@@ -1304,10 +1304,10 @@ public partial class FrmMain : Form
                                                                             clAdvanceSettingStruct.bProhitChanEncrypt = (byte)(gRadio0.gsAdvance.bProhitChanEncrypt == true ? 0 : 1);
                                                                             clAdvanceSettingStruct.bReserved = 0xFF;
                                                                         }
-                                                                        GClass0App.isDecodedResponce = false;
+                                                                        App.isDecodedResponce = false;
                                                                         // No progress step is counted for this write.
-                                                                        bRet = GClass4.firmwareWrite(0x0F40, ObjectHelper.ConvertObjectToBytes(clAdvanceSettingStruct), 8, GClass0App.uUnixTimestamp, true);
-                                                                        if (!bRet || !GClass0App.isDecodedResponce)
+                                                                        bRet = RadioHelper.firmwareWrite(0x0F40, ObjectHelper.ConvertObjectToBytes(clAdvanceSettingStruct), 8, App.uUnixTimestamp, true);
+                                                                        if (!bRet || !App.isDecodedResponce)
                                                                         {
                                                                             flagError = true;
                                                                         }
@@ -1383,12 +1383,12 @@ public partial class FrmMain : Form
         {
             // The device is reset only after every block has been written; a partial write leaves
             // it as it is.
-            GClass4.serialPortSendWithoutReply();
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaWriteSuccess"), GClass0App.rm.GetString("DialogTitle_Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            RadioHelper.serialPortSendWithoutReply();
+            MessageBox.Show(this, App.rm.GetString("FrmMain_ParaWriteSuccess"), App.rm.GetString("DialogTitle_Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         else
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ParaWriteFail"), GClass0App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(this, App.rm.GetString("FrmMain_ParaWriteFail"), App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
     }

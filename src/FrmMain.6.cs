@@ -32,11 +32,11 @@ public partial class FrmMain : Form
     private void mitFileSave_Click(object sender, EventArgs e)
     {
         //文件-》保存
-        GClass0App.bool_4 = false;
-        GClass0App.IsFocused = true;
+        App.bool_4 = false;
+        App.IsFocused = true;
         mnuMain.Focus();
-        GClass0App.IsFocused = false;
-        if (!GClass0App.bool_4)
+        App.IsFocused = false;
+        if (!App.bool_4)
         {
             if (!string.IsNullOrEmpty(strCurrFileName))
             {
@@ -52,11 +52,11 @@ public partial class FrmMain : Form
     private void mitSaveAs_Click(object sender, EventArgs e)
     {
         //文件-》另存为
-        GClass0App.bool_4 = false;
-        GClass0App.IsFocused = true;
+        App.bool_4 = false;
+        App.IsFocused = true;
         mnuMain.Focus();
-        GClass0App.IsFocused = false;
-        if (!GClass0App.bool_4)
+        App.IsFocused = false;
+        if (!App.bool_4)
         {
             saveFileAs();
         }
@@ -87,11 +87,11 @@ public partial class FrmMain : Form
     /// <param name="e"></param>
     private void mitDeviceWrite_Click(object sender, EventArgs e)
     {
-        GClass0App.bool_4 = false;
-        GClass0App.IsFocused = true;
+        App.bool_4 = false;
+        App.IsFocused = true;
         mnuMain.Focus();
-        GClass0App.IsFocused = false;
-        if (!GClass0App.bool_4)
+        App.IsFocused = false;
+        if (!App.bool_4)
         {
             this.deviceWrite();
         }
@@ -123,12 +123,12 @@ public partial class FrmMain : Form
     {
         FrmConnectionCOM dlg = new FrmConnectionCOM();
         dlg.ShowDialog();
-        if (GClass0App.isSerialPortConnected == 1)
+        if (App.isSerialPortConnected == 1)
         {
             mitSettingCOM.Checked = true;
             EnableUI(true);
         }
-        else if (GClass0App.isSerialPortConnected == 0)
+        else if (App.isSerialPortConnected == 0)
         {
             mitSettingCOM.Checked = false;
             EnableUI(false);
@@ -138,11 +138,11 @@ public partial class FrmMain : Form
     private void mitSettingPasswdRead_Click(object sender, EventArgs e)
     {
         // A fresh handshake is required before the password dialog opens.
-        GClass0App.uUnixTimestamp = (uint)GClass9Utils.GetUnixTimestamp(DateTime.Now);
+        App.uUnixTimestamp = (uint)Utils.GetUnixTimestamp(DateTime.Now);
         //发送握手
-        if (!GClass4.serialPortSendConnect(GClass0App.uUnixTimestamp))
+        if (!RadioHelper.serialPortSendConnect(App.uUnixTimestamp))
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmMain_ConnectFail"), GClass0App.rm.GetString("DialogTitle_Error"),
+            MessageBox.Show(this, App.rm.GetString("FrmMain_ConnectFail"), App.rm.GetString("DialogTitle_Error"),
                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return;
         }
@@ -163,17 +163,17 @@ public partial class FrmMain : Form
     /// </summary>
     private void mitSettingLanguage_Click(object sender, EventArgs e)
     {
-        int iLangTemp = GClass0App.ilang;
-        FrmLanguageSelect dlg = new FrmLanguageSelect(GClass0App.ilang);
+        int iLangTemp = App.ilang;
+        FrmLanguageSelect dlg = new FrmLanguageSelect(App.ilang);
         if (dlg.ShowDialog() == DialogResult.OK)
         {
-            if (GClass0App.ilang != iLangTemp)  //语言切换
+            if (App.ilang != iLangTemp)  //语言切换
             {
-                if (GClass0App.ilang == 0)
+                if (App.ilang == 0)
                 {
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh-CHS");
                 }
-                else if (GClass0App.ilang == 1)
+                else if (App.ilang == 1)
                 {
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
                 }
@@ -392,7 +392,7 @@ public partial class FrmMain : Form
         CreateLog();
         this.loadSettings();
         this.loadUI();
-        GClass10SerialPort.getSerialPort().SetForm(this);
+        RadioSerialPort.getSerialPort().SetForm(this);
     }
 
     private void FrmMain_FormClosed(object sender, FormClosedEventArgs e)
@@ -404,9 +404,9 @@ public partial class FrmMain : Form
     {
         // The port helper is told to close (ClosePort with 1) only while connected, and before the
         // log closes.
-        if (GClass0App.isSerialPortConnected == 1)
+        if (App.isSerialPortConnected == 1)
         {
-            GClass10SerialPort.getSerialPort().ClosePort(1);
+            RadioSerialPort.getSerialPort().ClosePort(1);
         }
         CloseLog();
     }
@@ -424,11 +424,11 @@ public partial class FrmMain : Form
 
     private void tbnFileSave_Click(object sender, EventArgs e)
     {
-        GClass0App.bool_4 = false;
-        GClass0App.IsFocused = true;
+        App.bool_4 = false;
+        App.IsFocused = true;
         tolMain.Focus();
-        GClass0App.IsFocused = false;
-        if (!GClass0App.bool_4)
+        App.IsFocused = false;
+        if (!App.bool_4)
         {
             if (!string.IsNullOrEmpty(strCurrFileName))
             {
@@ -443,11 +443,11 @@ public partial class FrmMain : Form
 
     private void tbnFileSaveAs_Click(object sender, EventArgs e)
     {
-        GClass0App.bool_4 = false;
-        GClass0App.IsFocused = true;
+        App.bool_4 = false;
+        App.IsFocused = true;
         tolMain.Focus();
-        GClass0App.IsFocused = false;
-        if (!GClass0App.bool_4)
+        App.IsFocused = false;
+        if (!App.bool_4)
         {
             saveFileAs();
         }
@@ -460,11 +460,11 @@ public partial class FrmMain : Form
 
     private void tbnDeviceWrite_Click(object sender, EventArgs e)
     {
-        GClass0App.bool_4 = false;
-        GClass0App.IsFocused = true;
+        App.bool_4 = false;
+        App.IsFocused = true;
         tolMain.Focus();
-        GClass0App.IsFocused = false;
-        if (!GClass0App.bool_4)
+        App.IsFocused = false;
+        if (!App.bool_4)
         {
             this.deviceWrite();
         }
@@ -501,7 +501,7 @@ public partial class FrmMain : Form
     private void FrmMain_KeyPress(object sender, KeyPressEventArgs e)
     {
         // In the serial build the advanced node is always shown, so both sequences are ignored.
-        if (GClass0App.flSerialVersion)
+        if (App.flSerialVersion)
         {
             return;
         }
@@ -519,7 +519,7 @@ public partial class FrmMain : Form
                 {
                     addnodAdvance();
                 }
-                GClass0App.showAdvancePara = true;
+                App.showAdvancePara = true;
             }
         }
         else
@@ -546,7 +546,7 @@ public partial class FrmMain : Form
                 {
                     FrmAdvancePara.GetFrmAdvancePara().Close();
                 }
-                GClass0App.showAdvancePara = false;
+                App.showAdvancePara = false;
             }
         }
         else

@@ -654,8 +654,8 @@ public partial class FrmMain : Form
     /// gRadio0 is the working configuration that editors, files and writes use. gRadio1 is only the
     /// target of a device read and becomes gRadio0 through parseRadio.
     /// </summary>
-    private GClass1Radio gRadio0; //配置数据
-    private GClass1Radio gRadio1; //配置数据
+    private RadioConfig gRadio0; //配置数据
+    private RadioConfig gRadio1; //配置数据
     private System.Windows.Forms.ToolStripMenuItem mitHelpDoc;
     private ToolStripSeparator toolStripSeparator8;
     private ToolStripMenuItem mitWindowClear;

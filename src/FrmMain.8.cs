@@ -15,7 +15,7 @@ public partial class FrmMain : Form
         {
             // The log file is appended in UTF-16 next to the executable. If opening fails,
             // streamWriter_0 stays null and logging is off.
-            GClass0App.streamWriter_0 = new StreamWriter(Application.StartupPath + @"\vscpsrun.log", true, System.Text.Encoding.Unicode);
+            App.streamWriter_0 = new StreamWriter(Application.StartupPath + @"\vscpsrun.log", true, System.Text.Encoding.Unicode);
         }
         catch (System.Exception)
         {
@@ -29,10 +29,10 @@ public partial class FrmMain : Form
         try
         {
             // Checks for null because CreateLog may have failed.
-            if (GClass0App.streamWriter_0 != null)
+            if (App.streamWriter_0 != null)
             {
-                GClass0App.streamWriter_0.Flush();
-                GClass0App.streamWriter_0.Close();
+                App.streamWriter_0.Flush();
+                App.streamWriter_0.Close();
             }
         }
         catch (System.Exception)

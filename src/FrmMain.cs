@@ -140,7 +140,7 @@ public partial class FrmMain : Form
     /// </summary>
     private void InitRadio()
     {
-        gRadio0 = new GClass1Radio();
+        gRadio0 = new RadioConfig();
 
         gRadio0.gsCommSetting.inudPressTime = 2;
         gRadio0.gsCommSetting.iPowerSave = 4;
@@ -320,7 +320,7 @@ public partial class FrmMain : Form
     private void addnodAdvance()
     {
 
-        TreeNode nodAdvance = new TreeNode(GClass0App.rm.GetString("FrmMain_NodeAdvance"));
+        TreeNode nodAdvance = new TreeNode(App.rm.GetString("FrmMain_NodeAdvance"));
         nodAdvance.Name = "nodAdvance";
         tvwParaList.Nodes["nodRoot"].Nodes.Add(nodAdvance);
     }

@@ -15,13 +15,13 @@ public class FrmPasswdInput : System.Windows.Forms.Form
     private System.ComponentModel.IContainer components = null;
 
     /// <summary>
-    /// True when the password, encoded as FrmPasswdSet sends it, equals GClass0App.bSecret as
+    /// True when the password, encoded as FrmPasswdSet sends it, equals App.bSecret as
     /// decodePassword stored it from the last handshake.
     /// </summary>
     public static bool isPasswordRight(string sPasswd)
     {
         byte[] bytes = FrmPasswdSet.encodePassword(sPasswd);
-        return bytes != null && bytes.SequenceEqual(GClass0App.bSecret);
+        return bytes != null && bytes.SequenceEqual(App.bSecret);
     }
 
     protected override void Dispose(bool disposing)
@@ -84,7 +84,7 @@ public class FrmPasswdInput : System.Windows.Forms.Form
     {
         if (!isPasswordRight(this.txtPasswd.Text))
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmPasswdInput_PasswdWrong"), GClass0App.rm.GetString("DialogTitle_Warning"),
+            MessageBox.Show(this, App.rm.GetString("FrmPasswdInput_PasswdWrong"), App.rm.GetString("DialogTitle_Warning"),
                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
             this.txtPasswd.Focus();
             this.txtPasswd.SelectAll();

@@ -21,7 +21,7 @@ public class FrmPasswdSet : System.Windows.Forms.Form
 
     /// <summary>
     /// The one encoding of a password into the radio's 16 secret bytes, in the order decodePassword
-    /// stores GClass0App.bSecret: the ASCII bytes of the password, zero-padded. An empty password
+    /// stores App.bSecret: the ASCII bytes of the password, zero-padded. An empty password
     /// gives 16 zero bytes, which clears it. Null when the password breaks the rule: at most 16
     /// characters, each a printable ASCII character other than the space.
     /// </summary>
@@ -139,13 +139,13 @@ public class FrmPasswdSet : System.Windows.Forms.Form
     {
         this.InitializeComponent();
         // The current password is asked for only when the handshake reported one.
-        this.lblOldPasswd.Enabled = GClass0App.bPassword;
-        this.txtOldPasswd.Enabled = GClass0App.bPassword;
+        this.lblOldPasswd.Enabled = App.bPassword;
+        this.txtOldPasswd.Enabled = App.bPassword;
     }
 
     private void showWarning(string sKey, TextBox txtFocus)
     {
-        MessageBox.Show(this, GClass0App.rm.GetString(sKey), GClass0App.rm.GetString("DialogTitle_Warning"),
+        MessageBox.Show(this, App.rm.GetString(sKey), App.rm.GetString("DialogTitle_Warning"),
             MessageBoxButtons.OK, MessageBoxIcon.Warning);
         txtFocus.Focus();
         txtFocus.SelectAll();
@@ -157,7 +157,7 @@ public class FrmPasswdSet : System.Windows.Forms.Form
     /// </summary>
     private void btnOK_Click(object sender, EventArgs e)
     {
-        if (GClass0App.bPassword && !FrmPasswdInput.isPasswordRight(this.txtOldPasswd.Text))
+        if (App.bPassword && !FrmPasswdInput.isPasswordRight(this.txtOldPasswd.Text))
         {
             this.showWarning("FrmPasswdInput_PasswdWrong", this.txtOldPasswd);
             return;
@@ -175,17 +175,17 @@ public class FrmPasswdSet : System.Windows.Forms.Form
         }
 
         this.Cursor = Cursors.WaitCursor;
-        GClass0App.isDecodedResponce = false;
-        bool bRet = GClass4.serialportSendSetPassword(words) && GClass0App.isDecodedResponce;
+        App.isDecodedResponce = false;
+        bool bRet = RadioHelper.serialportSendSetPassword(words) && App.isDecodedResponce;
         this.Cursor = Cursors.Default;
         if (!bRet)
         {
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmPasswdSet_SetFail"), GClass0App.rm.GetString("DialogTitle_Error"),
+            MessageBox.Show(this, App.rm.GetString("FrmPasswdSet_SetFail"), App.rm.GetString("DialogTitle_Error"),
                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return;
         }
-        MessageBox.Show(this, GClass0App.rm.GetString(this.txtNewPasswd.Text.Length == 0 ? "FrmPasswdSet_ClearSuccess" : "FrmPasswdSet_SetSuccess"),
-            GClass0App.rm.GetString("DialogTitle_Info"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        MessageBox.Show(this, App.rm.GetString(this.txtNewPasswd.Text.Length == 0 ? "FrmPasswdSet_ClearSuccess" : "FrmPasswdSet_SetSuccess"),
+            App.rm.GetString("DialogTitle_Info"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         base.DialogResult = DialogResult.OK;
     }
 }

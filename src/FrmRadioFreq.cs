@@ -10,7 +10,7 @@ using System.Windows.Forms;
 public class FrmRadioFreq : Form
 {
     /// <summary>
-    /// Lowest and highest preset frequency in MHz, the band GClass4.freqToNumHi covers.
+    /// Lowest and highest preset frequency in MHz, the band RadioHelper.freqToNumHi covers.
     /// </summary>
     private const double FreqMin = 65.0;
     private const double FreqMax = 108.0;
@@ -143,10 +143,10 @@ public class FrmRadioFreq : Form
         if (!double.TryParse(text, out freq) || Math.Round(freq, 1) < FreqMin || Math.Round(freq, 1) > FreqMax)
         {
             row.Cells[2].Value = oldFreq;
-            MessageBox.Show(this, GClass0App.rm.GetString("FrmRadioFreq_FreqRange"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            if (GClass0App.IsFocused)
+            MessageBox.Show(this, App.rm.GetString("FrmRadioFreq_FreqRange"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            if (App.IsFocused)
             {
-                GClass0App.bool_4 = true;
+                App.bool_4 = true;
             }
             return;
         }

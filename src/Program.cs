@@ -16,27 +16,27 @@ internal static class Program
         {
             // An unset or empty Language setting falls back to 2; a non-numeric value makes
             // int.Parse throw before any window opens.
-            GClass0App.ilang = int.Parse(ConfigurationManager.AppSettings["Language"].ToString());
+            App.ilang = int.Parse(ConfigurationManager.AppSettings["Language"].ToString());
         }
         else
         {
             //默认俄语
-            GClass0App.ilang = 2;
+            App.ilang = 2;
         }
         //  加载语言 
-        GClass0App.rm = Class0.GetResourceManager();
+        App.rm = Strings.GetResourceManager();
         // Any value other than 0, 1 or 2 leaves the thread's UI culture as it was.
-        if (GClass0App.ilang == 0)
+        if (App.ilang == 0)
         {
             //中文
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh-CHS");
         }
-        else if (GClass0App.ilang == 1)
+        else if (App.ilang == 1)
         {
             //英语
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
         }
-        else if (GClass0App.ilang == 2)
+        else if (App.ilang == 2)
         {
             //俄语
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("ru");
@@ -52,7 +52,7 @@ internal static class Program
             }
             else
             {
-                MessageBox.Show(GClass0App.rm.GetString("Program_Tip"));
+                MessageBox.Show(App.rm.GetString("Program_Tip"));
                 Thread.Sleep(1000);
                 System.Environment.Exit(1);
             }

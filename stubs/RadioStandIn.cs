@@ -1,7 +1,7 @@
 // Stands in for the radio at the far end of the programming cable (see SerialPort.cs), doing the
-// protocol of NOTES.md "Serial protocol" as GClass4 builds the frames and GClass10SerialPort parses
-// the replies: AB CD, payload length (LE), payload + CRC16 (LE) XORed with GClass9Utils.xorCrypt,
-// DC BA; the CRC (GClass9Utils.crc16) is over the plain payload.
+// protocol of NOTES.md "Serial protocol" as RadioHelper builds the frames and RadioSerialPort parses
+// the replies: AB CD, payload length (LE), payload + CRC16 (LE) XORed with Utils.xorCrypt,
+// DC BA; the CRC (Utils.crc16) is over the plain payload.
 //   1300 handshake      -> 1301 VersionInfo: firmware text, password flag, the four password words
 //   1307 read           -> 1308 ContactReadPacket (address, length) + the bytes
 //   1309 write          -> stored, 1310 (address and length echoed as in 1308)
@@ -109,9 +109,9 @@ public class RadioStandIn
                 input.Clear();
                 break;
             }
-            byte[] plain = GClass4.XorAndReplaceBytes(frame, 4, length + 2);
+            byte[] plain = RadioHelper.XorAndReplaceBytes(frame, 4, length + 2);
             byte[] payload = plain.Skip(4).Take(length).ToArray();
-            if (BitConverter.ToUInt16(plain, 4 + length) != GClass9Utils.crc16(payload))
+            if (BitConverter.ToUInt16(plain, 4 + length) != Utils.crc16(payload))
             {
                 continue;
             }
@@ -216,7 +216,7 @@ public class RadioStandIn
     }
 
     /// <summary>
-    /// Frames a reply payload as GClass4 frames a command.
+    /// Frames a reply payload as RadioHelper frames a command.
     /// </summary>
     private static byte[] Frame(byte[] payload)
     {
@@ -225,10 +225,10 @@ public class RadioStandIn
         frame[1] = 0xCD;
         BitConverter.GetBytes((ushort)payload.Length).CopyTo(frame, 2);
         payload.CopyTo(frame, 4);
-        BitConverter.GetBytes(GClass9Utils.crc16(payload)).CopyTo(frame, 4 + payload.Length);
+        BitConverter.GetBytes(Utils.crc16(payload)).CopyTo(frame, 4 + payload.Length);
         frame[payload.Length + 6] = 0xDC;
         frame[payload.Length + 7] = 0xBA;
-        return GClass4.XorAndReplaceBytes(frame, 4, payload.Length + 2);
+        return RadioHelper.XorAndReplaceBytes(frame, 4, payload.Length + 2);
     }
 
     private void Save()

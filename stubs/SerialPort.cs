@@ -1,7 +1,7 @@
 // Stands in for System.IO.Ports.SerialPort (System.dll) in the builds made off Windows: Mono's port
 // never raises DataReceived and cannot open a pseudo-terminal. Declared in the same namespace, so
 // this source type takes the place of System.dll's (warning CS0436, silenced in CPS.csproj). It has
-// only the members GClass10SerialPort and FrmConnectionCOM use. The one port it opens,
+// only the members RadioSerialPort and FrmConnectionCOM use. The one port it opens,
 // RadioStandIn.PortName, is wired to the stand-in radio of RadioStandIn.cs; any other name fails
 // on Open as a missing port does.
 using System.Collections.Generic;

@@ -153,7 +153,7 @@ namespace PELLALIN2
         {
             if (this.lstMember.Items.Count == 0)
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmScanList_MustSelect"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, App.rm.GetString("FrmScanList_MustSelect"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.lstMember.Focus();
                 return false;
             }
@@ -161,7 +161,7 @@ namespace PELLALIN2
             // selections (-1 and -1) are allowed.
             if (((this.cmbPriChannel1.SelectedIndex != -1) && (this.cmbPriChannel2.SelectedIndex != -1)) && (this.cmbPriChannel1.SelectedIndex == this.cmbPriChannel2.SelectedIndex))
             {
-                MessageBox.Show(this, GClass0App.rm.GetString("FrmScanList_TwiceChan"), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, App.rm.GetString("FrmScanList_TwiceChan"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.cmbPriChannel1.Focus();
                 return false;
             }

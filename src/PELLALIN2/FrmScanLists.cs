@@ -55,7 +55,7 @@ namespace PELLALIN2
                 }
                 else
                 {
-                    list.Add(GClass4.CreateScanItem(i));
+                    list.Add(RadioHelper.CreateScanItem(i));
                 }
             }
             FrmMain mdiParent = (FrmMain)MdiParent;
@@ -126,7 +126,7 @@ namespace PELLALIN2
 
         private string GetListName(int index)
         {
-            return (GClass0App.rm.GetString("FrmScanLists_ListName") + (index + 1).ToString());
+            return (App.rm.GetString("FrmScanLists_ListName") + (index + 1).ToString());
         }
 
         protected override void Dispose(bool disposing)
@@ -262,13 +262,13 @@ namespace PELLALIN2
             // An empty row (cell 2 null) is an empty list, as in FormClosing.
             if (item.Cells[2].Value == null)
             {
-                return GClass4.CreateScanItem(rowIndex);
+                return RadioHelper.CreateScanItem(rowIndex);
             }
             GStruct7ScanItemForm scanItem = default(GStruct7ScanItemForm);
             scanItem.Name = item.Cells[1].Value.ToString();
             // Yes/No is stored in the grid as localized text, so it is read back by comparing
             // against the same resource string.
-            scanItem.PriScanChanEnable = item.Cells[2].Value.ToString().Equals(GClass0App.rm.GetString("FrmScanLists_Yes"));
+            scanItem.PriScanChanEnable = item.Cells[2].Value.ToString().Equals(App.rm.GetString("FrmScanLists_Yes"));
             if (scanItem.PriScanChanEnable)
             {
                 // Cells 3 and 5 hold channel keys, not combo box positions. They are parsed only
@@ -281,7 +281,7 @@ namespace PELLALIN2
                 scanItem.PriChannel1 = -1;
                 scanItem.PriChannel2 = -1;
             }
-            scanItem.ChanIndexes = GClass4.StringToList(item.Cells[7].Value.ToString());
+            scanItem.ChanIndexes = RadioHelper.StringToList(item.Cells[7].Value.ToString());
             return scanItem;
         }
 
@@ -302,7 +302,7 @@ namespace PELLALIN2
                 else
                 {
                     listKey = index;
-                    scanItem = GClass4.CreateScanItem(index);
+                    scanItem = RadioHelper.CreateScanItem(index);
                 }
                 FrmScanList form = new FrmScanList(listKey, scanItem, this.GetListName(index), this.channels);
                 if (form.ShowDialog() == DialogResult.OK)
@@ -321,7 +321,7 @@ namespace PELLALIN2
             if ((si.ChanIndexes != null) && (si.ChanIndexes.Count > 0))
             {
                 row.Cells[1].Value = this.GetListName(iRow);
-                row.Cells[2].Value = si.PriScanChanEnable ? GClass0App.rm.GetString("FrmScanLists_Yes") : GClass0App.rm.GetString("FrmScanLists_No");
+                row.Cells[2].Value = si.PriScanChanEnable ? App.rm.GetString("FrmScanLists_Yes") : App.rm.GetString("FrmScanLists_No");
                 if (si.PriScanChanEnable)
                 {
                     row.Cells[3].Value = si.PriChannel1;
@@ -352,9 +352,9 @@ namespace PELLALIN2
                     row.Cells[5].Value = -1;
                     row.Cells[6].Value = null;
                 }
-                row.Cells[7].Value = GClass4.ListToString(si.ChanIndexes);
+                row.Cells[7].Value = RadioHelper.ListToString(si.ChanIndexes);
                 // The default marker follows iIndexScan. It is only written for non-empty rows.
-                row.Cells[8].Value = (iRow == this.iIndexScan) ? GClass0App.rm.GetString("FrmScanLists_Yes") : GClass0App.rm.GetString("FrmScanLists_No");
+                row.Cells[8].Value = (iRow == this.iIndexScan) ? App.rm.GetString("FrmScanLists_Yes") : App.rm.GetString("FrmScanLists_No");
             }
             else
             {
@@ -396,11 +396,11 @@ namespace PELLALIN2
                 {
                     if (i == index)
                     {
-                        this.dgvChannels.Rows[i].Cells["clnDefaultList"].Value = GClass0App.rm.GetString("FrmScanLists_Yes");
+                        this.dgvChannels.Rows[i].Cells["clnDefaultList"].Value = App.rm.GetString("FrmScanLists_Yes");
                     }
                     else
                     {
-                        this.dgvChannels.Rows[i].Cells["clnDefaultList"].Value = GClass0App.rm.GetString("FrmScanLists_No");
+                        this.dgvChannels.Rows[i].Cells["clnDefaultList"].Value = App.rm.GetString("FrmScanLists_No");
                     }
                 }
             }

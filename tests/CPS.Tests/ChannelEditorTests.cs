@@ -9,8 +9,8 @@ public class ChannelEditorTests
 {
     public ChannelEditorTests()
     {
-        GClass0App.rm = Class0.GetResourceManager();
-        GClass0App.aFrmChannelAnalogPTTID = new string[] { "PTTIDNone", "PTTIDBOT", "PTTIDEOT", "PTTIDBOTH" }.Select(k => GClass0App.rm.GetString("FrmChannelAnalog_" + k)).ToArray();
+        App.rm = Strings.GetResourceManager();
+        App.aFrmChannelAnalogPTTID = new string[] { "PTTIDNone", "PTTIDBOT", "PTTIDEOT", "PTTIDBOTH" }.Select(k => App.rm.GetString("FrmChannelAnalog_" + k)).ToArray();
     }
 
     /// <summary>
@@ -124,7 +124,7 @@ public class ChannelEditorTests
         mrs.Show();
         try
         {
-            mrs.SetChannelsMR(new List<GStruct3ChannelForm> { GClass4.fillChannel(0, 4) });
+            mrs.SetChannelsMR(new List<GStruct3ChannelForm> { RadioHelper.fillChannel(0, 4) });
             Assert.True(mrs.GridRowToChannel(0).isChanlValid);
             Assert.False(mrs.GridRowToChannel(1).isChanlValid);
             Assert.Equal(199, Find<DataGridView>(mrs, "dgvChannels").Rows[199].Cells["clnChanlKey"].Value);

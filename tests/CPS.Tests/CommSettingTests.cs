@@ -10,11 +10,11 @@ public class CommSettingTests
 {
     private static FrmCommSetting OpenForm(GStruct1CommSettingForm cs)
     {
-        GClass0App.rm = Class0.GetResourceManager();
-        GClass0App.aFrmCommSettingLevel = new string[10];
+        App.rm = Strings.GetResourceManager();
+        App.aFrmCommSettingLevel = new string[10];
         for (int i = 0; i < 10; i++)
         {
-            GClass0App.aFrmCommSettingLevel[i] = "L" + (i + 1);
+            App.aFrmCommSettingLevel[i] = "L" + (i + 1);
         }
         FrmCommSetting form = FrmCommSetting.getFrmCommSetting();
         form.Show();
@@ -69,7 +69,7 @@ public class CommSettingTests
             Assert.Equal("012345", cs.sAccessPwd);
             Assert.Equal(-1, cs.iFastCallChannel);
 
-            GClass1Radio radio = new GClass1Radio();
+            RadioConfig radio = new RadioConfig();
             radio.gsCommSetting = cs;
             radio.listChannelMR = new List<GStruct3ChannelForm>();
             radio.listChannelVFO = new List<GStruct3ChannelForm>();
@@ -77,8 +77,8 @@ public class CommSettingTests
             radio.listScan = new List<GStruct7ScanItemForm>();
             radio.gsRadioFreq.freqFM = new double[0];
             string path = Path.Combine(Path.GetTempPath(), "commsetting-test.cxf");
-            new GClass3CXF().exportCXF(radio, path);
-            GStruct1CommSettingForm back = new GClass3CXF().importCXF(path).gsCommSetting;
+            new CxfFile().exportCXF(radio, path);
+            GStruct1CommSettingForm back = new CxfFile().importCXF(path).gsCommSetting;
             File.Delete(path);
 
             cs.sLogoStr2 = string.Empty;
@@ -113,19 +113,19 @@ public class CommSettingTests
         {
             TextBox pwd = Find<TextBox>(form, "txtAccessPwd");
             pwd.Text = typed;
-            GClass0App.bool_4 = false;
-            GClass0App.IsFocused = true;
+            App.bool_4 = false;
+            App.IsFocused = true;
             closer.Start();
             Leave(pwd);
 
-            Assert.True(GClass0App.bool_4);
+            Assert.True(App.bool_4);
             Assert.Equal("123456", form.getCommSetting().sAccessPwd);
         }
         finally
         {
             closer.Dispose();
-            GClass0App.IsFocused = false;
-            GClass0App.bool_4 = false;
+            App.IsFocused = false;
+            App.bool_4 = false;
             form.Close();
         }
     }

@@ -18,14 +18,14 @@ public class EditorTests : IDisposable
 
     public EditorTests()
     {
-        GClass0App.rm = Class0.GetResourceManager();
+        App.rm = Strings.GetResourceManager();
         main = new FrmMain();
         main.Show();
     }
 
     public void Dispose()
     {
-        GClass0App.showAdvancePara = false;
+        App.showAdvancePara = false;
         main.Dispose();
         // The wait window of a write is a form of its own, hidden but still open.
         foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
@@ -67,10 +67,10 @@ public class EditorTests : IDisposable
     /// <summary>
     /// Saves as File > Save does, then opens the file as File > Open does (import, then parseRadio).
     /// </summary>
-    private GClass1Radio SaveAndOpen()
+    private RadioConfig SaveAndOpen()
     {
         Call("saveFile", path);
-        GClass1Radio radio = new GClass3CXF().importCXF(path);
+        RadioConfig radio = new CxfFile().importCXF(path);
         Assert.True((bool)Call("parseRadio", radio));
         return radio;
     }
@@ -91,7 +91,7 @@ public class EditorTests : IDisposable
                 texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                 box.Close();
             }
-            GClass0App.IsFocused = texts.Count > 5;
+            App.IsFocused = texts.Count > 5;
         };
         closer.Start();
         try
@@ -101,7 +101,7 @@ public class EditorTests : IDisposable
         finally
         {
             closer.Dispose();
-            GClass0App.IsFocused = false;
+            App.IsFocused = false;
         }
         return texts;
     }
@@ -126,7 +126,7 @@ public class EditorTests : IDisposable
     {
         string image = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bin");
         RadioStandIn.ImagePath = image;
-        GClass10SerialPort port = GClass10SerialPort.getSerialPort();
+        RadioSerialPort port = RadioSerialPort.getSerialPort();
         port.serialPort.PortName = RadioStandIn.PortName;
         port.serialPort.Open();
         try
@@ -140,13 +140,13 @@ public class EditorTests : IDisposable
             Leave(local);
             form.Close();
 
-            Assert.Equal(new[] { GClass0App.rm.GetString("FrmMain_ParaWriteSuccess") }, Messages(() => Call("deviceWrite")));
+            Assert.Equal(new[] { App.rm.GetString("FrmMain_ParaWriteSuccess") }, Messages(() => Call("deviceWrite")));
             byte[] block = File.ReadAllBytes(image).Skip(0x0ED0).Take(72).ToArray();
             Assert.Equal(0, block[2]);
 
             GStruct5DTMFSettingForm read;
             GStruct1CommSettingForm cs = new GStruct1CommSettingForm();
-            GClass4.decodeDTMFSettingAndCommSetting(block, out read, ref cs);
+            RadioHelper.decodeDTMFSettingAndCommSetting(block, out read, ref cs);
             main.setDTMFSetting(read);
             GStruct5DTMFSettingForm back = SaveAndOpen().gsDTMFSetting;
             Assert.Equal(string.Empty, back.GroupNo);
@@ -171,7 +171,7 @@ public class EditorTests : IDisposable
         block[2] = (byte)stored;
         GStruct5DTMFSettingForm dtmf;
         GStruct1CommSettingForm cs = new GStruct1CommSettingForm();
-        GClass4.decodeDTMFSettingAndCommSetting(block, out dtmf, ref cs);
+        RadioHelper.decodeDTMFSettingAndCommSetting(block, out dtmf, ref cs);
         Assert.Equal(group, dtmf.GroupNo);
     }
 
@@ -193,7 +193,7 @@ public class EditorTests : IDisposable
         {
             string kept = typed.Item1.Text;
             typed.Item1.Text = typed.Item2;
-            Assert.Equal(new[] { GClass0App.rm.GetString(typed.Item3) }, Messages(() => Leave(typed.Item1)));
+            Assert.Equal(new[] { App.rm.GetString(typed.Item3) }, Messages(() => Leave(typed.Item1)));
             // Put back, or the focus the warning returns to this box would warn about it again.
             typed.Item1.Text = kept;
         }
@@ -237,7 +237,7 @@ public class EditorTests : IDisposable
         edit(0, 1, "张三");
         Assert.Empty(edit(0, 2, "123"));
         edit(1, 1, "李四");
-        Assert.Equal(new[] { GClass0App.rm.GetString("FrmContactDTMF_DTMFCodeLen") }, edit(1, 2, "12"));
+        Assert.Equal(new[] { App.rm.GetString("FrmContactDTMF_DTMFCodeLen") }, edit(1, 2, "12"));
         form.Close();
 
         GStruct6ContactDTMFForm contact = Assert.Single(SaveAndOpen().listContactDTMF);
@@ -251,12 +251,12 @@ public class EditorTests : IDisposable
     public void BaseInfoShowsTheVersionsOfTheHandshake()
     {
         RadioStandIn.ImagePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bin");
-        GClass10SerialPort port = GClass10SerialPort.getSerialPort();
+        RadioSerialPort port = RadioSerialPort.getSerialPort();
         port.serialPort.PortName = RadioStandIn.PortName;
         port.serialPort.Open();
         try
         {
-            Assert.True(GClass4.serialPortSendConnect(0));
+            Assert.True(RadioHelper.serialPortSendConnect(0));
         }
         finally
         {
@@ -266,8 +266,8 @@ public class EditorTests : IDisposable
         Application.DoEvents();
         Click("nodBaseInfo");
         FrmBaseInfo info = FrmBaseInfo.getFrmBaseInfo();
-        Assert.Equal(GClass0App.rm.GetString("FrmBaseInfo_SoftVer") + "V1.00", Find<Label>(info, "lblSWVer").Text);
-        Assert.Equal(GClass0App.rm.GetString("FrmBaseInfo_HardVer") + "1.0", Find<Label>(info, "lblHWVer").Text);
+        Assert.Equal(App.rm.GetString("FrmBaseInfo_SoftVer") + "V1.00", Find<Label>(info, "lblSWVer").Text);
+        Assert.Equal(App.rm.GetString("FrmBaseInfo_HardVer") + "1.0", Find<Label>(info, "lblHWVer").Text);
     }
 
     [Fact]
@@ -297,11 +297,11 @@ public class EditorTests : IDisposable
         Assert.Null(root.Nodes["nodAdvance"]);
         Type("qs975gcms");
         Assert.NotNull(root.Nodes["nodAdvance"]);
-        Assert.True(GClass0App.showAdvancePara);
+        Assert.True(App.showAdvancePara);
         Click("nodAdvance");
         Type("rmgcms");
         Assert.Null(root.Nodes["nodAdvance"]);
-        Assert.False(GClass0App.showAdvancePara);
+        Assert.False(App.showAdvancePara);
         Assert.False(FrmAdvancePara.IsFrmAdvanceParaOpen());
     }
 }

@@ -15,7 +15,7 @@ internal static class MainUi
 {
     public static FrmMain Open()
     {
-        GClass0App.rm = Class0.GetResourceManager();
+        App.rm = Strings.GetResourceManager();
         FrmMain frm = new FrmMain();
         frm.Show();
         return frm;
@@ -44,9 +44,9 @@ internal static class MainUi
         return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
     }
 
-    public static GClass1Radio Radio(FrmMain frm)
+    public static RadioConfig Radio(FrmMain frm)
     {
-        return Field<GClass1Radio>(frm, "gRadio0");
+        return Field<RadioConfig>(frm, "gRadio0");
     }
 
     /// <summary>
@@ -100,7 +100,7 @@ internal static class MainUi
 
     public static GStruct3ChannelForm Channel(string name, double freq)
     {
-        GStruct3ChannelForm ch = GClass4.fillChannel(0, 4);
+        GStruct3ChannelForm ch = RadioHelper.fillChannel(0, 4);
         ch.ChanName = name;
         ch.dRxFreq = freq;
         ch.dTxFreq = freq;
@@ -113,7 +113,7 @@ internal static class MainUi
     /// </summary>
     public static void OpenFile(FrmMain frm, string path)
     {
-        GClass1Radio radio = new GClass3CXF().importCXF(path);
+        RadioConfig radio = new CxfFile().importCXF(path);
         Assert.True((bool)Call(frm, "parseRadio", radio));
         Call(frm, "UpdateChildForms", radio);
     }
@@ -132,7 +132,7 @@ public class FileAndScanTests
         FrmMain frm = MainUi.Open();
         try
         {
-            GClass1Radio radio = MainUi.Radio(frm);
+            RadioConfig radio = MainUi.Radio(frm);
             GStruct3ChannelForm ch = MainUi.Channel("CH4", 145.5);
             ch.TxPowerLevel = 9;
             radio.listChannelMR[3] = ch;
@@ -244,26 +244,26 @@ public class FileAndScanTests
         {
             GStruct3ChannelForm ch = MainUi.Channel("A", 145.5);
             ch.TxToneType = 1;
-            ch.TxTone = GClass0App.sToneCTCSSArray.Length;
+            ch.TxTone = App.sToneCTCSSArray.Length;
             ch.RxToneType = 2;
-            ch.RxTone = GClass0App.sToneDTCSCodeArray.Length - 1;
-            ch.FreqStep = GClass0App.sFreqStepArray.Length;
+            ch.RxTone = App.sToneDTCSCodeArray.Length - 1;
+            ch.FreqStep = App.sFreqStepArray.Length;
             ch.BandWidth = 2;
             ch.PTTId = 4;
             ch.Encypt = 10;
             object[] args = { ch };
             Assert.True((bool)MainUi.Call(frm, "ParaChanParse", args));
             ch = (GStruct3ChannelForm)args[0];
-            Assert.Equal(new[] { 0, GClass0App.sToneDTCSCodeArray.Length - 1, 5, 0, 0, 10 }, new[] { ch.TxTone, ch.RxTone, ch.FreqStep, ch.BandWidth, ch.PTTId, ch.Encypt });
+            Assert.Equal(new[] { 0, App.sToneDTCSCodeArray.Length - 1, 5, 0, 0, 10 }, new[] { ch.TxTone, ch.RxTone, ch.FreqStep, ch.BandWidth, ch.PTTId, ch.Encypt });
 
             // A tone type out of range becomes 0 (off); a CTCSS index past the DCS table is kept.
             ch.TxToneType = 4;
             ch.RxToneType = 1;
-            ch.RxTone = GClass0App.sToneCTCSSArray.Length - 1;
+            ch.RxTone = App.sToneCTCSSArray.Length - 1;
             args[0] = ch;
             MainUi.Call(frm, "ParaChanParse", args);
             ch = (GStruct3ChannelForm)args[0];
-            Assert.Equal(new[] { 0, 1, GClass0App.sToneCTCSSArray.Length - 1 }, new[] { ch.TxToneType, ch.RxToneType, ch.RxTone });
+            Assert.Equal(new[] { 0, 1, App.sToneCTCSSArray.Length - 1 }, new[] { ch.TxToneType, ch.RxToneType, ch.RxTone });
         }
         finally
         {
@@ -301,7 +301,7 @@ public class FileAndScanTests
         FrmMain frm = MainUi.Open();
         try
         {
-            GClass1Radio radio = MainUi.Radio(frm);
+            RadioConfig radio = MainUi.Radio(frm);
             radio.listChannelMR[0] = MainUi.Channel("ONE", 145.5);
             radio.listChannelMR[1] = MainUi.Channel("TWO", 146.5);
             radio.listChannelMR[4] = MainUi.Channel("FIVE", 435.025);
@@ -347,7 +347,7 @@ public class FileAndScanTests
             lists = FrmScanLists.GetFrmScanLists();
             grid = MainUi.Find<DataGridView>(lists, "dgvChannels");
             Assert.Equal("FIVE", grid.Rows[1].Cells[4].Value);
-            Assert.Equal(GClass0App.rm.GetString("FrmScanLists_Yes"), grid.Rows[1].Cells["clnDefaultList"].Value);
+            Assert.Equal(App.rm.GetString("FrmScanLists_Yes"), grid.Rows[1].Cells["clnDefaultList"].Value);
             Assert.Equal(new[] { 0, 1, 4 }, lists.GetRowScanItem(1).ChanIndexes);
         }
         finally
@@ -360,9 +360,9 @@ public class FileAndScanTests
     public void DecodeListScanPutsBit7InList1Bit6InList2AndKeepsTheLowNibble()
     {
         Dictionary<int, int> dict = new Dictionary<int, int>();
-        List<GStruct7ScanItemForm> lists = new List<GStruct7ScanItemForm> { GClass4.CreateScanItem(0), GClass4.CreateScanItem(1) };
-        GClass0App.ichanlIndex = 128;
-        GClass4.decodeListScan(new byte[] { 0x82, 0x40, 0xC1, 0xFF, 0x0F }, ref dict, ref lists);
+        List<GStruct7ScanItemForm> lists = new List<GStruct7ScanItemForm> { RadioHelper.CreateScanItem(0), RadioHelper.CreateScanItem(1) };
+        App.ichanlIndex = 128;
+        RadioHelper.decodeListScan(new byte[] { 0x82, 0x40, 0xC1, 0xFF, 0x0F }, ref dict, ref lists);
         Assert.Equal(new[] { 2, 0, 1, 0xFF, 0x0F }, Enumerable.Range(128, 5).Select(i => dict[i]));
         Assert.Equal(new[] { 128, 130 }, lists[0].ChanIndexes);
         Assert.Equal(new[] { 129, 130 }, lists[1].ChanIndexes);
@@ -373,12 +373,12 @@ public class FileAndScanTests
     {
         RadioStandIn.ImagePath = MainUi.TempFile(Guid.NewGuid().ToString("N") + ".bin");
         FrmMain frm = MainUi.Open();
-        GClass10SerialPort port = GClass10SerialPort.getSerialPort();
+        RadioSerialPort port = RadioSerialPort.getSerialPort();
         try
         {
             port.serialPort.PortName = RadioStandIn.PortName;
             port.serialPort.Open();
-            GClass1Radio radio = MainUi.Radio(frm);
+            RadioConfig radio = MainUi.Radio(frm);
             radio.listChannelMR[0] = MainUi.Channel("ONE", 145.5);
             radio.listChannelMR[1] = MainUi.Channel("TWO", 146.5);
             radio.listChannelMR[4] = MainUi.Channel("FIVE", 435.025);
@@ -387,11 +387,11 @@ public class FileAndScanTests
             string title = null;
             MainUi.WhenShown("MessageBoxForm", box => title = box.Text);
             MainUi.Call(frm, "deviceWrite");
-            Assert.Equal(GClass0App.rm.GetString("DialogTitle_Info"), title);
+            Assert.Equal(App.rm.GetString("DialogTitle_Info"), title);
 
             // Bit 7 list 1, bit 6 list 2, low nibble the band (0x0F: no channel).
-            int vhf = GClass4.dfreqToNum(145.5);
-            int uhf = GClass4.dfreqToNum(435.025);
+            int vhf = RadioHelper.dfreqToNum(145.5);
+            int uhf = RadioHelper.dfreqToNum(435.025);
             byte[] flags = File.ReadAllBytes(RadioStandIn.ImagePath).Skip(0x0D60).Take(5).ToArray();
             Assert.Equal(new[] { 0x80 | vhf, 0x40 | vhf, 0x0F, 0x0F, 0xC0 | uhf }, flags.Select(b => (int)b));
 
@@ -414,7 +414,7 @@ public class FileAndScanTests
         FrmMain frm = MainUi.Open();
         try
         {
-            GClass1Radio radio = MainUi.Radio(frm);
+            RadioConfig radio = MainUi.Radio(frm);
             radio.listChannelMR[0] = MainUi.Channel("ONE", 145.5);
             radio.listChannelMR[1] = MainUi.Channel("TWO", 146.5);
             radio.listChannelMR[4] = MainUi.Channel("FIVE", 435.025);

@@ -7,12 +7,12 @@ public class FrameTests
     public void XorIsItsOwnInverseAndCrcMatchesTheStandardCheckValue()
     {
         byte[] data = System.Text.Encoding.ASCII.GetBytes("123456789");
-        Assert.Equal((ushort)0x29B1, GClass9Utils.crc16(data));
+        Assert.Equal((ushort)0x29B1, Utils.crc16(data));
 
         byte[] copy = data.ToArray();
-        GClass9Utils.xorCrypt(ref copy);
+        Utils.xorCrypt(ref copy);
         Assert.NotEqual(data, copy);
-        GClass9Utils.xorCrypt(ref copy);
+        Utils.xorCrypt(ref copy);
         Assert.Equal(data, copy);
     }
 }

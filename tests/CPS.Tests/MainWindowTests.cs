@@ -6,7 +6,7 @@ public class MainWindowTests
     [Fact]
     public void MainWindowLoadLeavesTheNamedEditorNodes()
     {
-        GClass0App.rm = Class0.GetResourceManager();
+        App.rm = Strings.GetResourceManager();
         using (FrmMain frm = new FrmMain())
         {
             // Showing runs FrmMain_Load, whose loadUI removes the unused nodes by name.

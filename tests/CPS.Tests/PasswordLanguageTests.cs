@@ -25,7 +25,7 @@ public class PasswordLanguageTests
             frm.decodePassword(ObjectHelper.ConvertObjectToBytes(reply));
         }
 
-        Assert.True(GClass0App.bPassword);
+        Assert.True(App.bPassword);
         Assert.True(FrmPasswdInput.isPasswordRight("Secret#12345678"));
         Assert.False(FrmPasswdInput.isPasswordRight("Secret#1234567"));
         Assert.False(FrmPasswdInput.isPasswordRight(""));
@@ -38,16 +38,16 @@ public class PasswordLanguageTests
     [Fact]
     public void ComDialogShowsTheSavedPortWhenMorePortsAreListed()
     {
-        GClass0App.rm = Class0.GetResourceManager();
-        GClass10SerialPort.getSerialPort();
-        string saved = GClass0App.sSerialPort;
+        App.rm = Strings.GetResourceManager();
+        RadioSerialPort.getSerialPort();
+        string saved = App.sSerialPort;
         using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Hardware\DeviceMap\SerialComm"))
         {
             key.SetValue(@"\Device\TestSerial9", "COM9");
         }
         try
         {
-            GClass0App.sSerialPort = "COM3";
+            App.sSerialPort = "COM3";
             using (FrmConnectionCOM dlg = new FrmConnectionCOM())
             {
                 dlg.Show();
@@ -57,7 +57,7 @@ public class PasswordLanguageTests
         }
         finally
         {
-            GClass0App.sSerialPort = saved;
+            App.sSerialPort = saved;
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Hardware\DeviceMap\SerialComm"))
             {
                 key.DeleteValue(@"\Device\TestSerial9");
@@ -70,7 +70,7 @@ public class PasswordLanguageTests
     {
         string path = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath;
         byte[] saved = File.ReadAllBytes(path);
-        int ilang = GClass0App.ilang;
+        int ilang = App.ilang;
         try
         {
             using (FrmLanguageSelect dlg = new FrmLanguageSelect(1))
@@ -80,14 +80,14 @@ public class PasswordLanguageTests
                 ((Button)dlg.Controls["btnOK"]).PerformClick();
                 Assert.Equal(DialogResult.OK, dlg.DialogResult);
             }
-            Assert.Equal(0, GClass0App.ilang);
+            Assert.Equal(0, App.ilang);
             Assert.Equal("0", ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["Language"].Value);
         }
         finally
         {
             File.WriteAllBytes(path, saved);
             ConfigurationManager.RefreshSection("appSettings");
-            GClass0App.ilang = ilang;
+            App.ilang = ilang;
         }
     }
 }

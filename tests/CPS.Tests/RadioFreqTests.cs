@@ -8,7 +8,7 @@ public class RadioFreqTests
 {
     private static FrmRadioFreq OpenForm(out DataGridView grid, Form mdiParent)
     {
-        GClass0App.rm = Class0.GetResourceManager();
+        App.rm = Strings.GetResourceManager();
         FrmRadioFreq frm = FrmRadioFreq.GetFrmRadioFreq();
         frm.MdiParent = mdiParent;
         frm.Show();
@@ -27,7 +27,7 @@ public class RadioFreqTests
     [Fact]
     public void PresetsTypedInTheEditorComeBackThroughACxfSaveAndOpen()
     {
-        GClass0App.rm = Class0.GetResourceManager();
+        App.rm = Strings.GetResourceManager();
         string path = Path.GetTempFileName();
         using (FrmMain main = new FrmMain())
         {
@@ -41,7 +41,7 @@ public class RadioFreqTests
             typeof(FrmMain).GetMethod("saveFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { path });
 
             frm = OpenForm(out grid, main);
-            frm.SetRadioFreqGrid(new GClass3CXF().importCXF(path).gsRadioFreq);
+            frm.SetRadioFreqGrid(new CxfFile().importCXF(path).gsRadioFreq);
             File.Delete(path);
             Assert.Equal("88.1", grid.Rows[0].Cells[2].Value);
             Assert.Equal("101.7", grid.Rows[4].Cells[2].Value);
@@ -74,15 +74,15 @@ public class RadioFreqTests
             }
         };
         closer.Start();
-        GClass0App.bool_4 = false;
-        GClass0App.IsFocused = true;
+        App.bool_4 = false;
+        App.IsFocused = true;
         Type(grid, 2, "120.0");
-        GClass0App.IsFocused = false;
+        App.IsFocused = false;
         closer.Stop();
         Assert.Equal("98.5", grid.Rows[2].Cells[2].Value);
         Assert.Equal(98.5, frm.GetRadioFreq().freqFM[2]);
         frm.Close();
         Assert.Equal("Warning", caption);
-        Assert.True(GClass0App.bool_4);
+        Assert.True(App.bool_4);
     }
 }

@@ -6,15 +6,15 @@ using PELLALIN.Base;
 using Xunit;
 
 /// <summary>
-/// The program's serial code (GClass4, GClass10SerialPort, FrmMain.decodeCommon) against the radio
+/// The program's serial code (RadioHelper, RadioSerialPort, FrmMain.decodeCommon) against the radio
 /// stand-in of stubs/, its memory in a temp file.
 /// </summary>
 public class RadioTests : IDisposable
 {
     private readonly string imagePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bin");
     private readonly FrmMain frmMain;
-    private readonly GClass10SerialPort port = GClass10SerialPort.getSerialPort();
-    private readonly GClass1Radio radio = new GClass1Radio();
+    private readonly RadioSerialPort port = RadioSerialPort.getSerialPort();
+    private readonly RadioConfig radio = new RadioConfig();
 
     public RadioTests()
     {
@@ -40,14 +40,14 @@ public class RadioTests : IDisposable
         // FM presets: 88.1 MHz in the first slot, the others empty.
         byte[] presets = Enumerable.Repeat((byte)0xFF, 40).ToArray();
         BitConverter.GetBytes((ushort)881).CopyTo(presets, 0);
-        Assert.True(GClass4.firmwareWrite(0x0E40, presets, presets.Length, 0, false));
+        Assert.True(RadioHelper.firmwareWrite(0x0E40, presets, presets.Length, 0, false));
 
         port.ClosePort(1);
         port.serialPort.Open();
-        GClass0App.isDecodedResponce = false;
-        Assert.True(GClass4.serialPortRead(0x0E40, 40, 0));
+        App.isDecodedResponce = false;
+        Assert.True(RadioHelper.serialPortRead(0x0E40, 40, 0));
 
-        Assert.True(GClass0App.isDecodedResponce);
+        Assert.True(App.isDecodedResponce);
         Assert.Equal(88.1, radio.gsRadioFreq.freqFM[0]);
         Assert.Equal(new[] { true, false }, radio.gsRadioFreq.active.Take(2));
     }
@@ -55,7 +55,7 @@ public class RadioTests : IDisposable
     [Fact]
     public void AFrameWithAWrongCrcGetsNoReply()
     {
-        // A read request framed as GClass4 frames it, with its CRC right and then wrong.
+        // A read request framed as RadioHelper frames it, with its CRC right and then wrong.
         ProtocolStruct.ContactNamePacket read = new ProtocolStruct.ContactNamePacket();
         read.gsAddr.uAddr0 = 1307;
         read.gsAddr.uSize = 8;
@@ -69,14 +69,14 @@ public class RadioTests : IDisposable
             frame[1] = 0xCD;
             frame[2] = (byte)payload.Length;
             payload.CopyTo(frame, 4);
-            BitConverter.GetBytes((ushort)(GClass9Utils.crc16(payload) ^ flip)).CopyTo(frame, 4 + payload.Length);
+            BitConverter.GetBytes((ushort)(Utils.crc16(payload) ^ flip)).CopyTo(frame, 4 + payload.Length);
             frame[payload.Length + 6] = 0xDC;
             frame[payload.Length + 7] = 0xBA;
-            frame = GClass4.XorAndReplaceBytes(frame, 4, payload.Length + 2);
+            frame = RadioHelper.XorAndReplaceBytes(frame, 4, payload.Length + 2);
             Assert.Equal(flip == 0, port.SendData(frame, true, 1000));
         }
 
         // A payload too short for its code is dropped on the receiving thread, not thrown there.
-        typeof(GClass10SerialPort).GetMethod("ReceData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(port, new object[] { new byte[] { 0x2D, 0x05, 0x00 } });
+        typeof(RadioSerialPort).GetMethod("ReceData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(port, new object[] { new byte[] { 0x2D, 0x05, 0x00 } });
     }
 }

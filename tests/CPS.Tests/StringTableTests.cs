@@ -14,7 +14,7 @@ public class StringTableTests
         CultureInfo saved = Thread.CurrentThread.CurrentUICulture;
         try
         {
-            System.Resources.ResourceManager rm = Class0.GetResourceManager();
+            System.Resources.ResourceManager rm = Strings.GetResourceManager();
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
             string english = rm.GetString("FrmMain_Text");
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh-CHS");
@@ -37,7 +37,7 @@ public class StringTableTests
     public void TheFormsTakeTheirTextsFromTheUiCulture()
     {
         CultureInfo saved = Thread.CurrentThread.CurrentUICulture;
-        GClass0App.rm = Class0.GetResourceManager();
+        App.rm = Strings.GetResourceManager();
         try
         {
             Assert.Equal("文件(&F)", FileMenuText("zh-CHS"));
@@ -61,7 +61,7 @@ public class StringTableTests
     [Fact]
     public void CxfStoresTheAccessPasswordEncryptedAndReadsItBack()
     {
-        GClass1Radio radio = new GClass1Radio();
+        RadioConfig radio = new RadioConfig();
         radio.gsCommSetting.sAccessPwd = "907514";
         radio.listContactDTMF = new List<GStruct6ContactDTMFForm>();
         radio.listChannelMR = new List<GStruct3ChannelForm>(new GStruct3ChannelForm[200]);
@@ -79,7 +79,7 @@ public class StringTableTests
         string path = Path.GetTempFileName();
         try
         {
-            GClass3CXF cxf = new GClass3CXF();
+            CxfFile cxf = new CxfFile();
             Assert.True(cxf.exportCXF(radio, path));
             Assert.DoesNotContain("907514", File.ReadAllText(path));
 

@@ -58,7 +58,7 @@ public class WindowAndHelpTests
             MainUi.WhenShown("FrmAbout", about => version = MainUi.Find<Label>(about, "lblVersion").Text);
             Menu(frm, "mitHelpAbout");
             Version v = typeof(FrmMain).Assembly.GetName().Version;
-            Assert.Equal(GClass0App.rm.GetString("FrmAbout_Version") + "V" + v.ToString(3), version);
+            Assert.Equal(App.rm.GetString("FrmAbout_Version") + "V" + v.ToString(3), version);
         }
         finally
         {
@@ -84,21 +84,21 @@ public class WindowAndHelpTests
         string log = Path.Combine(Application.StartupPath, "vscpsrun.log");
         string marker = Guid.NewGuid().ToString();
         FrmMain frm = MainUi.Open();
-        GClass10SerialPort port = GClass10SerialPort.getSerialPort();
+        RadioSerialPort port = RadioSerialPort.getSerialPort();
         try
         {
             Assert.True(File.Exists(log));
-            GClass4.logWrite("Test", marker);
+            RadioHelper.logWrite("Test", marker);
             port.serialPort.PortName = RadioStandIn.PortName;
             port.serialPort.Open();
-            Assert.True(GClass4.serialPortSendConnect(1));
+            Assert.True(RadioHelper.serialPortSendConnect(1));
             port.ClosePort(1);
             MainUi.Call(frm, "FrmMain_FormClosing", frm, new FormClosingEventArgs(CloseReason.UserClosing, false));
             string text = File.ReadAllText(log, Encoding.Unicode);
             text = text.Substring(text.IndexOf(marker));
             Assert.Contains("\tSendData\tAB CD ", text);
             Assert.Contains("\tReceData\t15 05 ", text);
-            Assert.Throws<ObjectDisposedException>(() => GClass0App.streamWriter_0.Write("x"));
+            Assert.Throws<ObjectDisposedException>(() => App.streamWriter_0.Write("x"));
         }
         finally
         {

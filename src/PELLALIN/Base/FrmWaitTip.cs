@@ -31,7 +31,7 @@ namespace PELLALIN.Base
             // please-wait text.
             this.StartPosition = FormStartPosition.CenterParent;
             this.startTime = DateTime.Now;
-            this.message = taskText + GClass0App.rm.GetString("FrmWaitTip_PleaseWait");
+            this.message = taskText + App.rm.GetString("FrmWaitTip_PleaseWait");
             this.lblMessage.Text = this.message;
             this.pgbWaitTask.Minimum = minimum;
             this.pgbWaitTask.Maximum = maximum;           

@@ -13,7 +13,7 @@ namespace PELLALIN.Class
         private int chanKey;
         private global::GStruct3ChannelForm channel;
         /// <summary>
-        /// Passed to GClass4.isfreqAllow: nonzero accepts every band (MR channels); 0 limits the
+        /// Passed to RadioHelper.isfreqAllow: nonzero accepts every band (MR channels); 0 limits the
         /// frequencies to the band of VFO slot chanKey, whose name is then fixed.
         /// </summary>
         private int idefaultRange;
@@ -43,24 +43,24 @@ namespace PELLALIN.Class
         private void FrmChannelAnalog_Load(object sender, EventArgs e)
         {
             this.cmbBandWidth.Items.AddRange(new object[] { "25KHz", "12.5KHz" });
-            this.cmbTxPower.Items.AddRange(new object[] { GClass0App.rm.GetString("FrmChannelAnalog_PowerLow"), GClass0App.rm.GetString("FrmChannelAnalog_PowerMid"), GClass0App.rm.GetString("FrmChannelAnalog_PowerHigh") });
+            this.cmbTxPower.Items.AddRange(new object[] { App.rm.GetString("FrmChannelAnalog_PowerLow"), App.rm.GetString("FrmChannelAnalog_PowerMid"), App.rm.GetString("FrmChannelAnalog_PowerHigh") });
             foreach (ComboBox cmb in new ComboBox[] { this.cmbRxToneType, this.cmbTxToneType })
             {
-                cmb.Items.AddRange(new object[] { GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeNone"), GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudio"), GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit"), GClass0App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigitR") });
+                cmb.Items.AddRange(new object[] { App.rm.GetString("FrmChannelAnalog_ToneTypeNone"), App.rm.GetString("FrmChannelAnalog_ToneTypeAudio"), App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit"), App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigitR") });
             }
-            this.cmbFreqStep.Items.AddRange(GClass0App.sFreqStepArray);
+            this.cmbFreqStep.Items.AddRange(App.sFreqStepArray);
             foreach (ComboBox cmb in new ComboBox[] { this.cmbFreqReverse, this.cmbBusyNoTx, this.cmbAMChan })
             {
-                cmb.Items.AddRange(new object[] { GClass0App.rm.GetString("FrmChannelAnalog_Off"), GClass0App.rm.GetString("FrmChannelAnalog_On") });
+                cmb.Items.AddRange(new object[] { App.rm.GetString("FrmChannelAnalog_Off"), App.rm.GetString("FrmChannelAnalog_On") });
             }
             // The grid shows the Off text for 0 and the plain number for the 10 encryption codes.
-            this.cmbEncrypt.Items.Add(GClass0App.rm.GetString("FrmChannelAnalog_Off"));
+            this.cmbEncrypt.Items.Add(App.rm.GetString("FrmChannelAnalog_Off"));
             for (int i = 1; i <= 10; i++)
             {
                 this.cmbEncrypt.Items.Add(i.ToString());
             }
-            this.cmbPTTID.Items.AddRange(GClass0App.aFrmChannelAnalogPTTID);
-            this.cmbDTMFDecode.Items.AddRange(new object[] { GClass0App.rm.GetString("FrmChannelAnalog_No"), GClass0App.rm.GetString("FrmChannelAnalog_Yes") });
+            this.cmbPTTID.Items.AddRange(App.aFrmChannelAnalogPTTID);
+            this.cmbDTMFDecode.Items.AddRange(new object[] { App.rm.GetString("FrmChannelAnalog_No"), App.rm.GetString("FrmChannelAnalog_Yes") });
 
             this.txtChanName.Text = this.channel.ChanName;
             this.txtChanName.ReadOnly = (this.idefaultRange == 0);
@@ -114,7 +114,7 @@ namespace PELLALIN.Class
         /// </summary>
         private void FillToneList(ComboBox cmbType, ComboBox cmbTone)
         {
-            string[] tones = (cmbType.SelectedIndex == 1) ? GClass0App.sToneCTCSSArray : ((cmbType.SelectedIndex >= 2) ? GClass0App.sToneDTCSCodeArray : new string[0]);
+            string[] tones = (cmbType.SelectedIndex == 1) ? App.sToneCTCSSArray : ((cmbType.SelectedIndex >= 2) ? App.sToneDTCSCodeArray : new string[0]);
             int keep = (cmbTone.Items.Count == tones.Length) ? cmbTone.SelectedIndex : 0;
             cmbTone.Items.Clear();
             cmbTone.Items.AddRange(tones);
@@ -141,7 +141,7 @@ namespace PELLALIN.Class
         /// </summary>
         private bool ReadFreq(TextBox txtFreq, out double dFreq)
         {
-            if (!double.TryParse(txtFreq.Text.Trim(), out dFreq) || !GClass4.isfreqAllow(GClass4.dfreqToUint(dFreq), this.idefaultRange, this.chanKey))
+            if (!double.TryParse(txtFreq.Text.Trim(), out dFreq) || !RadioHelper.isfreqAllow(RadioHelper.dfreqToUint(dFreq), this.idefaultRange, this.chanKey))
             {
                 return false;
             }
@@ -154,7 +154,7 @@ namespace PELLALIN.Class
         /// </summary>
         private void Refuse(Control control, string key)
         {
-            MessageBox.Show(this, GClass0App.rm.GetString(key), GClass0App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(this, App.rm.GetString(key), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             control.Focus();
         }
 
@@ -172,9 +172,9 @@ namespace PELLALIN.Class
                 this.Refuse(this.txtTxFreq, "FrmChannelAnalog_TxFreqError");
                 return;
             }
-            // Band 4 of GClass4.dfreqToNum is 350 to 400 MHz.
+            // Band 4 of RadioHelper.dfreqToNum is 350 to 400 MHz.
             FrmMain frmMain = FindFrmMain();
-            if (GClass4.dfreqToNum(dTxFreq) == 4 && frmMain != null && frmMain.GetEnHit350M())
+            if (RadioHelper.dfreqToNum(dTxFreq) == 4 && frmMain != null && frmMain.GetEnHit350M())
             {
                 this.Refuse(this.txtTxFreq, "FrmChannelAnalog_Tx350MForbid");
                 return;

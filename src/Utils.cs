@@ -7,7 +7,7 @@ using System.Text;
 /// Helpers for the serial frames (CRC, XOR), the .cxf password field (DES) and the text checks of
 /// the editors.
 /// </summary>
-public static class GClass9Utils
+public static class Utils
 {
     /// <summary>
     /// Key of the frame XOR; the radio applies the same bytes.

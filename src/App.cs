@@ -5,7 +5,7 @@ using System.Resources;
 /// <summary>
 /// State shared by the forms and the serial code for the whole run of the program.
 /// </summary>
-public static class GClass0App
+public static class App
 {
     /// <summary>
     /// The string table in the language of the current UI culture.

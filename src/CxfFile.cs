@@ -5,9 +5,9 @@ using System.Globalization;
 using System.Xml;
 using System.Linq;
 
-public class GClass3CXF
+public class CxfFile
 {
-    public bool exportCXF(GClass1Radio radio, string spath)
+    public bool exportCXF(RadioConfig radio, string spath)
     {
         //精简配置
         XmlDocument doc = new XmlDocument();
@@ -151,7 +151,7 @@ public class GClass3CXF
         Comm.AppendChild(xe35);
 
         XmlElement xe36 = doc.CreateElement("AccessPwd");
-        xe36.InnerText = GClass9Utils.EncryptWithDES(radio.gsCommSetting.sAccessPwd, "CHANGEME");
+        xe36.InnerText = Utils.EncryptWithDES(radio.gsCommSetting.sAccessPwd, "CHANGEME");
         Comm.AppendChild(xe36);
 
         Device.AppendChild(Comm);
@@ -448,7 +448,7 @@ public class GClass3CXF
             ScanList.AppendChild(xe3);
 
             xe4 = doc.CreateElement("ChanIndexes");
-            xe4.InnerText = GClass4.ListToString(item.ChanIndexes);
+            xe4.InnerText = RadioHelper.ListToString(item.ChanIndexes);
             ScanList.AppendChild(xe4);
 
             ScanLists.AppendChild(ScanList);
@@ -457,7 +457,7 @@ public class GClass3CXF
 
         Device.AppendChild(ScanLists);
 
-        if (GClass0App.showAdvancePara)
+        if (App.showAdvancePara)
         {
             XmlElement Advance = doc.CreateElement("Advance");
 
@@ -496,9 +496,9 @@ public class GClass3CXF
         doc.Save(spath);
         return true;
     }
-    public GClass1Radio importCXF(string spath)
+    public RadioConfig importCXF(string spath)
     {
-        GClass1Radio radio = new GClass1Radio();
+        RadioConfig radio = new RadioConfig();
 
         XmlDocument doc = new XmlDocument();
         doc.XmlResolver = null;
@@ -558,7 +558,7 @@ public class GClass3CXF
             radio.gsCommSetting.iNOAAScanFlag = int.Parse(nodes[0]["NOAAScanFlag"].InnerText);
 
             if (docVerType > 1)
-                radio.gsCommSetting.sAccessPwd = GClass9Utils.DecryptWithDES(nodes[0]["AccessPwd"].InnerText.Trim(), "CHANGEME");
+                radio.gsCommSetting.sAccessPwd = Utils.DecryptWithDES(nodes[0]["AccessPwd"].InnerText.Trim(), "CHANGEME");
             else
                 radio.gsCommSetting.sAccessPwd = string.Empty;
 
@@ -709,14 +709,14 @@ public class GClass3CXF
                 arrListScan[listIndex].PriChannel2 = int.Parse(node["PriChannelIndex2"].InnerText);
                 if (!string.IsNullOrEmpty(node["ChanIndexes"].InnerText))
                 {
-                    arrListScan[listIndex].ChanIndexes = GClass4.StringToList(node["ChanIndexes"].InnerText);
+                    arrListScan[listIndex].ChanIndexes = RadioHelper.StringToList(node["ChanIndexes"].InnerText);
                 }
             }
         }
         radio.listScan = arrListScan.ToList();
 
         //Advance Setting
-        if (GClass0App.showAdvancePara && docVerType > 2)
+        if (App.showAdvancePara && docVerType > 2)
         {
             nodes = doc.SelectNodes("/DevicePara/Advance");
             if (nodes.Count > 0)

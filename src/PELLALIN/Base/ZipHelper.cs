@@ -5,7 +5,7 @@ using ICSharpCode.SharpZipLib.Zip;
 
 namespace PELLALIN.Base
 {
-    public static class GClass2Zip
+    public static class ZipHelper
     {
         /// <summary>
         /// Each file becomes a top-level entry named by its file name alone, so two paths with the

@@ -13,7 +13,7 @@ namespace PELLALIN.Base
     /// little-endian length, payload, two more bytes, DC BA) and text lines ending in CR LF. Index
     /// 0 of the parser arrays tracks frames and index 1 tracks lines.
     /// </summary>
-    public class GClass10SerialPort
+    public class RadioSerialPort
     {
         FrmMain frmMain;
         public SerialPort serialPort;
@@ -42,17 +42,17 @@ namespace PELLALIN.Base
         private int[] parsePos = new int[2];
 
         //单例构造
-        private static GClass10SerialPort gSerialPort;
-        public static GClass10SerialPort getSerialPort()
+        private static RadioSerialPort gSerialPort;
+        public static RadioSerialPort getSerialPort()
         {
             if (gSerialPort == null)
             {
-                gSerialPort = new GClass10SerialPort();
+                gSerialPort = new RadioSerialPort();
             }                       
             return gSerialPort;
         }
 
-        private GClass10SerialPort()
+        private RadioSerialPort()
         {
             serialPort = new System.IO.Ports.SerialPort();
             // Only the baud rate is set in this constructor, and every other SerialPort property
@@ -207,7 +207,7 @@ namespace PELLALIN.Base
                     int num = BitConverter.ToUInt16(this.listReadBytes.ToArray(), this.frameStart[0] + 2);
                     // The 2 bytes after the payload also pass through XorAndReplaceBytes but are
                     // cut off before ReceData.
-                    array = GClass4.XorAndReplaceBytes(this.listReadBytes.Skip<byte>(this.frameStart[0] + 4).Take<byte>(num + 2).ToArray<byte>(),0,num+2);
+                    array = RadioHelper.XorAndReplaceBytes(this.listReadBytes.Skip<byte>(this.frameStart[0] + 4).Take<byte>(num + 2).ToArray<byte>(),0,num+2);
 
                     this.ReceData(array.Take<byte>(num).ToArray<byte>());                                        
                     // Bytes after DC BA are kept for the next pass, and bytes before the AB are
@@ -465,9 +465,9 @@ namespace PELLALIN.Base
                 // The payload starts with a little-endian 16-bit code that selects the decoder.
                 num = BitConverter.ToUInt16(data, 0);
                 input = BitConverter.ToString(data);
-                if (GClass0App.iPrintLevel > 0)
+                if (App.iPrintLevel > 0)
                 {
-                    GClass4.logWrite("ReceData", input.Replace('-', ' '));
+                    RadioHelper.logWrite("ReceData", input.Replace('-', ' '));
                 }
                 // Listed codes are consumed only while SendData waits, otherwise they are dropped.
                 // Clearing the flag before Set is what SendData reads as success.
@@ -477,7 +477,7 @@ namespace PELLALIN.Base
                         if (this.bWritingWithTimeout)
                         {
                             this.bWritingWithTimeout = false;
-                            GClass0App.isDecodedResponce = this.frmMain.decodeIsFistByteZero(data);
+                            App.isDecodedResponce = this.frmMain.decodeIsFistByteZero(data);
                             this.autoResetEvent.Set();
                         }
                         return;
@@ -486,7 +486,7 @@ namespace PELLALIN.Base
                         if (this.bWritingWithTimeout)
                         {
                             this.bWritingWithTimeout = false;
-                            GClass0App.isDecodedResponce = this.frmMain.decodeCommon(data);
+                            App.isDecodedResponce = this.frmMain.decodeCommon(data);
                             this.autoResetEvent.Set();
                         }
                         return;
@@ -495,7 +495,7 @@ namespace PELLALIN.Base
                         if (this.bWritingWithTimeout)
                         {
                             this.bWritingWithTimeout = false;
-                            GClass0App.isDecodedResponce = this.frmMain.decodeAddress(data);
+                            App.isDecodedResponce = this.frmMain.decodeAddress(data);
                             this.autoResetEvent.Set();
                         }
                         return;
@@ -510,7 +510,7 @@ namespace PELLALIN.Base
                         return;
                     default:
                         // Codes with no decoder are logged and ignored.
-                        GClass4.logWrite("RxNoProcessedData", input.Replace('-', ' '));
+                        RadioHelper.logWrite("RxNoProcessedData", input.Replace('-', ' '));
                         return;
 
                 }
@@ -519,7 +519,7 @@ namespace PELLALIN.Base
             {
                // If a decoder throws after the flag was cleared, Set is skipped. SendData then
                // waits its full timeout and still reports success.
-               GClass4.logWrite("RxProcessedExceptionData", input.Replace('-', ' '));
+               RadioHelper.logWrite("RxProcessedExceptionData", input.Replace('-', ' '));
             }
         }
 
@@ -533,9 +533,9 @@ namespace PELLALIN.Base
             
             //写入数据           
             string std = BitConverter.ToString(bData);
-            if (GClass0App.iPrintLevel > 0)
+            if (App.iPrintLevel > 0)
             {
-                GClass4.logWrite("SendData", std.Replace('-', ' '));
+                RadioHelper.logWrite("SendData", std.Replace('-', ' '));
             }
             bool flag = true;
             if (bWait)

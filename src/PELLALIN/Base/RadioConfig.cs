@@ -7,7 +7,7 @@ namespace PELLALIN.Base
     /// Holds every settings section of one radio: channels, DTMF contacts and scan lists are lists,
     /// and the other sections are single structures.
     /// </summary>
-    public class GClass1Radio
+    public class RadioConfig
     {
         public global::GStruct1CommSettingForm gsCommSetting;
         public global::GStruct2KeySwitchForm gsKeySwitch;

@@ -11,14 +11,14 @@ using System.IO.Ports;
 /// Stateless helpers that turn radio memory blocks into form structs, check frequencies against the
 /// bands, and build the framed serial commands.
 /// </summary>
-public static class GClass4
+public static class RadioHelper
 {
 
     //打印信息
     public static void logWrite(string msg1, string msg2)
     {
         // Logging is optional; with no writer open, nothing is written.
-        if (GClass0App.streamWriter_0 == null)
+        if (App.streamWriter_0 == null)
             return;
 
         // Any write or flush failure is swallowed so that logging can never break a radio
@@ -27,8 +27,8 @@ public static class GClass4
         {
             string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
 
-            GClass0App.streamWriter_0.WriteLine(now + "\t" + msg1 + "\t" + msg2);
-            GClass0App.streamWriter_0.Flush();
+            App.streamWriter_0.WriteLine(now + "\t" + msg1 + "\t" + msg2);
+            App.streamWriter_0.Flush();
         }
         catch (Exception )
         {
@@ -343,7 +343,7 @@ public static class GClass4
         FirmwareConfig.GChannelSetting gChannelSetting = (FirmwareConfig.GChannelSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.GChannelSetting));
         // Only scan codes 0 to 6 mark a programmed channel. 0xFF and other codes leave it invalid,
         // and the byte content is ignored.
-        if (GClass0App.dictListScan[GClass0App.ichanlIndex] >= 0 && GClass0App.dictListScan[GClass0App.ichanlIndex] <= 6)
+        if (App.dictListScan[App.ichanlIndex] >= 0 && App.dictListScan[App.ichanlIndex] <= 6)
         {
             // The stored frequency is in units of 10 Hz. It is clamped to 18 to 1300 MHz before it
             // is scaled to MHz.
@@ -399,7 +399,7 @@ public static class GClass4
             channel.AMChan = ((gChannelSetting.bChanFlags >> 4) & 0x1);
             // dictChannels must already hold this index, so channel names are decoded before
             // channel settings.
-            channel.ChanName = GClass0App.dictChannels[GClass0App.ichanlIndex];
+            channel.ChanName = App.dictChannels[App.ichanlIndex];
             channel.isChanlValid = true;
         }
         else
@@ -416,11 +416,11 @@ public static class GClass4
 
         // Two VFO slots (A and B) share each band, so both indexes map to the same band; for
         // example, 5 and 4 both give 2.
-        idefaultVFOIndex = (GClass0App.ichanlIndex % 2 == 0) ? (GClass0App.ichanlIndex / 2) : ((GClass0App.ichanlIndex - 1) / 2);
+        idefaultVFOIndex = (App.ichanlIndex % 2 == 0) ? (App.ichanlIndex / 2) : ((App.ichanlIndex - 1) / 2);
 
         FirmwareConfig.GChannelSetting gChannelSetting = (FirmwareConfig.GChannelSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.GChannelSetting));
         // VFO scan codes are stored after the memory channels, starting at key 200.
-        if (GClass0App.dictListScan[idefaultVFOIndex + 200] >= 0 && GClass0App.dictListScan[idefaultVFOIndex + 200] <= 6)
+        if (App.dictListScan[idefaultVFOIndex + 200] >= 0 && App.dictListScan[idefaultVFOIndex + 200] <= 6)
         {
             if (gChannelSetting.uFreq < 1800000)
                 gChannelSetting.uFreq = 1800000;
@@ -467,14 +467,14 @@ public static class GClass4
             channel.PTTId = ((gChannelSetting.bPTTIdTDMFflags >> 1) & 0x3);
             channel.DTMFDecode = (gChannelSetting.bPTTIdTDMFflags & 0x1);
             channel.AMChan = ((gChannelSetting.bChanFlags >> 4) & 0x1);
-            channel.ChanName = GClass4.fmChannelNameByIndex(GClass0App.ichanlIndex);
+            channel.ChanName = RadioHelper.fmChannelNameByIndex(App.ichanlIndex);
             channel.isChanlValid = true;
 
             return channel;
         }
 
         // An unprogrammed VFO is given the default frequency for its band.
-        return fillChannel(0, GClass0App.ichanlIndex);
+        return fillChannel(0, App.ichanlIndex);
     }
 
     public static void decodeCommSettingAndKeyswitch(Byte[] inputBytes, out GStruct1CommSettingForm commSetting, out GStruct2KeySwitchForm keySwitch)
@@ -549,16 +549,16 @@ public static class GClass4
             // nibble is the scan code. backup must hold at least two items.
             if (byte_0[i] == 0xFF)
             {
-                dictListScan.Add(GClass0App.ichanlIndex + i, 0xFF);
+                dictListScan.Add(App.ichanlIndex + i, 0xFF);
             }
             else
             {
-                dictListScan.Add(GClass0App.ichanlIndex + i, (int)byte_0[i] & 0xF);
+                dictListScan.Add(App.ichanlIndex + i, (int)byte_0[i] & 0xF);
 
                 if (((int)byte_0[i] >> 7 & 0x1) == 1)
-                    backup[0].ChanIndexes.Add(GClass0App.ichanlIndex + i);
+                    backup[0].ChanIndexes.Add(App.ichanlIndex + i);
                 if (((int)byte_0[i] >> 6 & 0x1) == 1)
-                    backup[1].ChanIndexes.Add(GClass0App.ichanlIndex + i);
+                    backup[1].ChanIndexes.Add(App.ichanlIndex + i);
 
             }
         }
@@ -572,15 +572,15 @@ public static class GClass4
         // names get an empty string.
         for (int i = 0; i < 8; i++)
         {
-            if (GClass0App.dictListScan[GClass0App.ichanlIndex + i] >= 0 && GClass0App.dictListScan[GClass0App.ichanlIndex + i] <= 6)
+            if (App.dictListScan[App.ichanlIndex + i] >= 0 && App.dictListScan[App.ichanlIndex + i] <= 6)
             {
                 if (inputBytes[(16) * i] == 0xFF)
-                    dictChannels.Add(GClass0App.ichanlIndex + i, string.Empty);
+                    dictChannels.Add(App.ichanlIndex + i, string.Empty);
                 else
-                    dictChannels.Add(GClass0App.ichanlIndex + i, Encoding.Default.GetString(inputBytes, (16) * i, 16).Trim('\0'));
+                    dictChannels.Add(App.ichanlIndex + i, Encoding.Default.GetString(inputBytes, (16) * i, 16).Trim('\0'));
             }
             else
-                dictChannels.Add(GClass0App.ichanlIndex + i, null);
+                dictChannels.Add(App.ichanlIndex + i, null);
         }
     }
     public static void decodeDTMFSettingAndCommSetting(Byte[] inputBytes, out GStruct5DTMFSettingForm dtmfSetting, ref GStruct1CommSettingForm commSetting)
@@ -811,36 +811,36 @@ public static class GClass4
         int i;
         // A string that is not in the table maps to index 0, the same as the first entry. The four
         // lookups below follow the same rule.
-        for (i = 0; i < GClass0App.sToneCTCSSArray.Length; i++)
+        for (i = 0; i < App.sToneCTCSSArray.Length; i++)
         {
-            if (GClass0App.sToneCTCSSArray[i].Equals(str))
+            if (App.sToneCTCSSArray[i].Equals(str))
                 break;
         }
-        if (i >= GClass0App.sToneCTCSSArray.Length)
+        if (i >= App.sToneCTCSSArray.Length)
             i = 0;
         return i;
     }
     public static int getToneDTCSCodeIndex(string str)
     {
         int i;
-        for (i = 0; i < GClass0App.sToneDTCSCodeArray.Length; i++)
+        for (i = 0; i < App.sToneDTCSCodeArray.Length; i++)
         {
-            if (GClass0App.sToneDTCSCodeArray[i].Equals(str))
+            if (App.sToneDTCSCodeArray[i].Equals(str))
                 break;
         }
-        if (i >= GClass0App.sToneDTCSCodeArray.Length)
+        if (i >= App.sToneDTCSCodeArray.Length)
             i = 0;
         return i;
     }
     public static int getFreqStepIndex(string sFreq)
     {
         int i;
-        for (i = 0; i < GClass0App.sFreqStepArray.Length; i++)
+        for (i = 0; i < App.sFreqStepArray.Length; i++)
         {
-            if (GClass0App.sFreqStepArray[i].Equals(sFreq))
+            if (App.sFreqStepArray[i].Equals(sFreq))
                 break;
         }
-        if (i >= GClass0App.sFreqStepArray.Length)
+        if (i >= App.sFreqStepArray.Length)
             i = 0;
         return i;
     }
@@ -848,24 +848,24 @@ public static class GClass4
     public static int GetIndexFromString0(string str)
     {
         int i;
-        for (i = 0; i < GClass0App.aFrmCommSettingLevel.Length; i++)
+        for (i = 0; i < App.aFrmCommSettingLevel.Length; i++)
         {
-            if (GClass0App.aFrmCommSettingLevel[i].Equals(str))
+            if (App.aFrmCommSettingLevel[i].Equals(str))
                 break;
         }
-        if (i >= GClass0App.aFrmCommSettingLevel.Length)
+        if (i >= App.aFrmCommSettingLevel.Length)
             i = 0;
         return i;
     }
     public static int StrToPTTIDIndex(string str)
     {
         int i;
-        for (i = 0; i < GClass0App.aFrmChannelAnalogPTTID.Length; i++)
+        for (i = 0; i < App.aFrmChannelAnalogPTTID.Length; i++)
         {
-            if (GClass0App.aFrmChannelAnalogPTTID[i].Equals(str))
+            if (App.aFrmChannelAnalogPTTID[i].Equals(str))
                 break;
         }
-        if (i >= GClass0App.aFrmChannelAnalogPTTID.Length)
+        if (i >= App.aFrmChannelAnalogPTTID.Length)
             i = 0;
         return i;
     }
@@ -941,7 +941,7 @@ public static class GClass4
         gStruct19.HeaderByte1 = 186;
         #region Xor encrypt
         byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct21);
-        gStruct19.uCrc16 = (GClass9Utils.crc16(bytesModified));
+        gStruct19.uCrc16 = (Utils.crc16(bytesModified));
 
         // The 4-byte header, the payload and the 4-byte trailer.
         byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
@@ -951,7 +951,7 @@ public static class GClass4
 
         sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
         #endregion
-        return GClass10SerialPort.getSerialPort().SendData(sndBytes, true, 3000);
+        return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
     }
 
     public static bool serialportSendSetPassword(uint[] accessPWD)
@@ -972,7 +972,7 @@ public static class GClass4
         gStruct19.HeaderByte1 = 186;
         #region Xor encrypt
         byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct47);
-        gStruct19.uCrc16 = (GClass9Utils.crc16(bytesModified));
+        gStruct19.uCrc16 = (Utils.crc16(bytesModified));
 
         byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
         ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
@@ -982,7 +982,7 @@ public static class GClass4
         sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
         #endregion
 
-        return GClass10SerialPort.getSerialPort().SendData(sndBytes, true, 3000);
+        return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
     }
 
     public static bool serialPortRead(ushort uAddr, int iSize, uint timeStamp)
@@ -1003,7 +1003,7 @@ public static class GClass4
         gStruct19.HeaderByte1 = 186;
         #region Xor encrypt
         byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct29);
-        gStruct19.uCrc16 = (GClass9Utils.crc16(bytesModified));
+        gStruct19.uCrc16 = (Utils.crc16(bytesModified));
 
         byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
         ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
@@ -1013,7 +1013,7 @@ public static class GClass4
         sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
         #endregion
 
-        return GClass10SerialPort.getSerialPort().SendData(sndBytes, true, 3000);
+        return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
     }
 
     public static bool firmwareWrite(ushort uAddr, Byte[] inputBytes, int inputSize, uint uTimeStamp, bool bFlag)
@@ -1044,7 +1044,7 @@ public static class GClass4
             // The payload data starts after the 12-byte command struct; inputBytes must hold
             // exactly inputSize bytes.
             inputBytes.CopyTo(dataBytes, 12);
-            gStruct19.uCrc16 = (GClass9Utils.crc16(dataBytes));
+            gStruct19.uCrc16 = (Utils.crc16(dataBytes));
 
             byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
             ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
@@ -1054,7 +1054,7 @@ public static class GClass4
             sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
             #endregion
 
-            return GClass10SerialPort.getSerialPort().SendData(sndBytes, true, 3000);
+            return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
         }
 
         return false;
@@ -1074,7 +1074,7 @@ public static class GClass4
         gStruct19.HeaderByte1 = 186;
         #region Xor encrypt
         byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct52);
-        gStruct19.uCrc16 = (GClass9Utils.crc16(bytesModified));
+        gStruct19.uCrc16 = (Utils.crc16(bytesModified));
 
         byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
         ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
@@ -1085,7 +1085,7 @@ public static class GClass4
         #endregion
 
         // This command expects no reply and has no timeout.
-        return GClass10SerialPort.getSerialPort().SendData(sndBytes, false, 0);
+        return RadioSerialPort.getSerialPort().SendData(sndBytes, false, 0);
     }
 
     /// <summary>
@@ -1096,7 +1096,7 @@ public static class GClass4
     {
         byte[] array = new byte[iSize];
         Array.Copy(bInput, startIndex, array, 0, iSize);
-        GClass9Utils.xorCrypt(ref array);
+        Utils.xorCrypt(ref array);
         byte[] array2 = new byte[startIndex + iSize];
         Array.Copy(bInput, 0, array2, 0, startIndex);
         Array.Copy(array, 0, array2, startIndex, iSize);
@@ -1113,7 +1113,7 @@ public static class GClass4
 
         Array.Copy(bInput, startIndex, bxorCrypt, 0, iSize);
 
-        GClass9Utils.xorCrypt(ref bxorCrypt);
+        Utils.xorCrypt(ref bxorCrypt);
 
         Byte[] bReplacedXorBytes = new Byte[bInput.Length];
 
