@@ -248,7 +248,7 @@ public class CxfFile
         //模拟-数字-人工信道共200个
         XmlElement Channels_MR = doc.CreateElement("Channels_MR");
         int chanIndex = 0;
-        foreach (GStruct3ChannelForm item in radio.listChannelMR)
+        foreach (ChannelForm item in radio.listChannelMR)
         {
             if (item.isChanlValid)
             {
@@ -328,7 +328,7 @@ public class CxfFile
         //模拟-数字-VFO
         XmlElement Channels_VFO = doc.CreateElement("Channels_VFO");
         chanIndex = 0;
-        foreach (GStruct3ChannelForm item in radio.listChannelVFO)
+        foreach (ChannelForm item in radio.listChannelVFO)
         {
             if (item.isChanlValid)
             {
@@ -429,7 +429,7 @@ public class CxfFile
         ScanLists.AppendChild(xe);
 
         chanIndex = 0;
-        foreach (GStruct7ScanItemForm item in radio.listScan)
+        foreach (ScanItemForm item in radio.listScan)
         {
             XmlElement ScanList = doc.CreateElement("ScanList");
             ScanList.SetAttribute("Name", item.Name);
@@ -587,10 +587,10 @@ public class CxfFile
 
         //联系人
         nodes = doc.SelectNodes("/DevicePara/Contacts/Contact");
-        radio.listContactDTMF = new List<GStruct6ContactDTMFForm>();
+        radio.listContactDTMF = new List<ContactDTMFForm>();
         for (int i = 0; i < nodes.Count; i++)
         {
-            radio.listContactDTMF.Add(new GStruct6ContactDTMFForm()
+            radio.listContactDTMF.Add(new ContactDTMFForm()
             {
                 DTMFName = nodes[i]["DTMFName"].InnerText,
                 DTMFCode = nodes[i]["DTMFCode"].InnerText,
@@ -600,10 +600,10 @@ public class CxfFile
 
 
         //MR-200
-        GStruct3ChannelForm[] arrChannel = new GStruct3ChannelForm[200];
+        ChannelForm[] arrChannel = new ChannelForm[200];
         for (int i = 0; i < 200; i++)
         {
-            arrChannel[i] = new GStruct3ChannelForm();
+            arrChannel[i] = new ChannelForm();
             arrChannel[i].isChanlValid = false;
         }
         nodes = doc.SelectNodes("/DevicePara/Channels_MR/Channel");
@@ -638,10 +638,10 @@ public class CxfFile
         radio.listChannelMR = arrChannel.ToList();
 
         //vfo
-        arrChannel = new GStruct3ChannelForm[14];
+        arrChannel = new ChannelForm[14];
         for (int i = 0; i < 14; i++)
         {
-            arrChannel[i] = new GStruct3ChannelForm();
+            arrChannel[i] = new ChannelForm();
             arrChannel[i].isChanlValid = false;
         }
         nodes = doc.SelectNodes("/DevicePara/Channels_VFO/Channel");
@@ -692,7 +692,7 @@ public class CxfFile
         //scan
         nodes = doc.SelectNodes("/DevicePara/ScanLists/DefaultListIndex");
         radio.DefaultListIndex = int.Parse(nodes[0].InnerText);
-        GStruct7ScanItemForm[] arrListScan = new GStruct7ScanItemForm[2];
+        ScanItemForm[] arrListScan = new ScanItemForm[2];
         for (int i = 0; i < 2; i++)
         {
             arrListScan[i].ChanIndexes = new List<int>();

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 /// </summary>
 public class FrmAdvancePara : System.Windows.Forms.Form
 {
-    private GStruct8AdvanceParaForm advanceParam;
+    private AdvanceParaForm advanceParam;
     private static FrmAdvancePara instance;
     private System.Windows.Forms.Panel panel1;
     private System.Windows.Forms.GroupBox grpOtherPara;
@@ -33,13 +33,13 @@ public class FrmAdvancePara : System.Windows.Forms.Form
     private System.Windows.Forms.CheckBox chkProhit350M;
 
     [System.Runtime.CompilerServices.SpecialName]
-    public GStruct8AdvanceParaForm GetAdvanceParaStruct()
+    public AdvanceParaForm GetAdvanceParaStruct()
     {
         return this.advanceParam;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public void method_1(GStruct8AdvanceParaForm advanceParaStruct)
+    public void method_1(AdvanceParaForm advanceParaStruct)
     {
         this.advanceParam = advanceParaStruct;
     }
@@ -270,7 +270,7 @@ public class FrmAdvancePara : System.Windows.Forms.Form
     /// out-of-range index throws, the exception is swallowed, and the remaining controls keep their
     /// old state, even though advanceParam was already replaced.
     /// </summary>
-    public void SetAdvanceParamUI(GStruct8AdvanceParaForm ap)
+    public void SetAdvanceParamUI(AdvanceParaForm ap)
     {
         try
         {

@@ -69,7 +69,7 @@ public class FrmBaseInfo : System.Windows.Forms.Form
     /// Each label is a resource prefix followed by the raw version string; a null string leaves
     /// just the prefix.
     /// </summary>
-    public void FrmUISetVersions(GStruct0BaseInfoForm bi)
+    public void FrmUISetVersions(BaseInfoForm bi)
     {
         this.lblSWVer.Text = App.rm.GetString("FrmBaseInfo_SoftVer") + bi.strSoftVer;
         this.lblHWVer.Text = App.rm.GetString("FrmBaseInfo_HardVer") + bi.strHardVer;

@@ -271,21 +271,21 @@ public class FrmChannelMRs : Form
         /// entries, the row index goes out of range; the catch stops filling at that point and
         /// keeps the rows already written.
         /// </summary>
-        public void SetChannelsMR(List<GStruct3ChannelForm> channels)
+        public void SetChannelsMR(List<ChannelForm> channels)
         {
             this.dgvChannels.Rows.Clear();
             this.dgvChannels.Rows.Add(200);
             try
             {
                 int index = 0;
-                foreach (GStruct3ChannelForm form in channels)
+                foreach (ChannelForm form in channels)
                 {
                     this.structChannelToRow(index, form);
                     index++;
                 }
                 for (; index < 200; index++)
                 {
-                    this.structChannelToRow(index, default(GStruct3ChannelForm));
+                    this.structChannelToRow(index, default(ChannelForm));
                 }
             }
             catch (Exception)
@@ -301,7 +301,7 @@ public class FrmChannelMRs : Form
         /// </summary>
         private void FrmChannelMRs_FormClosing(object sender, FormClosingEventArgs e)
         {
-            List<GStruct3ChannelForm> list = new List<GStruct3ChannelForm>();
+            List<ChannelForm> list = new List<ChannelForm>();
             for (int i = 0; i < 200; i++)
             {
                 list.Add(this.GridRowToChannel(i));
@@ -363,7 +363,7 @@ public class FrmChannelMRs : Form
             if ((((index >= 0) && (index < this.dgvChannels.RowCount)) && bool.Parse(this.dgvChannels.Rows[index].Cells["clnChanlValid"].Value.ToString())) && (MessageBox.Show(App.rm.GetString("FrmChannelMRs_DeleteChanConfirm"), App.rm.GetString("DialogTitle_Ask"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.Cancel))
             {
                 // The default struct has isChanlValid false, so structChannelToRow blanks the row.
-                this.structChannelToRow(index, default(GStruct3ChannelForm));
+                this.structChannelToRow(index, default(ChannelForm));
             }
         }
 
@@ -430,7 +430,7 @@ public class FrmChannelMRs : Form
             int index = this.dgvChannels.CurrentRow.Index;
             if ((index >= 0) && (index < this.dgvChannels.RowCount))
             {
-                GStruct3ChannelForm chan = this.GridRowToChannel(index);
+                ChannelForm chan = this.GridRowToChannel(index);
                 // The slot key, not the row position, is passed to the editor. After a move the
                 // two can differ.
                 int chanKey = int.Parse(this.dgvChannels.Rows[index].Cells["clnChanlKey"].Value.ToString());
@@ -460,7 +460,7 @@ public class FrmChannelMRs : Form
         /// "145.50000" as 145.5. Rows whose clnChanlValid is false return the default struct with
         /// every field zero.
         /// </summary>
-        public GStruct3ChannelForm GridRowToChannel(int iChan)
+        public ChannelForm GridRowToChannel(int iChan)
         {
                 return RowToChannel(this.dgvChannels.Rows[iChan]);
         }
@@ -468,11 +468,11 @@ public class FrmChannelMRs : Form
         /// <summary>
         /// The reading of GridRowToChannel on a given row, which FrmChannelVFOs' grid shares.
         /// </summary>
-        internal static GStruct3ChannelForm RowToChannel(DataGridViewRow row)
+        internal static ChannelForm RowToChannel(DataGridViewRow row)
         {
                 bool flag = bool.Parse(row.Cells["clnChanlValid"].Value.ToString());
-                GStruct3ChannelForm form;
-                form = default(GStruct3ChannelForm);
+                ChannelForm form;
+                form = default(ChannelForm);
                 if (flag)
                 {
                     form.isChanlValid = flag;
@@ -533,7 +533,7 @@ public class FrmChannelMRs : Form
         /// display number iChanlKey + 1 and key iChanlKey. An invalid channel blanks every data
         /// cell and marks the row invalid, which is how delete clears a slot.
         /// </summary>
-        public bool structChannelToRow(int iChanlKey, GStruct3ChannelForm channel)
+        public bool structChannelToRow(int iChanlKey, ChannelForm channel)
         {
             DataGridViewRow row = this.dgvChannels.Rows[iChanlKey];
             row.Cells[0].Value = iChanlKey + 1;
@@ -546,7 +546,7 @@ public class FrmChannelMRs : Form
         /// Writes the channel's cells 1-18 and clnChanlValid as structChannelToRow does, on a
         /// given row, which FrmChannelVFOs' grid shares.
         /// </summary>
-        internal static void ChannelToCells(DataGridViewRow row, GStruct3ChannelForm channel)
+        internal static void ChannelToCells(DataGridViewRow row, ChannelForm channel)
         {
             if (channel.isChanlValid)
             {

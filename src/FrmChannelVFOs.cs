@@ -16,7 +16,7 @@ public class FrmChannelVFOs : Form
     private DataGridView dgvChannels;
     private ToolStrip tolOperation;
     private ToolStripButton tbnEdit;
-    private List<GStruct3ChannelForm> closingChannels = new List<GStruct3ChannelForm>();
+    private List<ChannelForm> closingChannels = new List<ChannelForm>();
 
     private FrmChannelVFOs()
     {
@@ -107,19 +107,19 @@ public class FrmChannelVFOs : Form
 
     private void FrmChannelVFOs_Load(object sender, EventArgs e)
     {
-        this.SetChannelsVFO(new List<GStruct3ChannelForm>());
+        this.SetChannelsVFO(new List<ChannelForm>());
     }
 
     /// <summary>
     /// Fills the 14 rows in list order; slots past the end of the list are left empty.
     /// </summary>
-    public void SetChannelsVFO(List<GStruct3ChannelForm> listVFO)
+    public void SetChannelsVFO(List<ChannelForm> listVFO)
     {
         this.dgvChannels.Rows.Clear();
         this.dgvChannels.Rows.Add(14);
         for (int i = 0; i < 14; i++)
         {
-            this.structChannelToRow(i, (i < listVFO.Count) ? listVFO[i] : default(GStruct3ChannelForm));
+            this.structChannelToRow(i, (i < listVFO.Count) ? listVFO[i] : default(ChannelForm));
         }
     }
 
@@ -169,7 +169,7 @@ public class FrmChannelVFOs : Form
             return;
         }
         int index = this.dgvChannels.CurrentRow.Index;
-        GStruct3ChannelForm chan = this.method_2(index);
+        ChannelForm chan = this.method_2(index);
         if (!chan.isChanlValid)
         {
             chan = RadioHelper.fillChannel(0, index);
@@ -186,7 +186,7 @@ public class FrmChannelVFOs : Form
     /// Slot i read back from its row by FrmChannelMRs' own reading; an empty slot gives the
     /// default channel, not valid.
     /// </summary>
-    public GStruct3ChannelForm method_2(int i)
+    public ChannelForm method_2(int i)
     {
         return FrmChannelMRs.RowToChannel(this.dgvChannels.Rows[i]);
     }
@@ -195,7 +195,7 @@ public class FrmChannelVFOs : Form
     /// Writes a slot into row i with FrmChannelMRs' cells, after clearing them (that writer leaves
     /// the tone cells of a type None); the name column keeps the slot name.
     /// </summary>
-    private void structChannelToRow(int i, GStruct3ChannelForm channel)
+    private void structChannelToRow(int i, ChannelForm channel)
     {
         DataGridViewRow row = this.dgvChannels.Rows[i];
         for (int c = 2; c < 19; c++)

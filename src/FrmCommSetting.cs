@@ -9,7 +9,7 @@ using System.Windows.Forms;
 public partial class FrmCommSetting : Form
 {
     private static FrmCommSetting instance;
-    private GStruct1CommSettingForm commSetting;
+    private CommSettingForm commSetting;
     /// <summary>
     /// The fast-call value of each item of cmbFastCallChannel: -1 for none, then the MR slots.
     /// </summary>
@@ -35,7 +35,7 @@ public partial class FrmCommSetting : Form
         this.InitializeComponent();
     }
 
-    public GStruct1CommSettingForm getCommSetting()
+    public CommSettingForm getCommSetting()
     {
         return commSetting;
     }
@@ -157,7 +157,7 @@ public partial class FrmCommSetting : Form
     /// out-of-range value throws, the exception is swallowed, and the remaining controls keep their
     /// old state, even though commSetting was already replaced.
     /// </summary>
-    public void SetCommSettings(GStruct1CommSettingForm gsCommSetting)
+    public void SetCommSettings(CommSettingForm gsCommSetting)
     {
         try
         {

@@ -20,7 +20,7 @@ public class FrmContactDTMF : Form
     /// <summary>
     /// 联系人列表
     /// </summary>
-    private List<GStruct6ContactDTMFForm> contactDTMFList;
+    private List<ContactDTMFForm> contactDTMFList;
     /// <summary>
     /// Single shared instance. It is recreated after disposal so that reopening the form gives a
     /// fresh window.
@@ -36,7 +36,7 @@ public class FrmContactDTMF : Form
     /// <summary>
     /// 获取联系人信息
     /// </summary>
-    public List<GStruct6ContactDTMFForm> GetContactDTMF()
+    public List<ContactDTMFForm> GetContactDTMF()
     {
         return contactDTMFList;
     }
@@ -45,7 +45,7 @@ public class FrmContactDTMF : Form
     /// 设置通讯录后DTMF信息
     /// </summary>
     /// <param name="contactDTMFList"></param>
-    public void SetContactDTMFList(List<GStruct6ContactDTMFForm> contactDTMFList)
+    public void SetContactDTMFList(List<ContactDTMFForm> contactDTMFList)
     {
         this.contactDTMFList = contactDTMFList;
     }
@@ -86,7 +86,7 @@ public class FrmContactDTMF : Form
     /// </summary>
     private void FrmContactDTMF_Load(object sender, EventArgs e)
     {
-        contactDTMFList = new List<GStruct6ContactDTMFForm>();
+        contactDTMFList = new List<ContactDTMFForm>();
         this.dgvContact.Rows.Clear();
         this.dgvContact.Rows.Add(16);
 
@@ -100,7 +100,7 @@ public class FrmContactDTMF : Form
     /// Load must run first, since the list is created there. Entries beyond sixteen are kept in the
     /// list but not shown. Any exception is swallowed, so a null list leaves the grid unchanged.
     /// </summary>
-    public void SetContactDTMF(List<GStruct6ContactDTMFForm> list)
+    public void SetContactDTMF(List<ContactDTMFForm> list)
     {
         try
         {
@@ -226,7 +226,7 @@ public class FrmContactDTMF : Form
                 checkValue(dgvContact.Rows[i].Cells[1].Value.ToString(), dgvContact.Rows[i].Cells[2].Value.ToString()))
             {
 
-                contactDTMFList.Add(new GStruct6ContactDTMFForm
+                contactDTMFList.Add(new ContactDTMFForm
                 {
                     DTMFName = dgvContact.Rows[i].Cells[1].Value.ToString(),
                     DTMFCode = dgvContact.Rows[i].Cells[2].Value.ToString()
@@ -294,9 +294,9 @@ public class FrmContactDTMF : Form
     /// <summary>
     /// 修改联系人后保存
     /// </summary>
-    public int modifyContactSaveEditData(out List<GStruct6ContactDTMFForm> listDTMF)
+    public int modifyContactSaveEditData(out List<ContactDTMFForm> listDTMF)
     {
-        listDTMF = new List<GStruct6ContactDTMFForm>();
+        listDTMF = new List<ContactDTMFForm>();
 
         int dataCnt = 0;
 
@@ -306,7 +306,7 @@ public class FrmContactDTMF : Form
                 checkValue(dgvContact.Rows[i].Cells[1].Value.ToString(), dgvContact.Rows[i].Cells[2].Value.ToString()))
             {
 
-                listDTMF.Add(new GStruct6ContactDTMFForm
+                listDTMF.Add(new ContactDTMFForm
                 {
                     DTMFName = dgvContact.Rows[i].Cells[1].Value.ToString(),
                     DTMFCode = dgvContact.Rows[i].Cells[2].Value.ToString()

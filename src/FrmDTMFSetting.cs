@@ -9,13 +9,13 @@ public class FrmDTMFSetting : Form
     /// 得到DTMF参数
     /// </summary>
     /// <returns></returns>
-    public GStruct5DTMFSettingForm GetDTMFSetting()
+    public DTMFSettingForm GetDTMFSetting()
     {
         return gsDTMFSetting;
     }
 
 
-    public void SetDTMFSettingStruct(GStruct5DTMFSettingForm setting)
+    public void SetDTMFSettingStruct(DTMFSettingForm setting)
     {
         gsDTMFSetting = setting;
     }
@@ -135,7 +135,7 @@ public class FrmDTMFSetting : Form
     /// values must fit the controls. DecodeRsp must be 0..3 and iSideTone 0..1. nudResetTimeLen
     /// must be 5..60 and the other times 30..1000, or the assignment throws.
     /// </summary>
-    public void SetDTMFSetting(GStruct5DTMFSettingForm ds)
+    public void SetDTMFSetting(DTMFSettingForm ds)
     {
         try
         {
@@ -1283,7 +1283,7 @@ public class FrmDTMFSetting : Form
     /// The working copy of all settings. Handlers update single fields, and it is passed to FrmMain
     /// when the form closes.
     /// </summary>
-    private GStruct5DTMFSettingForm gsDTMFSetting;
+    private DTMFSettingForm gsDTMFSetting;
 
     /// <summary>
     /// Shared by GetFrmDTMFSetting and IsDTMFSettingFormOpen. It is not cleared on close;

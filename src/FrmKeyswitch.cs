@@ -9,15 +9,15 @@ public partial class FrmKeyswitch : Form
     /// fresh instance.
     /// </summary>
     private static FrmKeyswitch instance;
-    private GStruct2KeySwitchForm gskeyswitch;
+    private KeySwitchForm gskeyswitch;
 
     [System.Runtime.CompilerServices.SpecialName]
-    public GStruct2KeySwitchForm structKeySwitch()
+    public KeySwitchForm structKeySwitch()
     {
         return this.gskeyswitch;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public void SetStructKeySwitch(GStruct2KeySwitchForm keySwitch)
+    public void SetStructKeySwitch(KeySwitchForm keySwitch)
     {
         this.gskeyswitch = keySwitch;
     }
@@ -115,7 +115,7 @@ public partial class FrmKeyswitch : Form
     /// Each value is used directly as a list index, so it must be 0 to 8 and the lists must already
     /// be filled.
     /// </summary>
-    public void SetKeySwitch(GStruct2KeySwitchForm kw)
+    public void SetKeySwitch(KeySwitchForm kw)
     {
         // An out-of-range value throws at that assignment and is ignored. Keys assigned before it
         // keep their new selection, and later ones keep their old selection.

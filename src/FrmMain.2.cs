@@ -14,7 +14,7 @@ public partial class FrmMain : Form
     /// <returns></returns>
     public bool decodeIsFistByteZero(byte[] bytesFrame)
     {
-        // The frame is mapped onto GStruct48 and only its first byte is checked.
+        // The frame is mapped onto ServerStatusPacket and only its first byte is checked.
         ProtocolStruct.ServerStatusPacket bh = (ProtocolStruct.ServerStatusPacket) ObjectHelper.ConvertBytesToObject(bytesFrame, typeof (ProtocolStruct.ServerStatusPacket));
         return bh.Status == 0;
     }
@@ -32,7 +32,7 @@ public partial class FrmMain : Form
 
     /// <summary>
     /// Routes one read-response frame to the matching decoder by its memory address. The first 8
-    /// bytes are the header; byte_0 gives the payload length that follows. Returns false only for
+    /// bytes are the header; its Size gives the payload length that follows. Returns false only for
     /// an address outside every known range in normal mode.
     /// </summary>
     public bool decodeCommon(byte[] bytesFrame)
@@ -50,12 +50,12 @@ public partial class FrmMain : Form
             // upward.
             if (bh.uAddr >= 0x0000 && bh.uAddr < 0x0C80)
             {
-                GStruct3ChannelForm chanMR = RadioHelper.decodeChannelMR(bytesFrame.Skip(8).Take(bh.Size).ToArray());
+                ChannelForm chanMR = RadioHelper.decodeChannelMR(bytesFrame.Skip(8).Take(bh.Size).ToArray());
                 gRadio1.listChannelMR.Add(chanMR);
             }
             else if ((bh.uAddr >= 0x0C80) && (bh.uAddr < 0x0D60))
             {
-                GStruct3ChannelForm chanVFO = RadioHelper.decodeChannelVFO(bytesFrame.Skip(8).Take(bh.Size).ToArray());
+                ChannelForm chanVFO = RadioHelper.decodeChannelVFO(bytesFrame.Skip(8).Take(bh.Size).ToArray());
                 gRadio1.listChannelVFO.Add(chanVFO);
             }
             else if ((bh.uAddr >= 0x0E70) && (bh.uAddr < 0x0ED0))
@@ -84,7 +84,7 @@ public partial class FrmMain : Form
             }   
             else if ((bh.uAddr >= 0x0F18) && (bh.uAddr < 0x0F20))
             {
-                List<GStruct7ScanItemForm> tmpScanlist;
+                List<ScanItemForm> tmpScanlist;
                 RadioHelper.decodeListScan2(bytesFrame.Skip(8).Take(bh.Size).ToArray(), gRadio1.listScan, out tmpScanlist, out gRadio1.DefaultListIndex);
                 gRadio1.listScan = tmpScanlist;
             }
@@ -138,7 +138,7 @@ public partial class FrmMain : Form
     /// device data. It always returns true, so the failure branch in parseRadio is not reached from
     /// here.
     /// </summary>
-    private bool ParaCommParse(ref GStruct1CommSettingForm cs)
+    private bool ParaCommParse(ref CommSettingForm cs)
     {
 
         if (cs.inudPressTime < 0 || cs.inudPressTime > 10)
@@ -237,7 +237,7 @@ public partial class FrmMain : Form
     /// <summary>
     /// Key functions are numbered 0..8; out-of-range values are replaced by the InitRadio defaults.
     /// </summary>
-    private bool ParaKeyParse(ref GStruct2KeySwitchForm ks)
+    private bool ParaKeyParse(ref KeySwitchForm ks)
     {
         if (ks.Key1Short < 0 || ks.Key1Short > 8)
         {
@@ -264,7 +264,7 @@ public partial class FrmMain : Form
     /// not checked. The tone type is clamped first, so the tone is always checked against a valid
     /// type.
     /// </summary>
-    private bool ParaChanParse(ref GStruct3ChannelForm ch)
+    private bool ParaChanParse(ref ChannelForm ch)
     {
         if (ch.BandWidth < 0 || ch.BandWidth > 1)
         {
@@ -347,7 +347,7 @@ public partial class FrmMain : Form
     /// DTMF times must be 30..1000 ms. After division by 10 on write, that gives 3..100, which fits
     /// in a byte.
     /// </summary>
-    private bool ParaDTMFParse(ref GStruct5DTMFSettingForm ds)
+    private bool ParaDTMFParse(ref DTMFSettingForm ds)
     {
         // The reset time must be at least 5 s; 0 s is not allowed.
         if (ds.nudResetTimeLen < 5 || ds.nudResetTimeLen > 60)

@@ -214,13 +214,13 @@ public partial class FrmMain : Form
             {
                 radio.gsCommSetting = gRadio0.gsCommSetting;
             }
-            radio.listChannelMR = new List<GStruct3ChannelForm>();
+            radio.listChannelMR = new List<ChannelForm>();
             if (FrmChannelMRs.isValidMRs())
             {
                 // The MR grid always gives exactly 200 rows, one per slot.
                 for (int i = 0; i < 200; i++)
                 {
-                    GStruct3ChannelForm ch = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
+                    ChannelForm ch = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
                     radio.listChannelMR.Add(ch);
                 }
             }
@@ -230,13 +230,13 @@ public partial class FrmMain : Form
                 // reads them.
                 radio.listChannelMR = gRadio0.listChannelMR;
             }
-            radio.listChannelVFO = new List<GStruct3ChannelForm>();
+            radio.listChannelVFO = new List<ChannelForm>();
             if (FrmChannelVFOs.IsFrmChannelVFOOpen())
             {
                 // The VFO grid always gives exactly 14 rows.
                 for (int i = 0; i < 14; i++)
                 {
-                    GStruct3ChannelForm ch = FrmChannelVFOs.getFrmChannelVFOs().method_2(i);
+                    ChannelForm ch = FrmChannelVFOs.getFrmChannelVFOs().method_2(i);
                     radio.listChannelVFO.Add(ch);
                 }
             }
@@ -268,13 +268,13 @@ public partial class FrmMain : Form
             {
                 radio.listContactDTMF = gRadio0.listContactDTMF;
             }
-            radio.listScan = new List<GStruct7ScanItemForm>();
+            radio.listScan = new List<ScanItemForm>();
             if (FrmScanLists.FrmScanListsOpen())
             {
                 // Exactly two scan lists are taken from the open form.
                 for (int i = 0; i < 2; i++)
                 {
-                    GStruct7ScanItemForm item = FrmScanLists.GetFrmScanLists().GetRowScanItem(i);
+                    ScanItemForm item = FrmScanLists.GetFrmScanLists().GetRowScanItem(i);
                     radio.listScan.Add(item);
                 }
                 radio.DefaultListIndex = FrmScanLists.GetFrmScanLists().GetIndexScan();
@@ -340,7 +340,7 @@ public partial class FrmMain : Form
     /// <param name="strHardVer"></param>
     private void baseInfoSetVersion(string strSoftVer, string strHardVer)
     {
-        gsBaseInfo = new GStruct0BaseInfoForm();
+        gsBaseInfo = new BaseInfoForm();
         gsBaseInfo.strSoftVer = strSoftVer;
         gsBaseInfo.strReverved = string.Empty;
         gsBaseInfo.strHardVer = strHardVer;
@@ -370,7 +370,7 @@ public partial class FrmMain : Form
             {
                 // The struct is copied out, clamped and written back, because a list element
                 // cannot be passed by ref.
-                GStruct3ChannelForm ch = radio.listChannelMR[i];
+                ChannelForm ch = radio.listChannelMR[i];
                 if (!ParaChanParse(ref ch))
                 {
                     MessageBox.Show(this, App.rm.GetString("FrmMain_ParaMRChanParseFail"), App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -383,7 +383,7 @@ public partial class FrmMain : Form
         {
             if (radio.listChannelVFO[i].isChanlValid)
             {
-                GStruct3ChannelForm ch = radio.listChannelVFO[i];
+                ChannelForm ch = radio.listChannelVFO[i];
                 if (!ParaChanParse(ref ch))
                 {
                     MessageBox.Show(this, App.rm.GetString("FrmMain_ParaVFOChanParseFail"), App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);

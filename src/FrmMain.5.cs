@@ -45,18 +45,18 @@ public partial class FrmMain : Form
         }
         //清空数据
         gRadio1 = new RadioConfig();
-        gRadio1.listChannelMR = new List<GStruct3ChannelForm>();
-        gRadio1.listChannelVFO = new List<GStruct3ChannelForm>();
+        gRadio1.listChannelMR = new List<ChannelForm>();
+        gRadio1.listChannelVFO = new List<ChannelForm>();
         App.dictListScan = new Dictionary<int, int>();
         App.dictChannels = new Dictionary<int, string>();
         gRadio1.gsRadioFreq.active = new bool[20];
         gRadio1.gsRadioFreq.freqFM = new double[20];
-        gRadio1.listContactDTMF = new List<GStruct6ContactDTMFForm>();
+        gRadio1.listContactDTMF = new List<ContactDTMFForm>();
         gRadio1.DefaultListIndex = -1;
-        gRadio1.listScan = new List<GStruct7ScanItemForm>();
+        gRadio1.listScan = new List<ScanItemForm>();
         for (int i = 0; i < 2; i++)
         {
-            GStruct7ScanItemForm item = new GStruct7ScanItemForm();
+            ScanItemForm item = new ScanItemForm();
             item.ChanIndexes = new List<int>();
             gRadio1.listScan.Add(item);
         }
@@ -492,7 +492,7 @@ public partial class FrmMain : Form
                 {
                     for (int i = 0; i < 200; i++)
                     {
-                        GStruct3ChannelForm clChanForm = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
+                        ChannelForm clChanForm = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
                         if (clChanForm.isChanlValid)
                         {
                             FirmwareConfig.GChannelSetting clChannelSetting = new FirmwareConfig.GChannelSetting();
@@ -628,7 +628,7 @@ public partial class FrmMain : Form
                     // Same encoding as the grid path, but taken from gRadio0's list, with iChan as
                     // the slot number.
                     int iChan = 0;
-                    foreach (GStruct3ChannelForm clChanForm in gRadio0.listChannelMR)
+                    foreach (ChannelForm clChanForm in gRadio0.listChannelMR)
                     {
 
                         if (clChanForm.isChanlValid)
@@ -754,7 +754,7 @@ public partial class FrmMain : Form
                     {
                         for (int i = 0; i < 14; i++)
                         {
-                            GStruct3ChannelForm clChanForm = FrmChannelVFOs.getFrmChannelVFOs().method_2(i);
+                            ChannelForm clChanForm = FrmChannelVFOs.getFrmChannelVFOs().method_2(i);
                             if (clChanForm.isChanlValid)
                             {
                                 FirmwareConfig.GChannelSetting clChannelSetting = new FirmwareConfig.GChannelSetting();
@@ -840,7 +840,7 @@ public partial class FrmMain : Form
                     else
                     {
                         int iChan = 0;
-                        foreach (GStruct3ChannelForm clChanForm in gRadio0.listChannelVFO)
+                        foreach (ChannelForm clChanForm in gRadio0.listChannelVFO)
                         {
 
                             if (clChanForm.isChanlValid)
@@ -984,7 +984,7 @@ public partial class FrmMain : Form
                                         FirmwareConfig.FreqFM clFreqFmStruct = new FirmwareConfig.FreqFM();
                                         if (FrmRadioFreq.IsFrmRadioFreqOpen())
                                         {
-                                            GStruct4FreqFMChanForm clChanForm = FrmRadioFreq.GetFrmRadioFreq().GetRadioFreq();
+                                            FreqFMChanForm clChanForm = FrmRadioFreq.GetFrmRadioFreq().GetRadioFreq();
                                             clFreqFmStruct.freq = new ushort[20];
                                             for (int i = 0; i < clFreqFmStruct.freq.Length; i++)
                                             {
@@ -1144,7 +1144,7 @@ public partial class FrmMain : Form
                                                         clContactDTMFList.listDTDMContact = new FirmwareConfig.DTMFContact[16];
                                                         if (FrmContactDTMF.IsContactDTMFFormOpen())
                                                         {
-                                                            List<GStruct6ContactDTMFForm> dtmfList;
+                                                            List<ContactDTMFForm> dtmfList;
                                                             int numberContact = FrmContactDTMF.GetFrmContactDTMF().modifyContactSaveEditData(out dtmfList);
                                                             for (int i = 0; i < numberContact; i++)
                                                             {
@@ -1221,7 +1221,7 @@ public partial class FrmMain : Form
                                                             if (FrmScanLists.FrmScanListsOpen())
                                                             {
                                                                 clScanStruct.DefaultListIndex = (byte)FrmScanLists.GetFrmScanLists().GetIndexScan();
-                                                                GStruct7ScanItemForm priItem = FrmScanLists.GetFrmScanLists().GetRowScanItem(0);
+                                                                ScanItemForm priItem = FrmScanLists.GetFrmScanLists().GetRowScanItem(0);
                                                                 clScanStruct.Pri1ScanChanEnable = (byte)(priItem.PriScanChanEnable == true ? 1 : 0);
                                                                 // In a disabled priority scan, both priority
                                                                 // channels are written as 0xFF.

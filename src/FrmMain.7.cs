@@ -649,7 +649,7 @@ public partial class FrmMain : Form
     private byte[] cheatCodeFrmMainHide;
     private int cheatFrmMainHideCurrIndex;
 
-    private GStruct0BaseInfoForm gsBaseInfo;
+    private BaseInfoForm gsBaseInfo;
     /// <summary>
     /// gRadio0 is the working configuration that editors, files and writes use. gRadio1 is only the
     /// target of a device read and becomes gRadio0 through parseRadio.

@@ -64,7 +64,7 @@ public partial class FrmMain : Form
     /// 设置按键对象
     /// </summary>
     /// <param name="gsKeySwitch"></param>
-    public void setKeySwitch(GStruct2KeySwitchForm gsKeySwitch)
+    public void setKeySwitch(KeySwitchForm gsKeySwitch)
     {
         gRadio0.gsKeySwitch = gsKeySwitch;
     }
@@ -73,7 +73,7 @@ public partial class FrmMain : Form
     /// 设置通用对象
     /// </summary>
     /// <param name="gsCommSetting"></param>
-    public void setCommSetting(GStruct1CommSettingForm gsCommSetting)
+    public void setCommSetting(CommSettingForm gsCommSetting)
     {
         gRadio0.gsCommSetting = gsCommSetting;
     }
@@ -82,7 +82,7 @@ public partial class FrmMain : Form
     /// 设置MR数据
     /// </summary>
     /// <param name="listMR"></param>
-    public void setMR(List<GStruct3ChannelForm> listMR)
+    public void setMR(List<ChannelForm> listMR)
     {
         gRadio0.listChannelMR = listMR;
     }
@@ -91,7 +91,7 @@ public partial class FrmMain : Form
     /// 设置VFO数据
     /// </summary>
     /// <param name="listVFO"></param>
-    public void setVFO(List<GStruct3ChannelForm> listVFO)
+    public void setVFO(List<ChannelForm> listVFO)
     {
         gRadio0.listChannelVFO = listVFO;
     }
@@ -100,12 +100,12 @@ public partial class FrmMain : Form
     /// 设置FM对象
     /// </summary>
     /// <param name="gsFM"></param>
-    public void setRadioFreq(GStruct4FreqFMChanForm gsFM)
+    public void setRadioFreq(FreqFMChanForm gsFM)
     {
         gRadio0.gsRadioFreq = gsFM;
     }
 
-    public void setDTMFSetting(GStruct5DTMFSettingForm gsDTMFSetting)
+    public void setDTMFSetting(DTMFSettingForm gsDTMFSetting)
     {
         gRadio0.gsDTMFSetting = gsDTMFSetting;
     }
@@ -114,7 +114,7 @@ public partial class FrmMain : Form
     /// This setter copies the entries into the existing list instead of replacing the reference, so
     /// gRadio0 keeps its own list and later changes to listDTMF do not reach it.
     /// </summary>
-    public void setContactDTMF(List<GStruct6ContactDTMFForm> listDTMF)
+    public void setContactDTMF(List<ContactDTMFForm> listDTMF)
     {
         gRadio0.listContactDTMF.Clear();
         gRadio0.listContactDTMF.AddRange(listDTMF);
@@ -123,12 +123,12 @@ public partial class FrmMain : Form
     /// <summary>
     /// index is the default scan list. -1 means none; it is written to the device as a byte.
     /// </summary>
-    public void setScanList(List<GStruct7ScanItemForm> listSacn, int index)
+    public void setScanList(List<ScanItemForm> listSacn, int index)
     {
         gRadio0.listScan = listSacn;
         gRadio0.DefaultListIndex = index;
     }
-    public void setAdvance(GStruct8AdvanceParaForm gsAdvance)
+    public void setAdvance(AdvanceParaForm gsAdvance)
     {
         gRadio0.gsAdvance = gsAdvance;
     }    
@@ -177,17 +177,17 @@ public partial class FrmMain : Form
         gRadio0.gsKeySwitch.Key2Long = 6;
 
         // 200 MR slots match the 16-byte records from 0x0000 to 0x0C80 (200 * 16 = 3200 = 0x0C80).
-        gRadio0.listChannelMR = new List<GStruct3ChannelForm>();
+        gRadio0.listChannelMR = new List<ChannelForm>();
         for (int ic = 0; ic < 200; ic++)
         {
-            gRadio0.listChannelMR.Add(new GStruct3ChannelForm());
+            gRadio0.listChannelMR.Add(new ChannelForm());
         }
 
         // 14 VFO slots match the 16-byte records from 0x0C80 to 0x0D60 (14 * 16 = 224 = 0xE0).
-        gRadio0.listChannelVFO = new List<GStruct3ChannelForm>();
+        gRadio0.listChannelVFO = new List<ChannelForm>();
         for (int ic = 0; ic < 14; ic++)
         {
-            gRadio0.listChannelVFO.Add(new GStruct3ChannelForm());
+            gRadio0.listChannelVFO.Add(new ChannelForm());
         }
 
         // 20 FM presets match the 40-byte block at 0x0E40, one ushort per preset.
@@ -212,17 +212,17 @@ public partial class FrmMain : Form
         gRadio0.gsDTMFSetting.nudCodeTime = 100;
         gRadio0.gsDTMFSetting.nudCodeInterval = 100;
 
-        gRadio0.listContactDTMF = new List<GStruct6ContactDTMFForm>();
+        gRadio0.listContactDTMF = new List<ContactDTMFForm>();
 
         // -1 means no default scan list.
         gRadio0.DefaultListIndex = -1;
 
         // Exactly two scan lists. deviceWrite indexes listScan[0] and listScan[1] without a count
         // check, so this list must never be shorter.
-        gRadio0.listScan = new List<GStruct7ScanItemForm>();
+        gRadio0.listScan = new List<ScanItemForm>();
         for (int ic = 0; ic < 2; ic++)
         {
-            GStruct7ScanItemForm item = new GStruct7ScanItemForm();
+            ScanItemForm item = new ScanItemForm();
             // ChanIndexes must be non-null because deviceWrite calls Contains on it for every
             // channel.
             item.ChanIndexes = new List<int>();
@@ -253,7 +253,7 @@ public partial class FrmMain : Form
             // The grid is read as exactly 200 rows, the same count as the MR memory area.
             for (int i = 0; i < 200; i++)
             {
-                GStruct3ChannelForm channel = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
+                ChannelForm channel = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
                 if (channel.isChanlValid)
                 {
                     dictValid.Add(i, channel.ChanName);
@@ -266,7 +266,7 @@ public partial class FrmMain : Form
             // Index by position so keys stay equal to MR slot numbers even when invalid slots are
             // skipped.
             int i =0;
-            foreach (GStruct3ChannelForm channel in gRadio0.listChannelMR)
+            foreach (ChannelForm channel in gRadio0.listChannelMR)
             {
                 if (channel.isChanlValid)
                 {

@@ -19,7 +19,7 @@ public class FrmRadioFreq : Form
     /// <summary>
     /// The presets as the grid held them when the form began to close.
     /// </summary>
-    private GStruct4FreqFMChanForm radioFreq;
+    private FreqFMChanForm radioFreq;
     /// <summary>
     /// The frequency text the cell held before the edit, put back when an entry is refused.
     /// </summary>
@@ -54,7 +54,7 @@ public class FrmRadioFreq : Form
     /// <summary>
     /// Load must run first, since the rows are created there.
     /// </summary>
-    public void SetRadioFreqGrid(GStruct4FreqFMChanForm gsFM)
+    public void SetRadioFreqGrid(FreqFMChanForm gsFM)
     {
         for (int i = 0; i < dgvRadioFreq.Rows.Count; i++)
         {
@@ -67,9 +67,9 @@ public class FrmRadioFreq : Form
     /// A row counts as on only when it is ticked and holds a frequency; the grid holds no
     /// frequency that CellEndEdit refused.
     /// </summary>
-    public GStruct4FreqFMChanForm GetRadioFreq()
+    public FreqFMChanForm GetRadioFreq()
     {
-        GStruct4FreqFMChanForm gsFM = new GStruct4FreqFMChanForm();
+        FreqFMChanForm gsFM = new FreqFMChanForm();
         gsFM.active = new bool[20];
         gsFM.freqFM = new double[20];
         for (int i = 0; i < dgvRadioFreq.Rows.Count; i++)

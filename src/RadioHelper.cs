@@ -253,9 +253,9 @@ public static class RadioHelper
         // Hz to MHz; e.g. the BCD for 40002500 gives 400025000, then 400.025.
         return (ConvertRawFloatToUint(freq)) * 1e-06;
     }
-    public static GStruct3ChannelForm fillChannel(int iChanValid, int iRxNum)
+    public static ChannelForm fillChannel(int iChanValid, int iRxNum)
     {
-        GStruct3ChannelForm chnl = new GStruct3ChannelForm();
+        ChannelForm chnl = new ChannelForm();
         chnl.ChanName = string.Empty;
         chnl.BandWidth = 0;
         // A valid flag of 0 starts the channel at the lower edge of band iRxNum/2. Any other value
@@ -322,11 +322,11 @@ public static class RadioHelper
         return chnl;
     }
     //创建扫描备份结构
-    public static GStruct7ScanItemForm CreateScanItem(int idefaultListIndex)
+    public static ScanItemForm CreateScanItem(int idefaultListIndex)
     {
         // The struct is assigned field by field, and every field must be set before it is
         // returned; the argument is not used.
-        GStruct7ScanItemForm item;
+        ScanItemForm item;
         item.Name = string.Empty;
         item.ChanIndexes = new List<int>();
 
@@ -337,9 +337,9 @@ public static class RadioHelper
         return item;
     }
 
-    public static GStruct3ChannelForm decodeChannelMR(Byte[] inputBytes)
+    public static ChannelForm decodeChannelMR(Byte[] inputBytes)
     {
-        GStruct3ChannelForm channel = new GStruct3ChannelForm();
+        ChannelForm channel = new ChannelForm();
         FirmwareConfig.GChannelSetting gChannelSetting = (FirmwareConfig.GChannelSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.GChannelSetting));
         // Only scan codes 0 to 6 mark a programmed channel. 0xFF and other codes leave it invalid,
         // and the byte content is ignored.
@@ -409,9 +409,9 @@ public static class RadioHelper
         return channel;
     }
 
-    public static GStruct3ChannelForm decodeChannelVFO(Byte[] inputBytes)
+    public static ChannelForm decodeChannelVFO(Byte[] inputBytes)
     {
-        GStruct3ChannelForm channel = new GStruct3ChannelForm();
+        ChannelForm channel = new ChannelForm();
         int idefaultVFOIndex = 0;
 
         // Two VFO slots (A and B) share each band, so both indexes map to the same band; for
@@ -477,10 +477,10 @@ public static class RadioHelper
         return fillChannel(0, App.ichanlIndex);
     }
 
-    public static void decodeCommSettingAndKeyswitch(Byte[] inputBytes, out GStruct1CommSettingForm commSetting, out GStruct2KeySwitchForm keySwitch)
+    public static void decodeCommSettingAndKeyswitch(Byte[] inputBytes, out CommSettingForm commSetting, out KeySwitchForm keySwitch)
     {
-        commSetting = new GStruct1CommSettingForm();
-        keySwitch = new GStruct2KeySwitchForm();
+        commSetting = new CommSettingForm();
+        keySwitch = new KeySwitchForm();
         FirmwareConfig.GCommSetting gCommSetting = (FirmwareConfig.GCommSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.GCommSetting));
 
         commSetting.inudPressTime = gCommSetting.nudPressTime;
@@ -540,7 +540,7 @@ public static class RadioHelper
         keySwitch.Key2Long = gCommSetting.Key2Long;
     }
 
-    public static void decodeListScan(Byte[] byte_0, ref Dictionary<int, int> dictListScan, ref List<GStruct7ScanItemForm> backup)
+    public static void decodeListScan(Byte[] byte_0, ref Dictionary<int, int> dictListScan, ref List<ScanItemForm> backup)
     {
         for (int i = 0; i < byte_0.Length; i++)
         {
@@ -583,9 +583,9 @@ public static class RadioHelper
                 dictChannels.Add(App.ichanlIndex + i, null);
         }
     }
-    public static void decodeDTMFSettingAndCommSetting(Byte[] inputBytes, out GStruct5DTMFSettingForm dtmfSetting, ref GStruct1CommSettingForm commSetting)
+    public static void decodeDTMFSettingAndCommSetting(Byte[] inputBytes, out DTMFSettingForm dtmfSetting, ref CommSettingForm commSetting)
     {
-        dtmfSetting = new GStruct5DTMFSettingForm();
+        dtmfSetting = new DTMFSettingForm();
         FirmwareConfig.FirmwareSetting gStruct12FirmwareSetting = (FirmwareConfig.FirmwareSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.FirmwareSetting));
 
         if (gStruct12FirmwareSetting.txtLocalDTMFNo[0] == 0xFF)
@@ -657,7 +657,7 @@ public static class RadioHelper
 
     }
 
-    public static void decodeContactDTMF(Byte[] inputBytes, ref List<GStruct6ContactDTMFForm> listDTMFContact)
+    public static void decodeContactDTMF(Byte[] inputBytes, ref List<ContactDTMFForm> listDTMFContact)
     {
         int DTMFContactCount = inputBytes.Length / 16;
 
@@ -671,14 +671,14 @@ public static class RadioHelper
                 return;
             }
             else
-                listDTMFContact.Add(new GStruct6ContactDTMFForm()
+                listDTMFContact.Add(new ContactDTMFForm()
                 {
                     DTMFName = System.Text.Encoding.Default.GetString(dtmfContact.DTMFName).Trim('\0'),
                     DTMFCode = System.Text.Encoding.Default.GetString(dtmfContact.DTMFCode).Trim('\0')
                 });
         }
     }
-    public static void decodeRadioFreq(Byte[] inputBytes, out GStruct4FreqFMChanForm sFreqFMForm)
+    public static void decodeRadioFreq(Byte[] inputBytes, out FreqFMChanForm sFreqFMForm)
     {
         sFreqFMForm.active = new bool[20];
         sFreqFMForm.freqFM = new double[20];
@@ -699,10 +699,10 @@ public static class RadioHelper
         }
     }
 
-    public static void decodeListScan2(Byte[] inputBytes, List<GStruct7ScanItemForm> backup, out List<GStruct7ScanItemForm> lsInput, out int defaultListIndex)
+    public static void decodeListScan2(Byte[] inputBytes, List<ScanItemForm> backup, out List<ScanItemForm> lsInput, out int defaultListIndex)
     {
         defaultListIndex = 0;
-        lsInput = new List<GStruct7ScanItemForm>();
+        lsInput = new List<ScanItemForm>();
 
         FirmwareConfig.ScanList gStruct15ScanList = (FirmwareConfig.ScanList)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.ScanList));
 
@@ -712,7 +712,7 @@ public static class RadioHelper
         // are shared with backup and are not copied.
         if (backup.Count >= 2)
         {
-            lsInput.Add(new GStruct7ScanItemForm
+            lsInput.Add(new ScanItemForm
             {
                 ChanIndexes = backup[0].ChanIndexes,
                 PriScanChanEnable = gStruct15ScanList.Pri1ScanChanEnable == 1,
@@ -721,7 +721,7 @@ public static class RadioHelper
 
             });
 
-            lsInput.Add(new GStruct7ScanItemForm
+            lsInput.Add(new ScanItemForm
             {
                 ChanIndexes = backup[1].ChanIndexes,
                 PriScanChanEnable = gStruct15ScanList.Pri2ScanChanEnable == 1,
@@ -732,7 +732,7 @@ public static class RadioHelper
         }
 
     }
-    public static void decodeLogostr(Byte[] inputBytes, ref GStruct8AdvanceParaForm apForm)
+    public static void decodeLogostr(Byte[] inputBytes, ref AdvanceParaForm apForm)
     {
         FirmwareConfig.LogoString gStruct16 = (FirmwareConfig.LogoString)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.LogoString));
 
@@ -751,7 +751,7 @@ public static class RadioHelper
         }
     }
 
-    public static void decodeAccessPwd(Byte[] inputBytes, ref GStruct8AdvanceParaForm advancePara)
+    public static void decodeAccessPwd(Byte[] inputBytes, ref AdvanceParaForm advancePara)
     {
         UInt32 accessPwd = BitConverter.ToUInt32(inputBytes, 0);
 
@@ -761,7 +761,7 @@ public static class RadioHelper
             advancePara.txtAccessPwd = accessPwd.ToString().PadLeft(6, '0'); ;
 
     }
-    public static void decodeAdvance(Byte[] inputBytes, ref GStruct8AdvanceParaForm apForm)
+    public static void decodeAdvance(Byte[] inputBytes, ref AdvanceParaForm apForm)
     {
         FirmwareConfig.AdvancePara gStruct17AdvancePara = (FirmwareConfig.AdvancePara)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.AdvancePara));
 

@@ -8,14 +8,14 @@ namespace PELLALIN
     /// <summary>
     /// All string fields start as null rather than empty in a default instance.
     /// </summary>
-    public struct GStruct0BaseInfoForm
+    public struct BaseInfoForm
     {
         public string strHardVer;
         public string strSoftVer;
         public string strReverved;
     }
 
-    public struct GStruct1CommSettingForm
+    public struct CommSettingForm
     {
         public int inudPressTime;
         public int iPowerSave;
@@ -45,7 +45,7 @@ namespace PELLALIN
         public string sAccessPwd;
     }
 
-    public struct GStruct2KeySwitchForm
+    public struct KeySwitchForm
     {
         public int Key1Short;
         public int Key1Long;
@@ -57,7 +57,7 @@ namespace PELLALIN
     /// A default instance has isChanlValid false, null ChanName and zero frequencies. Copies are
     /// independent except for the string references, which cannot change.
     /// </summary>
-    public struct GStruct3ChannelForm
+    public struct ChannelForm
     {
         public bool isChanlValid;
         public string ChanName;
@@ -78,7 +78,7 @@ namespace PELLALIN
         public int AMChan;
     }
 
-    public struct GStruct4FreqFMChanForm
+    public struct FreqFMChanForm
     {
         /// <summary>
         /// These arrays are null in a default instance and must be allocated before use. Copying
@@ -88,7 +88,7 @@ namespace PELLALIN
         public double[] freqFM;
     }
 
-    public struct GStruct5DTMFSettingForm
+    public struct DTMFSettingForm
     {
         public string txtLocalDTMFNo;
         public string txtKillNo;
@@ -111,13 +111,13 @@ namespace PELLALIN
     /// DTMFName and DTMFCode are independent strings; nothing here enforces their length or
     /// character set.
     /// </summary>
-    public struct GStruct6ContactDTMFForm
+    public struct ContactDTMFForm
     {
         public string DTMFName;
         public string DTMFCode;
     }
 
-    public struct GStruct7ScanItemForm
+    public struct ScanItemForm
     {
         public string Name;
         /// <summary>
@@ -133,7 +133,7 @@ namespace PELLALIN
         public int PriChannel1, PriChannel2;
     }
 
-    public struct GStruct8AdvanceParaForm
+    public struct AdvanceParaForm
     {
         public string txtLogoStr1;
         public string txtLogoStr2;

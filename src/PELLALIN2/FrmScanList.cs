@@ -9,7 +9,7 @@ namespace PELLALIN2
     public partial class FrmScanList : Form
     {
         // Methods
-        public FrmScanList(int listKey, GStruct7ScanItemForm item, string name, Dictionary<int, string> validChannels)
+        public FrmScanList(int listKey, ScanItemForm item, string name, Dictionary<int, string> validChannels)
         {
             this.InitializeComponent();
             this.listKey = listKey;
@@ -201,7 +201,7 @@ namespace PELLALIN2
 
         // Fields
         private int listKey;
-        private GStruct7ScanItemForm scanItem;
+        private ScanItemForm scanItem;
         private Dictionary<int, string> channels;
         private string listName = string.Empty;
         private DataTable availableTable;

@@ -103,7 +103,7 @@ namespace PELLALIN2
             base.PerformLayout();
         }
 
-        public GStruct7ScanItemForm GetScanItem()
+        public ScanItemForm GetScanItem()
         {
             return this.scanItem;
         }

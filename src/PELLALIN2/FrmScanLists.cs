@@ -43,7 +43,7 @@ namespace PELLALIN2
         // In FormClosing: Mono disposes an MDI child, grid rows included, before FormClosed.
         private void FrmScanLists_FormClosing(object sender, FormClosingEventArgs e)
         {
-            List<GStruct7ScanItemForm> list = new List<GStruct7ScanItemForm>();
+            List<ScanItemForm> list = new List<ScanItemForm>();
             // Exactly two scan lists are always written back. A row with nothing in cell 2 (no
             // priority flag text) counts as an empty list and is replaced by a freshly created
             // item.
@@ -99,7 +99,7 @@ namespace PELLALIN2
             this.iIndexScan = index;
         }
 
-        public void SetListScan(List<GStruct7ScanItemForm> scanItems)
+        public void SetListScan(List<ScanItemForm> scanItems)
         {
             // The rows are rebuilt so that both positions exist before they are filled. An
             // exception thrown while filling is swallowed, which can leave later rows empty.
@@ -108,7 +108,7 @@ namespace PELLALIN2
             try
             {
                 int num = 0;
-                foreach (GStruct7ScanItemForm eitemForm in scanItems)
+                foreach (ScanItemForm eitemForm in scanItems)
                 {
                     this.SetRowScanItem(num, eitemForm);
                     num++;
@@ -256,7 +256,7 @@ namespace PELLALIN2
             base.PerformLayout();
         }
 
-        public GStruct7ScanItemForm GetRowScanItem(int rowIndex)
+        public ScanItemForm GetRowScanItem(int rowIndex)
         {
             DataGridViewRow item = this.dgvChannels.Rows[rowIndex];
             // An empty row (cell 2 null) is an empty list, as in FormClosing.
@@ -264,7 +264,7 @@ namespace PELLALIN2
             {
                 return RadioHelper.CreateScanItem(rowIndex);
             }
-            GStruct7ScanItemForm scanItem = default(GStruct7ScanItemForm);
+            ScanItemForm scanItem = default(ScanItemForm);
             scanItem.Name = item.Cells[1].Value.ToString();
             // Yes/No is stored in the grid as localized text, so it is read back by comparing
             // against the same resource string.
@@ -291,7 +291,7 @@ namespace PELLALIN2
             if ((index >= 0) && (index < this.dgvChannels.RowCount))
             {
                 int listKey = 0;
-                GStruct7ScanItemForm scanItem;
+                ScanItemForm scanItem;
                 // An empty row (cell 2 is null) gets a new item and uses its row index as the list
                 // key.
                 if (this.dgvChannels.Rows[index].Cells[2].Value != null)
@@ -312,7 +312,7 @@ namespace PELLALIN2
             }
         }
 
-        public bool SetRowScanItem(int iRow, GStruct7ScanItemForm si)
+        public bool SetRowScanItem(int iRow, ScanItemForm si)
         {
             DataGridViewRow row = this.dgvChannels.Rows[iRow];
             row.Cells[0].Value = iRow + 1;

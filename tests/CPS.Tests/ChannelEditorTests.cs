@@ -91,7 +91,7 @@ public class ChannelEditorTests
 
         Assert.Equal("CALL", grid.Rows[1].Cells[1].Value);
         Assert.Equal("88.5", grid.Rows[1].Cells[10].Value);
-        GStruct3ChannelForm ch = mrs.GridRowToChannel(1);
+        ChannelForm ch = mrs.GridRowToChannel(1);
         Assert.True(ch.isChanlValid);
         Assert.Equal("CALL", ch.ChanName);
         Assert.Equal(145.5, ch.dRxFreq);
@@ -124,7 +124,7 @@ public class ChannelEditorTests
         mrs.Show();
         try
         {
-            mrs.SetChannelsMR(new List<GStruct3ChannelForm> { RadioHelper.fillChannel(0, 4) });
+            mrs.SetChannelsMR(new List<ChannelForm> { RadioHelper.fillChannel(0, 4) });
             Assert.True(mrs.GridRowToChannel(0).isChanlValid);
             Assert.False(mrs.GridRowToChannel(1).isChanlValid);
             Assert.Equal(199, Find<DataGridView>(mrs, "dgvChannels").Rows[199].Cells["clnChanlKey"].Value);

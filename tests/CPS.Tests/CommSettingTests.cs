@@ -8,7 +8,7 @@ using Xunit;
 
 public class CommSettingTests
 {
-    private static FrmCommSetting OpenForm(GStruct1CommSettingForm cs)
+    private static FrmCommSetting OpenForm(CommSettingForm cs)
     {
         App.rm = Strings.GetResourceManager();
         App.aFrmCommSettingLevel = new string[10];
@@ -38,7 +38,7 @@ public class CommSettingTests
     [Fact]
     public void ValuesSetInTheFormComeBackAndSurviveACxfSaveAndOpen()
     {
-        FrmCommSetting form = OpenForm(new GStruct1CommSettingForm { inudPressTime = 2, iPowerSave = 4, iBackLight = 5, iVoxLevel = 5, iFastCallChannel = -1, iMicSensitive = 2, iSQLLevel = 4, sAccessPwd = "" });
+        FrmCommSetting form = OpenForm(new CommSettingForm { inudPressTime = 2, iPowerSave = 4, iBackLight = 5, iVoxLevel = 5, iFastCallChannel = -1, iMicSensitive = 2, iSQLLevel = 4, sAccessPwd = "" });
         try
         {
             Find<NumericUpDown>(form, "nudPressTime").Value = 10;
@@ -56,7 +56,7 @@ public class CommSettingTests
             pwd.Text = "012345";
             Leave(pwd);
 
-            GStruct1CommSettingForm cs = form.getCommSetting();
+            CommSettingForm cs = form.getCommSetting();
             Assert.Equal(10m, cs.inudPressTime);
             Assert.Equal(9, cs.iSQLLevel);
             Assert.Equal(0, cs.iVoxLevel);
@@ -71,14 +71,14 @@ public class CommSettingTests
 
             RadioConfig radio = new RadioConfig();
             radio.gsCommSetting = cs;
-            radio.listChannelMR = new List<GStruct3ChannelForm>();
-            radio.listChannelVFO = new List<GStruct3ChannelForm>();
-            radio.listContactDTMF = new List<GStruct6ContactDTMFForm>();
-            radio.listScan = new List<GStruct7ScanItemForm>();
+            radio.listChannelMR = new List<ChannelForm>();
+            radio.listChannelVFO = new List<ChannelForm>();
+            radio.listContactDTMF = new List<ContactDTMFForm>();
+            radio.listScan = new List<ScanItemForm>();
             radio.gsRadioFreq.freqFM = new double[0];
             string path = Path.Combine(Path.GetTempPath(), "commsetting-test.cxf");
             new CxfFile().exportCXF(radio, path);
-            GStruct1CommSettingForm back = new CxfFile().importCXF(path).gsCommSetting;
+            CommSettingForm back = new CxfFile().importCXF(path).gsCommSetting;
             File.Delete(path);
 
             cs.sLogoStr2 = string.Empty;
@@ -95,7 +95,7 @@ public class CommSettingTests
     [InlineData("12a456")]
     public void AWrongPasswordIsRefusedAndStopsTheSave(string typed)
     {
-        FrmCommSetting form = OpenForm(new GStruct1CommSettingForm { inudPressTime = 2, sAccessPwd = "123456" });
+        FrmCommSetting form = OpenForm(new CommSettingForm { inudPressTime = 2, sAccessPwd = "123456" });
         // The warning is modal: a timer closes it.
         Timer closer = new Timer { Interval = 200 };
         closer.Tick += delegate

@@ -115,7 +115,7 @@ public class EditorTests : IDisposable
         Find<ComboBox>(keys, "cmbKey2LongPress").SelectedIndex = 0;
         keys.Close();
 
-        GStruct2KeySwitchForm back = SaveAndOpen().gsKeySwitch;
+        KeySwitchForm back = SaveAndOpen().gsKeySwitch;
         Assert.Equal(new[] { 4, 8, 1, 0 }, new[] { back.Key1Short, back.Key1Long, back.Key2Short, back.Key2Long });
         Click("nodKeyswitch");
         Assert.Equal(4, Find<ComboBox>(FrmKeyswitch.GetFrmKeyswitch(), "cmbKey1ShortPress").SelectedIndex);
@@ -144,11 +144,11 @@ public class EditorTests : IDisposable
             byte[] block = File.ReadAllBytes(image).Skip(0x0ED0).Take(72).ToArray();
             Assert.Equal(0, block[2]);
 
-            GStruct5DTMFSettingForm read;
-            GStruct1CommSettingForm cs = new GStruct1CommSettingForm();
+            DTMFSettingForm read;
+            CommSettingForm cs = new CommSettingForm();
             RadioHelper.decodeDTMFSettingAndCommSetting(block, out read, ref cs);
             main.setDTMFSetting(read);
-            GStruct5DTMFSettingForm back = SaveAndOpen().gsDTMFSetting;
+            DTMFSettingForm back = SaveAndOpen().gsDTMFSetting;
             Assert.Equal(string.Empty, back.GroupNo);
             Assert.Equal("456", back.txtLocalDTMFNo);
             Click("nodDTMFSetting");
@@ -169,8 +169,8 @@ public class EditorTests : IDisposable
     {
         byte[] block = Enumerable.Repeat((byte)0, 72).ToArray();
         block[2] = (byte)stored;
-        GStruct5DTMFSettingForm dtmf;
-        GStruct1CommSettingForm cs = new GStruct1CommSettingForm();
+        DTMFSettingForm dtmf;
+        CommSettingForm cs = new CommSettingForm();
         RadioHelper.decodeDTMFSettingAndCommSetting(block, out dtmf, ref cs);
         Assert.Equal(group, dtmf.GroupNo);
     }
@@ -216,7 +216,7 @@ public class EditorTests : IDisposable
         Messages(() => Click("nodDTMFSetting"));
         FrmDTMFSetting form = FrmDTMFSetting.GetFrmDTMFSetting();
         // A reset time past the control's 60 s stops the filling part way.
-        form.SetDTMFSetting(new GStruct5DTMFSettingForm { nudResetTimeLen = 61 });
+        form.SetDTMFSetting(new DTMFSettingForm { nudResetTimeLen = 61 });
         Find<NumericUpDown>(form, "nudBeforehandTime").Value = 500;
         Assert.Equal(500m, form.GetDTMFSetting().nudBeforehandTime);
     }
@@ -240,7 +240,7 @@ public class EditorTests : IDisposable
         Assert.Equal(new[] { App.rm.GetString("FrmContactDTMF_DTMFCodeLen") }, edit(1, 2, "12"));
         form.Close();
 
-        GStruct6ContactDTMFForm contact = Assert.Single(SaveAndOpen().listContactDTMF);
+        ContactDTMFForm contact = Assert.Single(SaveAndOpen().listContactDTMF);
         Assert.Equal("张三", contact.DTMFName);
         Assert.Equal("123", contact.DTMFCode);
         Click("nodContactDTMF");
@@ -281,7 +281,7 @@ public class EditorTests : IDisposable
         Find<CheckBox>(form, "chkProhit350M").Checked = true;
         form.Close();
 
-        GStruct8AdvanceParaForm back = SaveAndOpen().gsAdvance;
+        AdvanceParaForm back = SaveAndOpen().gsAdvance;
         Assert.Equal(new[] { 1, 1, 0, 2 }, new[] { back.i200MTxFlag, back.i350MTxFlag, back.i500MTxFlag, back.iLimitFreqFlag });
         Assert.True(back.bProhit350M);
         Assert.False(back.bProhitChanEncrypt);

@@ -98,9 +98,9 @@ internal static class MainUi
         timer.Start();
     }
 
-    public static GStruct3ChannelForm Channel(string name, double freq)
+    public static ChannelForm Channel(string name, double freq)
     {
-        GStruct3ChannelForm ch = RadioHelper.fillChannel(0, 4);
+        ChannelForm ch = RadioHelper.fillChannel(0, 4);
         ch.ChanName = name;
         ch.dRxFreq = freq;
         ch.dTxFreq = freq;
@@ -133,7 +133,7 @@ public class FileAndScanTests
         try
         {
             RadioConfig radio = MainUi.Radio(frm);
-            GStruct3ChannelForm ch = MainUi.Channel("CH4", 145.5);
+            ChannelForm ch = MainUi.Channel("CH4", 145.5);
             ch.TxPowerLevel = 9;
             radio.listChannelMR[3] = ch;
             radio.gsCommSetting.iVoxLevel = 7;
@@ -219,15 +219,15 @@ public class FileAndScanTests
         FrmMain frm = MainUi.Open();
         try
         {
-            object[] args = { new GStruct1CommSettingForm { inudPressTime = 11, iPowerSave = -1, iBackLight = 6, iFastCallChannel = 200, iLanguage = 2, iToneClearFlag = 11, iVoxLevel = 9, iSQLLevel = 0, iOverTone = 2 } };
+            object[] args = { new CommSettingForm { inudPressTime = 11, iPowerSave = -1, iBackLight = 6, iFastCallChannel = 200, iLanguage = 2, iToneClearFlag = 11, iVoxLevel = 9, iSQLLevel = 0, iOverTone = 2 } };
             Assert.True((bool)MainUi.Call(frm, "ParaCommParse", args));
-            GStruct1CommSettingForm cs = (GStruct1CommSettingForm)args[0];
+            CommSettingForm cs = (CommSettingForm)args[0];
             Assert.Equal(new decimal[] { 2, 4, 5, -1, 1, 0 }, new decimal[] { cs.inudPressTime, cs.iPowerSave, cs.iBackLight, cs.iFastCallChannel, cs.iLanguage, cs.iToneClearFlag });
             Assert.Equal(new[] { 9, 0, 2 }, new[] { cs.iVoxLevel, cs.iSQLLevel, cs.iOverTone });
 
-            args[0] = new GStruct1CommSettingForm { iFastCallChannel = 199, inudPressTime = 10, iPowerSave = 4, iBackLight = 5 };
+            args[0] = new CommSettingForm { iFastCallChannel = 199, inudPressTime = 10, iPowerSave = 4, iBackLight = 5 };
             MainUi.Call(frm, "ParaCommParse", args);
-            cs = (GStruct1CommSettingForm)args[0];
+            cs = (CommSettingForm)args[0];
             Assert.Equal(new decimal[] { 199, 10, 4, 5 }, new decimal[] { cs.iFastCallChannel, cs.inudPressTime, cs.iPowerSave, cs.iBackLight });
         }
         finally
@@ -242,7 +242,7 @@ public class FileAndScanTests
         FrmMain frm = MainUi.Open();
         try
         {
-            GStruct3ChannelForm ch = MainUi.Channel("A", 145.5);
+            ChannelForm ch = MainUi.Channel("A", 145.5);
             ch.TxToneType = 1;
             ch.TxTone = App.sToneCTCSSArray.Length;
             ch.RxToneType = 2;
@@ -253,7 +253,7 @@ public class FileAndScanTests
             ch.Encypt = 10;
             object[] args = { ch };
             Assert.True((bool)MainUi.Call(frm, "ParaChanParse", args));
-            ch = (GStruct3ChannelForm)args[0];
+            ch = (ChannelForm)args[0];
             Assert.Equal(new[] { 0, App.sToneDTCSCodeArray.Length - 1, 5, 0, 0, 10 }, new[] { ch.TxTone, ch.RxTone, ch.FreqStep, ch.BandWidth, ch.PTTId, ch.Encypt });
 
             // A tone type out of range becomes 0 (off); a CTCSS index past the DCS table is kept.
@@ -262,7 +262,7 @@ public class FileAndScanTests
             ch.RxTone = App.sToneCTCSSArray.Length - 1;
             args[0] = ch;
             MainUi.Call(frm, "ParaChanParse", args);
-            ch = (GStruct3ChannelForm)args[0];
+            ch = (ChannelForm)args[0];
             Assert.Equal(new[] { 0, 1, App.sToneCTCSSArray.Length - 1 }, new[] { ch.TxToneType, ch.RxToneType, ch.RxTone });
         }
         finally
@@ -277,15 +277,15 @@ public class FileAndScanTests
         FrmMain frm = MainUi.Open();
         try
         {
-            object[] args = { new GStruct5DTMFSettingForm { nudResetTimeLen = 4, DecodeRsp = 4, iSideTone = -1, nudBeforehandTime = 29, nudFirstCodeTime = 30, nudStarCodeTime = 1000, nudCodeTime = 1001, nudCodeInterval = 0 } };
+            object[] args = { new DTMFSettingForm { nudResetTimeLen = 4, DecodeRsp = 4, iSideTone = -1, nudBeforehandTime = 29, nudFirstCodeTime = 30, nudStarCodeTime = 1000, nudCodeTime = 1001, nudCodeInterval = 0 } };
             Assert.True((bool)MainUi.Call(frm, "ParaDTMFParse", args));
-            GStruct5DTMFSettingForm ds = (GStruct5DTMFSettingForm)args[0];
+            DTMFSettingForm ds = (DTMFSettingForm)args[0];
             Assert.Equal(new[] { 5, 0, 1 }, new[] { ds.nudResetTimeLen, ds.DecodeRsp, ds.iSideTone });
             Assert.Equal(new decimal[] { 300, 30, 1000, 100, 100 }, new[] { ds.nudBeforehandTime, ds.nudFirstCodeTime, ds.nudStarCodeTime, ds.nudCodeTime, ds.nudCodeInterval });
 
-            args[0] = new GStruct5DTMFSettingForm { nudResetTimeLen = 60, DecodeRsp = 3, nudBeforehandTime = 1000, nudFirstCodeTime = 30, nudStarCodeTime = 30, nudCodeTime = 30, nudCodeInterval = 30 };
+            args[0] = new DTMFSettingForm { nudResetTimeLen = 60, DecodeRsp = 3, nudBeforehandTime = 1000, nudFirstCodeTime = 30, nudStarCodeTime = 30, nudCodeTime = 30, nudCodeInterval = 30 };
             MainUi.Call(frm, "ParaDTMFParse", args);
-            ds = (GStruct5DTMFSettingForm)args[0];
+            ds = (DTMFSettingForm)args[0];
             Assert.Equal(new[] { 60, 3 }, new[] { ds.nudResetTimeLen, ds.DecodeRsp });
             Assert.Equal(1000m, ds.nudBeforehandTime);
         }
@@ -338,7 +338,7 @@ public class FileAndScanTests
             radio = MainUi.Radio(frm);
             Assert.Equal(1, radio.DefaultListIndex);
             Assert.Empty(radio.listScan[0].ChanIndexes);
-            GStruct7ScanItemForm list2 = radio.listScan[1];
+            ScanItemForm list2 = radio.listScan[1];
             Assert.Equal(new[] { 0, 1, 4 }, list2.ChanIndexes);
             Assert.True(list2.PriScanChanEnable);
             Assert.Equal(new[] { 4, -1 }, new[] { list2.PriChannel1, list2.PriChannel2 });
@@ -360,7 +360,7 @@ public class FileAndScanTests
     public void DecodeListScanPutsBit7InList1Bit6InList2AndKeepsTheLowNibble()
     {
         Dictionary<int, int> dict = new Dictionary<int, int>();
-        List<GStruct7ScanItemForm> lists = new List<GStruct7ScanItemForm> { RadioHelper.CreateScanItem(0), RadioHelper.CreateScanItem(1) };
+        List<ScanItemForm> lists = new List<ScanItemForm> { RadioHelper.CreateScanItem(0), RadioHelper.CreateScanItem(1) };
         App.ichanlIndex = 128;
         RadioHelper.decodeListScan(new byte[] { 0x82, 0x40, 0xC1, 0xFF, 0x0F }, ref dict, ref lists);
         Assert.Equal(new[] { 2, 0, 1, 0xFF, 0x0F }, Enumerable.Range(128, 5).Select(i => dict[i]));

@@ -45,7 +45,7 @@ public class RadioFreqTests
             File.Delete(path);
             Assert.Equal("88.1", grid.Rows[0].Cells[2].Value);
             Assert.Equal("101.7", grid.Rows[4].Cells[2].Value);
-            GStruct4FreqFMChanForm fm = frm.GetRadioFreq();
+            FreqFMChanForm fm = frm.GetRadioFreq();
             frm.Close();
             Assert.Equal(new[] { 0, 4 }, Enumerable.Range(0, 20).Where(i => fm.active[i]));
             Assert.Equal(88.1, fm.freqFM[0]);

@@ -63,16 +63,16 @@ public class StringTableTests
     {
         RadioConfig radio = new RadioConfig();
         radio.gsCommSetting.sAccessPwd = "907514";
-        radio.listContactDTMF = new List<GStruct6ContactDTMFForm>();
-        radio.listChannelMR = new List<GStruct3ChannelForm>(new GStruct3ChannelForm[200]);
-        radio.listChannelVFO = new List<GStruct3ChannelForm>(new GStruct3ChannelForm[14]);
+        radio.listContactDTMF = new List<ContactDTMFForm>();
+        radio.listChannelMR = new List<ChannelForm>(new ChannelForm[200]);
+        radio.listChannelVFO = new List<ChannelForm>(new ChannelForm[14]);
         radio.gsRadioFreq.active = new bool[20];
         radio.gsRadioFreq.freqFM = new double[20];
         radio.DefaultListIndex = -1;
-        radio.listScan = new List<GStruct7ScanItemForm>();
+        radio.listScan = new List<ScanItemForm>();
         for (int i = 0; i < 2; i++)
         {
-            GStruct7ScanItemForm item = new GStruct7ScanItemForm();
+            ScanItemForm item = new ScanItemForm();
             item.ChanIndexes = new List<int>();
             radio.listScan.Add(item);
         }

@@ -9,15 +9,15 @@ namespace PELLALIN.Base
     /// </summary>
     public class RadioConfig
     {
-        public global::GStruct1CommSettingForm gsCommSetting;
-        public global::GStruct2KeySwitchForm gsKeySwitch;
-        public List<global::GStruct3ChannelForm> listChannelMR;
-        public List<global::GStruct3ChannelForm> listChannelVFO;
-        public global::GStruct4FreqFMChanForm gsRadioFreq;
-        public global::GStruct5DTMFSettingForm gsDTMFSetting;
-        public List<global::GStruct6ContactDTMFForm> listContactDTMF;
-        public List<global::GStruct7ScanItemForm> listScan;
+        public global::CommSettingForm gsCommSetting;
+        public global::KeySwitchForm gsKeySwitch;
+        public List<global::ChannelForm> listChannelMR;
+        public List<global::ChannelForm> listChannelVFO;
+        public global::FreqFMChanForm gsRadioFreq;
+        public global::DTMFSettingForm gsDTMFSetting;
+        public List<global::ContactDTMFForm> listContactDTMF;
+        public List<global::ScanItemForm> listScan;
         public int DefaultListIndex;
-        public global::GStruct8AdvanceParaForm gsAdvance;
+        public global::AdvanceParaForm gsAdvance;
     }
 }

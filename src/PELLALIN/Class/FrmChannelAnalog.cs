@@ -11,7 +11,7 @@ namespace PELLALIN.Class
     public partial class FrmChannelAnalog : Form
     {
         private int chanKey;
-        private global::GStruct3ChannelForm channel;
+        private global::ChannelForm channel;
         /// <summary>
         /// Passed to RadioHelper.isfreqAllow: nonzero accepts every band (MR channels); 0 limits the
         /// frequencies to the band of VFO slot chanKey, whose name is then fixed.
@@ -21,7 +21,7 @@ namespace PELLALIN.Class
         private bool channelOption1;
         private bool channelOption2;
 
-        public FrmChannelAnalog(int chanKey, global::GStruct3ChannelForm chan, int idefaultRange, string sTitle, bool channelOption1, bool channelOption2)
+        public FrmChannelAnalog(int chanKey, global::ChannelForm chan, int idefaultRange, string sTitle, bool channelOption1, bool channelOption2)
         {
             this.InitializeComponent();
             this.chanKey = chanKey;
@@ -35,7 +35,7 @@ namespace PELLALIN.Class
         /// <summary>
         /// The edited channel, marked valid, after OK; the channel passed in otherwise.
         /// </summary>
-        public global::GStruct3ChannelForm getStructChannel()
+        public global::ChannelForm getStructChannel()
         {
             return this.channel;
         }

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// DTMF settings; the time fields hold the stored value multiplied by 10.
 /// </summary>
-public struct GStruct5DTMFSettingForm
+public struct DTMFSettingForm
 {
     public string txtLocalDTMFNo;
     public string txtKillNo;

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Decoded common settings shown on the settings form.
 /// </summary>
-public struct GStruct1CommSettingForm
+public struct CommSettingForm
 {
     public Decimal inudPressTime;
     public int iPowerSave;              //开机之后若干时间后屏幕背景组缓慢调低亮度（无电源时），0： OFF   1： 5秒  2： 10秒
@@ -34,7 +34,7 @@ public struct GStruct1CommSettingForm
     /// </summary>
     public string sAccessPwd;                 //密码功能使能 3个字节
     /// <summary>
-    /// The key fields are filled separately through GStruct2KeySwitchForm.
+    /// The key fields are filled separately through KeySwitchForm.
     /// </summary>
     public int Key1Short;           //0x00 监听， 0x01 发射功率, 0x03 当前信道名, 0x04 RX static, 0x05 TX static, 0x06 VOX, 0x0F 亮度,0x09 开启/关闭加重下滑音
     public int Key1Long;            //0x00 监听， 0x01 发射功率, 0x03 当前信道名, 0x04 RX static, 0x05 TX static, 0x06 VOX, 0x0F 亮度,0x09 开启/关闭加重下滑音
@@ -46,7 +46,7 @@ public struct GStruct1CommSettingForm
 /// <summary>
 /// Side-key assignments decoded alongside the common settings.
 /// </summary>
-public struct GStruct2KeySwitchForm
+public struct KeySwitchForm
 {
     public int Key1Short;
     public int Key1Long;

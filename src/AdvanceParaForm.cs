@@ -1,7 +1,7 @@
 /// <summary>
 /// Advanced parameters; the flags are checked against their ranges when they are decoded.
 /// </summary>
-public struct GStruct8AdvanceParaForm
+public struct AdvanceParaForm
 {
     public int iLimitFreqFlag;      //全球频率解锁YES/NO(数值分别为1/0)  0：OFF	    1： MOTO	    2： BRI	    3： AUS	    4： EU	5： GCC
     public string txtLogoStr1;

@@ -1,7 +1,7 @@
 /// <summary>
 /// Plain settings passed to the device dialog.
 /// </summary>
-public struct GStruct10DeviceDialog
+public struct DeviceDialog
 {
     public string SN_pre;
     public string SN_path;

@@ -1,7 +1,7 @@
 /// <summary>
 /// One stored DTMF contact, made of a name and a code string.
 /// </summary>
-public struct GStruct6ContactDTMFForm
+public struct ContactDTMFForm
 {
     public string DTMFName;
     public string DTMFCode;

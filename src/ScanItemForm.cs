@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// A scan list; ChanIndexes holds absolute channel indexes, and priority channels are -1 when
 /// unset.
 /// </summary>
-public struct GStruct7ScanItemForm
+public struct ScanItemForm
 {
     public string Name;
 

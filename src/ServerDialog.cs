@@ -1,7 +1,7 @@
 /// <summary>
 /// Host and port settings for the server dialog; the integer fields act as flags.
 /// </summary>
-public struct GStruct9ServerDialog
+public struct ServerDialog
 {
     /// <summary>
     /// 公网IP

@@ -1,7 +1,7 @@
 /// <summary>
 /// One channel in display units: frequencies in MHz and the other fields as raw codes.
 /// </summary>
-public struct GStruct3ChannelForm
+public struct ChannelForm
 {
     public double dRxFreq;                      //RXFreq
     public double dTxFreq;                      //TXFreq
