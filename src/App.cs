@@ -19,11 +19,11 @@ public static class App
     /// <summary>
     /// Set when a reply arrived; the wait loop in FrmMain polls it.
     /// </summary>
-    public static bool bool_0;
+    public static bool bReplyArrived;
     /// <summary>
     /// Set by an editor whose check failed while IsFocused is on, so save and write stop.
     /// </summary>
-    public static bool bool_4;
+    public static bool bInputInvalid;
     /// <summary>
     /// On while the main window pulls the focus from an editor before saving or writing.
     /// </summary>
@@ -70,7 +70,7 @@ public static class App
     /// <summary>
     /// The serial traffic log, open while iPrintLevel is above 0.
     /// </summary>
-    public static StreamWriter streamWriter_0;
+    public static StreamWriter logWriter;
 
     /// <summary>
     /// The radio reported a password in its handshake.

@@ -32,19 +32,16 @@ public class FrmAdvancePara : System.Windows.Forms.Form
     private System.Windows.Forms.CheckBox chkProhitChanEncrypt;
     private System.Windows.Forms.CheckBox chkProhit350M;
 
-    [System.Runtime.CompilerServices.SpecialName]
     public AdvanceParaForm GetAdvanceParaStruct()
     {
         return this.advanceParam;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public void method_1(AdvanceParaForm advanceParaStruct)
+    public void SetAdvanceParaStruct(AdvanceParaForm advanceParaStruct)
     {
         this.advanceParam = advanceParaStruct;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static FrmAdvancePara GetFrmAdvancePara()
     {
         // A disposed form is replaced by a new one, so closing loses its UI state. The constructor
@@ -316,14 +313,14 @@ public class FrmAdvancePara : System.Windows.Forms.Form
                     MessageBoxIcon.Warning);
 
                 // Focus is pulled back to the box only when App.IsFocused is false;
-                // otherwise App.bool_4 is set.
+                // otherwise App.bInputInvalid is set.
                 if (!App.IsFocused)
                 {
                     this.txtLogoStr1.Focus();
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else
@@ -353,7 +350,7 @@ public class FrmAdvancePara : System.Windows.Forms.Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else
@@ -387,7 +384,7 @@ public class FrmAdvancePara : System.Windows.Forms.Form
                     }
                     else
                     {
-                        App.bool_4 = true;
+                        App.bInputInvalid = true;
                     }
                     return;
                 }
@@ -406,7 +403,7 @@ public class FrmAdvancePara : System.Windows.Forms.Form
                     }
                     else
                     {
-                        App.bool_4 = true;
+                        App.bInputInvalid = true;
                     }
                     return;
                 }

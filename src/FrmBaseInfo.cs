@@ -13,7 +13,6 @@ public class FrmBaseInfo : System.Windows.Forms.Form
     private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
     private System.Windows.Forms.Label lblHWVer;
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static FrmBaseInfo getFrmBaseInfo()
     {
         if ((instance == null) || instance.IsDisposed)

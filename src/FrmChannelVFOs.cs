@@ -132,7 +132,7 @@ public class FrmChannelVFOs : Form
         this.closingChannels.Clear();
         for (int i = 0; i < 14; i++)
         {
-            this.closingChannels.Add(this.method_2(i));
+            this.closingChannels.Add(this.GridRowToChannel(i));
         }
     }
 
@@ -169,7 +169,7 @@ public class FrmChannelVFOs : Form
             return;
         }
         int index = this.dgvChannels.CurrentRow.Index;
-        ChannelForm chan = this.method_2(index);
+        ChannelForm chan = this.GridRowToChannel(index);
         if (!chan.isChanlValid)
         {
             chan = RadioHelper.fillChannel(0, index);
@@ -186,7 +186,7 @@ public class FrmChannelVFOs : Form
     /// Slot i read back from its row by FrmChannelMRs' own reading; an empty slot gives the
     /// default channel, not valid.
     /// </summary>
-    public ChannelForm method_2(int i)
+    public ChannelForm GridRowToChannel(int i)
     {
         return FrmChannelMRs.RowToChannel(this.dgvChannels.Rows[i]);
     }

@@ -304,7 +304,7 @@ public partial class FrmCommSetting : Form
 
     /// <summary>
     /// Warns with the message of key. While the main window checks before saving or writing
-    /// (IsFocused), bool_4 tells it to stop; otherwise the focus goes back to the box.
+    /// (IsFocused), bInputInvalid tells it to stop; otherwise the focus goes back to the box.
     /// </summary>
     private void refuseEntry(TextBox box, string key)
     {
@@ -318,7 +318,7 @@ public partial class FrmCommSetting : Form
         }
         else
         {
-            App.bool_4 = true;
+            App.bInputInvalid = true;
         }
     }
 
@@ -343,17 +343,17 @@ public partial class FrmCommSetting : Form
 
     private void cmbVoxLevel_SelectedIndexChanged(object sender, EventArgs e)
     {
-        this.commSetting.iVoxLevel = RadioHelper.GetIndexFromString0(this.cmbVoxLevel.Text);
+        this.commSetting.iVoxLevel = RadioHelper.StrToLevelIndex(this.cmbVoxLevel.Text);
     }
 
     private void cmbMicSensitive_SelectedIndexChanged(object sender, EventArgs e)
     {
-        this.commSetting.iMicSensitive = RadioHelper.GetIndexFromString0(this.cmbMicSensitive.Text);
+        this.commSetting.iMicSensitive = RadioHelper.StrToLevelIndex(this.cmbMicSensitive.Text);
     }
 
     private void cmbSQLLevel_SelectedIndexChanged(object sender, EventArgs e)
     {
-        this.commSetting.iSQLLevel = RadioHelper.GetIndexFromString0(this.cmbSQLLevel.Text);
+        this.commSetting.iSQLLevel = RadioHelper.StrToLevelIndex(this.cmbSQLLevel.Text);
     }
 
     private void cmbPowerSave_SelectedIndexChanged(object sender, EventArgs e)

@@ -169,7 +169,7 @@ public class FrmContactDTMF : Form
                 MessageBox.Show(this, App.rm.GetString("FrmContactDTMF_NameIsRegular"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 if (App.IsFocused)
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
                 return;
             }
@@ -181,7 +181,7 @@ public class FrmContactDTMF : Form
                     MessageBox.Show(this, App.rm.GetString("FrmContactDTMF_DTMFCodeLen"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     if (App.IsFocused)
                     {
-                        App.bool_4 = true;
+                        App.bInputInvalid = true;
                     }
                     return;
                 }
@@ -191,7 +191,7 @@ public class FrmContactDTMF : Form
                     MessageBox.Show(this, App.rm.GetString("FrmContactDTMF_DTMFCodeLegality"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     if (App.IsFocused)
                     {
-                        App.bool_4 = true;
+                        App.bInputInvalid = true;
                     }
                     return;
                 }

@@ -223,14 +223,14 @@ public class FrmDTMFSetting : Form
             {
                 MessageBox.Show(this, App.rm.GetString("FrmDTMFSetting_LDTMFCodeIsNotNull"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 // Focus goes back to the field only when App.IsFocused is false. Otherwise
-                // App.bool_4 is set instead.
+                // App.bInputInvalid is set instead.
                 if (!App.IsFocused)
                 {
                     this.txtLocalDTMFNo.Focus();
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtLocalDTMFNo.Text.Trim().Length != 3)
@@ -242,7 +242,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (!Utils.isKeyboardChars(this.txtLocalDTMFNo.Text.Trim()))
@@ -254,7 +254,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtLocalDTMFNo.Text.Trim().Contains(this.cmbGroupNo.Text.Trim()))
@@ -267,7 +267,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtLocalDTMFNo.Text.Trim().Contains(this.cmbSeparatorNo.Text.Trim()))
@@ -280,7 +280,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else
@@ -316,7 +316,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Length != 5)
@@ -328,7 +328,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (!Utils.isKeyboardChars(this.txtKillNo.Text.Trim()))
@@ -340,7 +340,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Contains(this.cmbGroupNo.Text.Trim()))
@@ -353,7 +353,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Contains(this.cmbSeparatorNo.Text.Trim()))
@@ -366,7 +366,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Equals(this.txtActiveNo.Text.Trim()))
@@ -379,7 +379,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else
@@ -415,7 +415,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Length != 5)
@@ -427,7 +427,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (!Utils.isKeyboardChars(this.txtActiveNo.Text.Trim()))
@@ -439,7 +439,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Contains(this.cmbGroupNo.Text.Trim()))
@@ -452,7 +452,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Contains(this.cmbSeparatorNo.Text.Trim()))
@@ -465,7 +465,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Equals(this.txtKillNo.Text.Trim()))
@@ -478,7 +478,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else
@@ -515,7 +515,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Contains(this.cmbSeparatorNo.Text.Trim()))
@@ -528,7 +528,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Contains(this.cmbSeparatorNo.Text.Trim()))
@@ -541,7 +541,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.cmbSeparatorNo.Text.Trim().Equals(this.cmbGroupNo.Text.Trim()))
@@ -554,7 +554,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else
@@ -593,7 +593,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtKillNo.Text.Trim().Contains(this.cmbGroupNo.Text.Trim()))
@@ -606,7 +606,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtActiveNo.Text.Trim().Contains(this.cmbGroupNo.Text.Trim()))
@@ -619,7 +619,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.cmbGroupNo.Text.Trim().Equals(this.cmbSeparatorNo.Text.Trim()))
@@ -633,7 +633,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.cmbGroupNo.SelectedIndex == 0)
@@ -686,7 +686,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (!Utils.isKeyboardChars(this.txtUpCode.Text.Trim()))
@@ -698,7 +698,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtUpCode.Text.Trim().Equals(this.txtDownCode.Text.Trim()))
@@ -710,7 +710,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else
@@ -746,7 +746,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (!Utils.isKeyboardChars(this.txtDownCode.Text.Trim()))
@@ -758,7 +758,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else if (this.txtDownCode.Text.Trim().Equals(this.txtUpCode.Text.Trim()))
@@ -770,7 +770,7 @@ public class FrmDTMFSetting : Form
                 }
                 else
                 {
-                    App.bool_4 = true;
+                    App.bInputInvalid = true;
                 }
             }
             else

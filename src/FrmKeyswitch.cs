@@ -11,18 +11,15 @@ public partial class FrmKeyswitch : Form
     private static FrmKeyswitch instance;
     private KeySwitchForm gskeyswitch;
 
-    [System.Runtime.CompilerServices.SpecialName]
     public KeySwitchForm structKeySwitch()
     {
         return this.gskeyswitch;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public void SetStructKeySwitch(KeySwitchForm keySwitch)
     {
         this.gskeyswitch = keySwitch;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static FrmKeyswitch GetFrmKeyswitch()
     {
         // A closed form is disposed but the field still points at it, so IsDisposed is checked as

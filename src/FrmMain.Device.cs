@@ -754,7 +754,7 @@ public partial class FrmMain : Form
                     {
                         for (int i = 0; i < 14; i++)
                         {
-                            ChannelForm clChanForm = FrmChannelVFOs.getFrmChannelVFOs().method_2(i);
+                            ChannelForm clChanForm = FrmChannelVFOs.getFrmChannelVFOs().GridRowToChannel(i);
                             if (clChanForm.isChanlValid)
                             {
                                 FirmwareConfig.GChannelSetting clChannelSetting = new FirmwareConfig.GChannelSetting();

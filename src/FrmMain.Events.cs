@@ -32,11 +32,11 @@ public partial class FrmMain : Form
     private void mitFileSave_Click(object sender, EventArgs e)
     {
         //文件-》保存
-        App.bool_4 = false;
+        App.bInputInvalid = false;
         App.IsFocused = true;
         mnuMain.Focus();
         App.IsFocused = false;
-        if (!App.bool_4)
+        if (!App.bInputInvalid)
         {
             if (!string.IsNullOrEmpty(strCurrFileName))
             {
@@ -52,11 +52,11 @@ public partial class FrmMain : Form
     private void mitSaveAs_Click(object sender, EventArgs e)
     {
         //文件-》另存为
-        App.bool_4 = false;
+        App.bInputInvalid = false;
         App.IsFocused = true;
         mnuMain.Focus();
         App.IsFocused = false;
-        if (!App.bool_4)
+        if (!App.bInputInvalid)
         {
             saveFileAs();
         }
@@ -87,11 +87,11 @@ public partial class FrmMain : Form
     /// <param name="e"></param>
     private void mitDeviceWrite_Click(object sender, EventArgs e)
     {
-        App.bool_4 = false;
+        App.bInputInvalid = false;
         App.IsFocused = true;
         mnuMain.Focus();
         App.IsFocused = false;
-        if (!App.bool_4)
+        if (!App.bInputInvalid)
         {
             this.deviceWrite();
         }
@@ -424,11 +424,11 @@ public partial class FrmMain : Form
 
     private void tbnFileSave_Click(object sender, EventArgs e)
     {
-        App.bool_4 = false;
+        App.bInputInvalid = false;
         App.IsFocused = true;
         tolMain.Focus();
         App.IsFocused = false;
-        if (!App.bool_4)
+        if (!App.bInputInvalid)
         {
             if (!string.IsNullOrEmpty(strCurrFileName))
             {
@@ -443,11 +443,11 @@ public partial class FrmMain : Form
 
     private void tbnFileSaveAs_Click(object sender, EventArgs e)
     {
-        App.bool_4 = false;
+        App.bInputInvalid = false;
         App.IsFocused = true;
         tolMain.Focus();
         App.IsFocused = false;
-        if (!App.bool_4)
+        if (!App.bInputInvalid)
         {
             saveFileAs();
         }
@@ -460,11 +460,11 @@ public partial class FrmMain : Form
 
     private void tbnDeviceWrite_Click(object sender, EventArgs e)
     {
-        App.bool_4 = false;
+        App.bInputInvalid = false;
         App.IsFocused = true;
         tolMain.Focus();
         App.IsFocused = false;
-        if (!App.bool_4)
+        if (!App.bInputInvalid)
         {
             this.deviceWrite();
         }

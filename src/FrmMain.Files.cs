@@ -236,7 +236,7 @@ public partial class FrmMain : Form
                 // The VFO grid always gives exactly 14 rows.
                 for (int i = 0; i < 14; i++)
                 {
-                    ChannelForm ch = FrmChannelVFOs.getFrmChannelVFOs().method_2(i);
+                    ChannelForm ch = FrmChannelVFOs.getFrmChannelVFOs().GridRowToChannel(i);
                     radio.listChannelVFO.Add(ch);
                 }
             }

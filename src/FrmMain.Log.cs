@@ -14,8 +14,8 @@ public partial class FrmMain : Form
         try
         {
             // The log file is appended in UTF-16 next to the executable. If opening fails,
-            // streamWriter_0 stays null and logging is off.
-            App.streamWriter_0 = new StreamWriter(Application.StartupPath + @"\vscpsrun.log", true, System.Text.Encoding.Unicode);
+            // logWriter stays null and logging is off.
+            App.logWriter = new StreamWriter(Application.StartupPath + @"\vscpsrun.log", true, System.Text.Encoding.Unicode);
         }
         catch (System.Exception)
         {
@@ -29,10 +29,10 @@ public partial class FrmMain : Form
         try
         {
             // Checks for null because CreateLog may have failed.
-            if (App.streamWriter_0 != null)
+            if (App.logWriter != null)
             {
-                App.streamWriter_0.Flush();
-                App.streamWriter_0.Close();
+                App.logWriter.Flush();
+                App.logWriter.Close();
             }
         }
         catch (System.Exception)

@@ -5,8 +5,8 @@ using System.Windows.Forms;
 public partial class FrmMain : Form
 {
     /// <summary>
-    /// Polls App.bool_0 every 5 ms, so the timeout counts sleep time only. Example: 1000 ms
-    /// allows about 200 polls. Returns true on timeout and sets bool_0 so the next wait does not
+    /// Polls App.bReplyArrived every 5 ms, so the timeout counts sleep time only. Example: 1000 ms
+    /// allows about 200 polls. Returns true on timeout and sets bReplyArrived so the next wait does not
     /// start out already expired. Returns false when the flag was set in time. This blocks the
     /// calling thread, UI thread included.
     /// </summary>
@@ -14,12 +14,12 @@ public partial class FrmMain : Form
     {
         int count = 0;
         this.Cursor = Cursors.WaitCursor;
-        while (App.bool_0==false)
+        while (App.bReplyArrived==false)
         {
             if (count >= iTimeOutMs)
             {
                 this.Cursor = Cursors.Default;
-                App.bool_0 = true;
+                App.bReplyArrived = true;
                 return true;
             }
             Thread.Sleep(5);

@@ -146,7 +146,7 @@ public class FrmRadioFreq : Form
             MessageBox.Show(this, App.rm.GetString("FrmRadioFreq_FreqRange"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             if (App.IsFocused)
             {
-                App.bool_4 = true;
+                App.bInputInvalid = true;
             }
             return;
         }

@@ -18,7 +18,7 @@ public static class RadioHelper
     public static void logWrite(string msg1, string msg2)
     {
         // Logging is optional; with no writer open, nothing is written.
-        if (App.streamWriter_0 == null)
+        if (App.logWriter == null)
             return;
 
         // Any write or flush failure is swallowed so that logging can never break a radio
@@ -27,8 +27,8 @@ public static class RadioHelper
         {
             string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
 
-            App.streamWriter_0.WriteLine(now + "\t" + msg1 + "\t" + msg2);
-            App.streamWriter_0.Flush();
+            App.logWriter.WriteLine(now + "\t" + msg1 + "\t" + msg2);
+            App.logWriter.Flush();
         }
         catch (Exception )
         {
@@ -540,24 +540,24 @@ public static class RadioHelper
         keySwitch.Key2Long = gCommSetting.Key2Long;
     }
 
-    public static void decodeListScan(Byte[] byte_0, ref Dictionary<int, int> dictListScan, ref List<ScanItemForm> backup)
+    public static void decodeListScan(Byte[] inputBytes, ref Dictionary<int, int> dictListScan, ref List<ScanItemForm> backup)
     {
-        for (int i = 0; i < byte_0.Length; i++)
+        for (int i = 0; i < inputBytes.Length; i++)
         {
             // Keys are absolute channel indexes starting at ichanlIndex. Add throws if a block is
             // decoded twice. Bits 7 and 6 put the channel in scan lists 1 and 2, and the low
             // nibble is the scan code. backup must hold at least two items.
-            if (byte_0[i] == 0xFF)
+            if (inputBytes[i] == 0xFF)
             {
                 dictListScan.Add(App.ichanlIndex + i, 0xFF);
             }
             else
             {
-                dictListScan.Add(App.ichanlIndex + i, (int)byte_0[i] & 0xF);
+                dictListScan.Add(App.ichanlIndex + i, (int)inputBytes[i] & 0xF);
 
-                if (((int)byte_0[i] >> 7 & 0x1) == 1)
+                if (((int)inputBytes[i] >> 7 & 0x1) == 1)
                     backup[0].ChanIndexes.Add(App.ichanlIndex + i);
-                if (((int)byte_0[i] >> 6 & 0x1) == 1)
+                if (((int)inputBytes[i] >> 6 & 0x1) == 1)
                     backup[1].ChanIndexes.Add(App.ichanlIndex + i);
 
             }
@@ -845,7 +845,7 @@ public static class RadioHelper
         return i;
     }
 
-    public static int GetIndexFromString0(string str)
+    public static int StrToLevelIndex(string str)
     {
         int i;
         for (i = 0; i < App.aFrmCommSettingLevel.Length; i++)

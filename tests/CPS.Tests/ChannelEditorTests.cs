@@ -170,7 +170,7 @@ public class ChannelEditorTests
             return true;
         });
 
-        Assert.False(vfos.method_2(4).isChanlValid);
+        Assert.False(vfos.GridRowToChannel(4).isChanlValid);
         vfos.Close();
     }
 }

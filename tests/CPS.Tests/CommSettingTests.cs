@@ -113,19 +113,19 @@ public class CommSettingTests
         {
             TextBox pwd = Find<TextBox>(form, "txtAccessPwd");
             pwd.Text = typed;
-            App.bool_4 = false;
+            App.bInputInvalid = false;
             App.IsFocused = true;
             closer.Start();
             Leave(pwd);
 
-            Assert.True(App.bool_4);
+            Assert.True(App.bInputInvalid);
             Assert.Equal("123456", form.getCommSetting().sAccessPwd);
         }
         finally
         {
             closer.Dispose();
             App.IsFocused = false;
-            App.bool_4 = false;
+            App.bInputInvalid = false;
             form.Close();
         }
     }

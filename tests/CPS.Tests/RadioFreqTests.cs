@@ -74,7 +74,7 @@ public class RadioFreqTests
             }
         };
         closer.Start();
-        App.bool_4 = false;
+        App.bInputInvalid = false;
         App.IsFocused = true;
         Type(grid, 2, "120.0");
         App.IsFocused = false;
@@ -83,6 +83,6 @@ public class RadioFreqTests
         Assert.Equal(98.5, frm.GetRadioFreq().freqFM[2]);
         frm.Close();
         Assert.Equal("Warning", caption);
-        Assert.True(App.bool_4);
+        Assert.True(App.bInputInvalid);
     }
 }

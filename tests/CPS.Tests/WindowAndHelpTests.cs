@@ -98,7 +98,7 @@ public class WindowAndHelpTests
             text = text.Substring(text.IndexOf(marker));
             Assert.Contains("\tSendData\tAB CD ", text);
             Assert.Contains("\tReceData\t15 05 ", text);
-            Assert.Throws<ObjectDisposedException>(() => App.streamWriter_0.Write("x"));
+            Assert.Throws<ObjectDisposedException>(() => App.logWriter.Write("x"));
         }
         finally
         {

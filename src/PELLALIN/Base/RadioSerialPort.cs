@@ -58,7 +58,7 @@ namespace PELLALIN.Base
             // Only the baud rate is set in this constructor, and every other SerialPort property
             // keeps its default.
             serialPort.BaudRate = 38400;//38400
-            serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(serialPort_0_DataReceived);
+            serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(serialPort_DataReceived);
         }
 
         /// <summary>
@@ -66,9 +66,9 @@ namespace PELLALIN.Base
         /// with a null form the decoder throws inside the catch, so the waiting send runs to its
         /// timeout.
         /// </summary>
-        public void SetForm(FrmMain frmMain_1)
+        public void SetForm(FrmMain frmMain)
         {
-            this.frmMain = frmMain_1;            
+            this.frmMain = frmMain;            
         }
 
         public bool ClosePort(int portIndex)
@@ -82,7 +82,7 @@ namespace PELLALIN.Base
         }
 
         // 串口接收数据函数
-        private void serialPort_0_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // Runs on a SerialPort worker thread, not the UI thread.
             if (!this.serialPort.IsOpen)
@@ -141,7 +141,7 @@ namespace PELLALIN.Base
                         // Line mode is used when a CR exists and either there is no AB or the CR
                         // comes first.
                         this.cProcessBytes = 2;
-                        i1 = this.ProcessData1();
+                        i1 = this.ProcessLine();
                         if (i1 == 3)
                         {
                             continue;
@@ -153,7 +153,7 @@ namespace PELLALIN.Base
                         // Frame mode is used when an AB exists and either there is no CR or the AB
                         // comes first.
                         this.cProcessBytes = 1;
-                        i1 = this.ProcessData0();
+                        i1 = this.ProcessFrame();
                         if (i1 == 3)
                         {
                             continue;
@@ -167,7 +167,7 @@ namespace PELLALIN.Base
                 // A message was already in progress, so its parser resumes on the enlarged buffer.
                 if (this.cProcessBytes == 1)
                 {
-                    i1 = this.ProcessData0();
+                    i1 = this.ProcessFrame();
                     if (i1 == 3)
                     {
                         continue;
@@ -178,7 +178,7 @@ namespace PELLALIN.Base
                 {
                     return;
                 }
-                i1 = this.ProcessData1();
+                i1 = this.ProcessLine();
                 if (!(i1 == 3))
                 {
                     return;
@@ -191,7 +191,7 @@ namespace PELLALIN.Base
         /// when more bytes are needed (the state is kept for the next read), and 3 when a frame was
         /// handled and bytes remain.
         /// </summary>
-        private int ProcessData0()
+        private int ProcessFrame()
         {
             int e = 0;            
             e = this.ParseFrame(this.listReadBytes.ToArray());
@@ -237,9 +237,9 @@ namespace PELLALIN.Base
         }
 
         /// <summary>
-        /// Uses the same result codes as ProcessData0, for lines ending in CR LF.
+        /// Uses the same result codes as ProcessFrame, for lines ending in CR LF.
         /// </summary>
-        private int ProcessData1()
+        private int ProcessLine()
         {
             int e = 0;            
             e = this.ParseLine(this.listReadBytes.ToArray());
