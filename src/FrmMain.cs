@@ -121,12 +121,13 @@ public partial class FrmMain : Form
     }
 
     /// <summary>
-    /// index is the default scan list. -1 means none; it is written to the device as a byte.
+    /// defaultListIndex is the default scan list. -1 means none; it is written to the device as a
+    /// byte.
     /// </summary>
-    public void setScanList(List<ScanItemForm> listSacn, int index)
+    public void setScanList(List<ScanItemForm> listScan, int defaultListIndex)
     {
-        gRadio0.listScan = listSacn;
-        gRadio0.DefaultListIndex = index;
+        gRadio0.listScan = listScan;
+        gRadio0.DefaultListIndex = defaultListIndex;
     }
     public void setAdvance(AdvanceParaForm gsAdvance)
     {
