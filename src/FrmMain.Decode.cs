@@ -15,8 +15,8 @@ public partial class FrmMain : Form
     public bool decodeIsFistByteZero(byte[] bytesFrame)
     {
         // The frame is mapped onto ServerStatusPacket and only its first byte is checked.
-        ProtocolStruct.ServerStatusPacket bh = (ProtocolStruct.ServerStatusPacket) ObjectHelper.ConvertBytesToObject(bytesFrame, typeof (ProtocolStruct.ServerStatusPacket));
-        return bh.Status == 0;
+        ProtocolStruct.ServerStatusPacket status = (ProtocolStruct.ServerStatusPacket) ObjectHelper.ConvertBytesToObject(bytesFrame, typeof (ProtocolStruct.ServerStatusPacket));
+        return status.Status == 0;
     }
     /// <summary>
     /// 解析约定随机地址
@@ -26,7 +26,7 @@ public partial class FrmMain : Form
     public bool decodeAddress(byte[] bytesFrame)
     {
         // The frame is mapped but no field is checked; the method always returns true.
-        ProtocolStruct.FmModePacket bh = (ProtocolStruct.FmModePacket) ObjectHelper.ConvertBytesToObject(bytesFrame, typeof (ProtocolStruct.FmModePacket));
+        ProtocolStruct.FmModePacket packet = (ProtocolStruct.FmModePacket) ObjectHelper.ConvertBytesToObject(bytesFrame, typeof (ProtocolStruct.FmModePacket));
         return true;
     }
 
@@ -37,7 +37,7 @@ public partial class FrmMain : Form
     /// </summary>
     public bool decodeCommon(byte[] bytesFrame)
     {
-        ProtocolStruct.ContactReadPacket bh =
+        ProtocolStruct.ContactReadPacket header =
             (ProtocolStruct.ContactReadPacket)
             ObjectHelper.ConvertBytesToObject(bytesFrame.Take(8).ToArray(), typeof (ProtocolStruct.ContactReadPacket));
 
@@ -48,44 +48,44 @@ public partial class FrmMain : Form
             // MR records: 0x0000 to 0x0C7F, 200 records of 16 bytes. Each frame is appended, so
             // records must arrive in slot order; OnDeviceRead requests them one per slot from 0
             // upward.
-            if (bh.uAddr >= 0x0000 && bh.uAddr < 0x0C80)
+            if (header.uAddr >= 0x0000 && header.uAddr < 0x0C80)
             {
-                ChannelForm chanMR = RadioHelper.decodeChannelMR(bytesFrame.Skip(8).Take(bh.Size).ToArray());
+                ChannelForm chanMR = RadioHelper.decodeChannelMR(bytesFrame.Skip(8).Take(header.Size).ToArray());
                 gRadio1.listChannelMR.Add(chanMR);
             }
-            else if ((bh.uAddr >= 0x0C80) && (bh.uAddr < 0x0D60))
+            else if ((header.uAddr >= 0x0C80) && (header.uAddr < 0x0D60))
             {
-                ChannelForm chanVFO = RadioHelper.decodeChannelVFO(bytesFrame.Skip(8).Take(bh.Size).ToArray());
+                ChannelForm chanVFO = RadioHelper.decodeChannelVFO(bytesFrame.Skip(8).Take(header.Size).ToArray());
                 gRadio1.listChannelVFO.Add(chanVFO);
             }
-            else if ((bh.uAddr >= 0x0E70) && (bh.uAddr < 0x0ED0))
+            else if ((header.uAddr >= 0x0E70) && (header.uAddr < 0x0ED0))
             {
-                RadioHelper.decodeCommSettingAndKeyswitch(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsCommSetting, out gRadio1.gsKeySwitch);
+                RadioHelper.decodeCommSettingAndKeyswitch(bytesFrame.Skip(8).Take(header.Size).ToArray(), out gRadio1.gsCommSetting, out gRadio1.gsKeySwitch);
             }
-            else if ((bh.uAddr >= 0x0ED0) && (bh.uAddr < 0x0F18))
+            else if ((header.uAddr >= 0x0ED0) && (header.uAddr < 0x0F18))
             {
-                RadioHelper.decodeDTMFSettingAndCommSetting(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsDTMFSetting, ref gRadio1.gsCommSetting);
+                RadioHelper.decodeDTMFSettingAndCommSetting(bytesFrame.Skip(8).Take(header.Size).ToArray(), out gRadio1.gsDTMFSetting, ref gRadio1.gsCommSetting);
             }
-            else if ((bh.uAddr >= 0x0D60) && (bh.uAddr < 0x0E2F))
+            else if ((header.uAddr >= 0x0D60) && (header.uAddr < 0x0E2F))
             {
-                RadioHelper.decodeListScan(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref App.dictListScan, ref gRadio1.listScan);
+                RadioHelper.decodeListScan(bytesFrame.Skip(8).Take(header.Size).ToArray(), ref App.dictListScan, ref gRadio1.listScan);
             }
-            else if ((bh.uAddr >= 0x0F50) && (bh.uAddr < 0x1BD0))
+            else if ((header.uAddr >= 0x0F50) && (header.uAddr < 0x1BD0))
             {
-                RadioHelper.decodeChannels(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref App.dictChannels);
+                RadioHelper.decodeChannels(bytesFrame.Skip(8).Take(header.Size).ToArray(), ref App.dictChannels);
             }
-            else if ((bh.uAddr >= 0x1c00) && (bh.uAddr < 0x1d00))
+            else if ((header.uAddr >= 0x1c00) && (header.uAddr < 0x1d00))
             {
-                RadioHelper.decodeContactDTMF(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref gRadio1.listContactDTMF);
+                RadioHelper.decodeContactDTMF(bytesFrame.Skip(8).Take(header.Size).ToArray(), ref gRadio1.listContactDTMF);
             }
-            else if ((bh.uAddr >= 0x0e40) && (bh.uAddr < 0x0e68))
+            else if ((header.uAddr >= 0x0e40) && (header.uAddr < 0x0e68))
             {
-                RadioHelper.decodeRadioFreq(bytesFrame.Skip(8).Take(bh.Size).ToArray(), out gRadio1.gsRadioFreq);
+                RadioHelper.decodeRadioFreq(bytesFrame.Skip(8).Take(header.Size).ToArray(), out gRadio1.gsRadioFreq);
             }   
-            else if ((bh.uAddr >= 0x0F18) && (bh.uAddr < 0x0F20))
+            else if ((header.uAddr >= 0x0F18) && (header.uAddr < 0x0F20))
             {
                 List<ScanItemForm> tmpScanlist;
-                RadioHelper.decodeListScan2(bytesFrame.Skip(8).Take(bh.Size).ToArray(), gRadio1.listScan, out tmpScanlist, out gRadio1.DefaultListIndex);
+                RadioHelper.decodeListScan2(bytesFrame.Skip(8).Take(header.Size).ToArray(), gRadio1.listScan, out tmpScanlist, out gRadio1.DefaultListIndex);
                 gRadio1.listScan = tmpScanlist;
             }
             else
@@ -95,9 +95,9 @@ public partial class FrmMain : Form
         }
         else
         {
-            if ( !((bh.uAddr >=0x0EB0) && (bh.uAddr < 0x0ED0))  &&  !((bh.uAddr >=0x0E98) && (bh.uAddr < 0x0EA0))   && (bh.uAddr >= 0x0F40) && (bh.uAddr < 0x0F48))
+            if ( !((header.uAddr >=0x0EB0) && (header.uAddr < 0x0ED0))  &&  !((header.uAddr >=0x0E98) && (header.uAddr < 0x0EA0))   && (header.uAddr >= 0x0F40) && (header.uAddr < 0x0F48))
             {
-                RadioHelper.decodeAdvance(bytesFrame.Skip(8).Take(bh.Size).ToArray(), ref gRadio1.gsAdvance);
+                RadioHelper.decodeAdvance(bytesFrame.Skip(8).Take(header.Size).ToArray(), ref gRadio1.gsAdvance);
             }
         }
 
@@ -110,20 +110,20 @@ public partial class FrmMain : Form
     /// <param name="bytesFrame"></param>
     public void decodePassword(byte[] bytesFrame)
     {
-        ProtocolStruct.VersionInfo ds = (ProtocolStruct.VersionInfo)ObjectHelper.ConvertBytesToObject(bytesFrame, typeof(ProtocolStruct.VersionInfo));
+        ProtocolStruct.VersionInfo version = (ProtocolStruct.VersionInfo)ObjectHelper.ConvertBytesToObject(bytesFrame, typeof(ProtocolStruct.VersionInfo));
         // The version bytes are NUL-padded, so trailing NULs are trimmed.
-        string verSoft = Encoding.Default.GetString(ds.bSoftVer).Trim('\0');
+        string verSoft = Encoding.Default.GetString(version.bSoftVer).Trim('\0');
         string verHard = "1.0";
         // When the password flag is set, OnDeviceRead and deviceWrite ask for a password before
         // any transfer.
-        App.bPassword = ds.bPassword == 1;
+        App.bPassword = version.bPassword == 1;
         App.bSecret = new byte[16];
         // Each bSecret element is 4 bytes long and is copied with its bytes reversed, so word i
         // lands at offset i*4. Example: 0x11223344 becomes 11 22 33 44 in that order. 16 bytes
         // hold four such words.
-        for (int i = 0; i < ds.bSecret.Length; i++)
+        for (int i = 0; i < version.bSecret.Length; i++)
         {
-            BitConverter.GetBytes(ds.bSecret[i]).Reverse().ToArray().CopyTo(App.bSecret, (i*4));
+            BitConverter.GetBytes(version.bSecret[i]).Reverse().ToArray().CopyTo(App.bSecret, i*4);
         }
         DelInvokeUI delInvoke = new DelInvokeUI(baseInfoSetVersion);
         // BeginInvoke queues the update on the UI thread and does not wait for it, so this decoder
