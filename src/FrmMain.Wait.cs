@@ -12,18 +12,18 @@ public partial class FrmMain : Form
     /// </summary>
     public bool WaitForCondition(int iTimeOutMs)
     {
-        int count = 0;
+        int iElapsedMs = 0;
         this.Cursor = Cursors.WaitCursor;
         while (App.bReplyArrived==false)
         {
-            if (count >= iTimeOutMs)
+            if (iElapsedMs >= iTimeOutMs)
             {
                 this.Cursor = Cursors.Default;
                 App.bReplyArrived = true;
                 return true;
             }
             Thread.Sleep(5);
-            count = count + 5;
+            iElapsedMs = iElapsedMs + 5;
 
         }
         this.Cursor = Cursors.Default;
