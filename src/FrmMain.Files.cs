@@ -115,9 +115,9 @@ public partial class FrmMain : Form
         if (App.flSerialVersion)
         {
             //串口程序-根据文件创建时间得到程序版本日期
-            FileInfo fi = new FileInfo(Application.ExecutablePath);
-            string dt = fi.CreationTime.ToString("yyyy-MM-dd HH:mm:ss");
-            this.Text = this.Text + " (MOD:Advance+NoLimitFreqEdit+FullLog+Russian "+dt+")";
+            FileInfo exeInfo = new FileInfo(Application.ExecutablePath);
+            string sBuildTime = exeInfo.CreationTime.ToString("yyyy-MM-dd HH:mm:ss");
+            this.Text = this.Text + " (MOD:Advance+NoLimitFreqEdit+FullLog+Russian "+sBuildTime+")";
         }
     }
     /// <summary>
