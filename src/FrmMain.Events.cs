@@ -163,11 +163,11 @@ public partial class FrmMain : Form
     /// </summary>
     private void mitSettingLanguage_Click(object sender, EventArgs e)
     {
-        int iLangTemp = App.ilang;
+        int iLangBefore = App.ilang;
         FrmLanguageSelect dlg = new FrmLanguageSelect(App.ilang);
         if (dlg.ShowDialog() == DialogResult.OK)
         {
-            if (App.ilang != iLangTemp)  //语言切换
+            if (App.ilang != iLangBefore)  //语言切换
             {
                 if (App.ilang == 0)
                 {
@@ -197,8 +197,7 @@ public partial class FrmMain : Form
 
     private void mitWindowClear_Click(object sender, EventArgs e)
     {
-        Form[] formArray = this.MdiChildren;
-        foreach (Form form in formArray)
+        foreach (Form form in this.MdiChildren)
         {
             form.Close();
         }
