@@ -101,12 +101,12 @@ public partial class FrmMain : Form
                     setProgress(progress++);
                     if (bRet && App.isDecodedResponce)
                     {
-                        int ListBuff_Item_Num = 25;
+                        int chunkCount = 25;
                         App.ichanlIndex = 0;
                         // Names: 25 chunks of 128 bytes, which is 8 names of 16 bytes each. 25 *
                         // 128 = 3200 = 200 names, so ichanlIndex is set to the first slot of each
                         // chunk (i * 8).
-                        for (int i = 0; i < ListBuff_Item_Num; i++)
+                        for (int i = 0; i < chunkCount; i++)
                         {
                             App.ichanlIndex = i * 8;
                             App.isDecodedResponce = false;
@@ -177,10 +177,10 @@ public partial class FrmMain : Form
                                 }
                                 if (!flagError)
                                 {
-                                    ListBuff_Item_Num = 2;
+                                    chunkCount = 2;
                                     App.ichanlIndex = 0;
                                     // Contacts: 2 chunks of 128 bytes from 0x1C00.
-                                    for (int i = 0; i < ListBuff_Item_Num; i++)
+                                    for (int i = 0; i < chunkCount; i++)
                                     {
                                         App.ichanlIndex = i * 8;
                                         App.isDecodedResponce = false;
@@ -508,8 +508,8 @@ public partial class FrmMain : Form
                             // The compare result chooses the subtraction order below, so the
                             // offset is always stored as a positive size; the direction is kept in
                             // the low nibble of bChanFlags.
-                            byte bByte = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
-                            switch (bByte)
+                            byte bFreqDirection = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                            switch (bFreqDirection)
                             {
                                 case 1:
                                     clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dTxFreq) -
@@ -524,7 +524,7 @@ public partial class FrmMain : Form
                                     break;
                             }
                             clChannelSetting.bChanFlags = (byte)((clChanForm.AMChan << 4 & 0x10) +
-                                                                 (bByte & 0x0F));
+                                                                 (bFreqDirection & 0x0F));
                             // Bit 4 = busy lockout, bits 3..2 = power, bit 1 = bandwidth, bit 0 =
                             // reverse. Example: power 2 and bandwidth 1 give 0x08 + 0x02 = 0x0A.
                             clChannelSetting.bTxFlags = (byte)((clChanForm.BusyNoTx << 4 & 0x10) +
@@ -640,8 +640,8 @@ public partial class FrmMain : Form
                             clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
                             clChannelSetting.bTxRxToneType = (byte)((clChanForm.TxToneType << 4 & 0xF0) +
                                                                     (clChanForm.RxToneType & 0x0F));
-                            byte bByte = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
-                            switch (bByte)
+                            byte bFreqDirection = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                            switch (bFreqDirection)
                             {
                                 case 1:
                                     clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dTxFreq) -
@@ -656,7 +656,7 @@ public partial class FrmMain : Form
                                     break;
                             }
                             clChannelSetting.bChanFlags = (byte)((clChanForm.AMChan << 4 & 0x10) +
-                                                                 (bByte & 0x0F));
+                                                                 (bFreqDirection & 0x0F));
                             clChannelSetting.bTxFlags = (byte)((clChanForm.BusyNoTx << 4 & 0x10) +
                                                                (clChanForm.TxPowerLevel << 2 & 0x0C) +
                                                                (clChanForm.BandWidth << 1 & 0x02) +
@@ -763,8 +763,8 @@ public partial class FrmMain : Form
                                 clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
                                 clChannelSetting.bTxRxToneType = (byte)((clChanForm.TxToneType << 4 & 0xF0) +
                                                                         (clChanForm.RxToneType & 0x0F));
-                                byte bByte = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
-                                switch (bByte)
+                                byte bFreqDirection = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                                switch (bFreqDirection)
                                 {
                                     case 1:
                                         clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dTxFreq) -
@@ -779,7 +779,7 @@ public partial class FrmMain : Form
                                         break;
                                 }
                                 clChannelSetting.bChanFlags = (byte)((clChanForm.AMChan << 4 & 0x10) +
-                                                                     (bByte & 0x0F));
+                                                                     (bFreqDirection & 0x0F));
                                 clChannelSetting.bTxFlags = (byte)((clChanForm.BusyNoTx << 4 & 0x10) +
                                                                    (clChanForm.TxPowerLevel << 2 & 0x0C) +
                                                                    (clChanForm.BandWidth << 1 & 0x02) +
@@ -851,8 +851,8 @@ public partial class FrmMain : Form
                                 clChannelSetting.bTxTone = (byte)clChanForm.TxTone;
                                 clChannelSetting.bTxRxToneType = (byte)((clChanForm.TxToneType << 4 & 0xF0) +
                                                                         (clChanForm.RxToneType & 0x0F));
-                                byte bByte = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
-                                switch (bByte)
+                                byte bFreqDirection = (byte)RadioHelper.dfreqCompare(clChanForm.dRxFreq, clChanForm.dTxFreq);
+                                switch (bFreqDirection)
                                 {
                                     case 1:
                                         clChannelSetting.uFreqDiffRxTx = (RadioHelper.dfreqToUint(clChanForm.dTxFreq) -
@@ -867,7 +867,7 @@ public partial class FrmMain : Form
                                         break;
                                 }
                                 clChannelSetting.bChanFlags = (byte)((clChanForm.AMChan << 4 & 0x10) +
-                                                                     (bByte & 0x0F));
+                                                                     (bFreqDirection & 0x0F));
                                 clChannelSetting.bTxFlags = (byte)((clChanForm.BusyNoTx << 4 & 0x10) +
                                                                    (clChanForm.TxPowerLevel << 2 & 0x0C) +
                                                                    (clChanForm.BandWidth << 1 & 0x02) +
@@ -973,8 +973,8 @@ public partial class FrmMain : Form
                                 // The remaining length is rounded up to a multiple of 8. Example:
                                 // 207 - 128 = 79 gives (79 + 7) / 8 = 10, so 80 bytes are
                                 // declared.
-                                int length2 = ((bytes.Length - 128) + 7) / 8;
-                                bRet = RadioHelper.firmwareWrite(0x0DE0, bytes.Skip(128).ToArray(), (length2 * 8), App.uUnixTimestamp, false);
+                                int eightByteUnits = ((bytes.Length - 128) + 7) / 8;
+                                bRet = RadioHelper.firmwareWrite(0x0DE0, bytes.Skip(128).ToArray(), (eightByteUnits * 8), App.uUnixTimestamp, false);
                                 setProgress(progress++);
 
                                 if (bRet)
@@ -984,15 +984,15 @@ public partial class FrmMain : Form
                                         FirmwareConfig.FreqFM clFreqFmStruct = new FirmwareConfig.FreqFM();
                                         if (FrmRadioFreq.IsFrmRadioFreqOpen())
                                         {
-                                            FreqFMChanForm clChanForm = FrmRadioFreq.GetFrmRadioFreq().GetRadioFreq();
+                                            FreqFMChanForm clRadioFreq = FrmRadioFreq.GetFrmRadioFreq().GetRadioFreq();
                                             clFreqFmStruct.freq = new ushort[20];
                                             for (int i = 0; i < clFreqFmStruct.freq.Length; i++)
                                             {
-                                                if (clChanForm.active[i])
+                                                if (clRadioFreq.active[i])
                                                 {
                                                     // FM presets are stored in tenths. Example: 98.5
                                                     // becomes 985. Inactive presets become 0xFFFF.
-                                                    clFreqFmStruct.freq[i] = (ushort)(clChanForm.freqFM[i] * 10);
+                                                    clFreqFmStruct.freq[i] = (ushort)(clRadioFreq.freqFM[i] * 10);
                                                 }
                                                 else
                                                 {
@@ -1022,115 +1022,115 @@ public partial class FrmMain : Form
                                         {
                                             if (App.isDecodedResponce)
                                             {
-                                                FirmwareConfig.FirmwareSetting clCommSetting = new FirmwareConfig.FirmwareSetting();
+                                                FirmwareConfig.FirmwareSetting clDTMFSetting = new FirmwareConfig.FirmwareSetting();
                                                 // These five bytes are not edited in the UI and are
                                                 // always sent as 0xFF.
-                                                clCommSetting.Reserved11 = new byte[5];
-                                                for (int i = 0; i < clCommSetting.Reserved11.Length; i++)
+                                                clDTMFSetting.Reserved11 = new byte[5];
+                                                for (int i = 0; i < clDTMFSetting.Reserved11.Length; i++)
                                                 {
-                                                    clCommSetting.Reserved11[i] = 0xFF;
+                                                    clDTMFSetting.Reserved11[i] = 0xFF;
                                                 }
                                                 if (FrmDTMFSetting.IsDTMFSettingFormOpen())
                                                 {
-                                                    clCommSetting.SideTone = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().iSideTone;
-                                                    clCommSetting.SeparatorNo = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().SeparatorNo[0];
+                                                    clDTMFSetting.SideTone = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().iSideTone;
+                                                    clDTMFSetting.SeparatorNo = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().SeparatorNo[0];
                                                     // No group code (the editor stores it as an empty
                                                     // string) is sent as 0; any other as its character.
                                                     if (string.IsNullOrEmpty(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().GroupNo))
                                                     {
 
-                                                        clCommSetting.GroupNo = 0;
+                                                        clDTMFSetting.GroupNo = 0;
                                                     }
                                                     else
                                                     {
-                                                        clCommSetting.GroupNo = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().GroupNo[0];
+                                                        clDTMFSetting.GroupNo = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().GroupNo[0];
 
                                                     }
-                                                    clCommSetting.DecodeRsp = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().DecodeRsp;
-                                                    clCommSetting.nudResetTimeLen = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudResetTimeLen;
+                                                    clDTMFSetting.DecodeRsp = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().DecodeRsp;
+                                                    clDTMFSetting.nudResetTimeLen = (byte)FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudResetTimeLen;
                                                     // Milliseconds are sent in units of 10 ms. Example:
                                                     // 300 becomes 30.
-                                                    clCommSetting.nudBeforehandTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudBeforehandTime / 10);
-                                                    clCommSetting.nudFirstCodeTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudFirstCodeTime / 10);
-                                                    clCommSetting.nudStarCodeTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudStarCodeTime / 10);
-                                                    clCommSetting.nudCodeTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudCodeTime / 10);
-                                                    clCommSetting.nudCodeInterval = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudCodeInterval / 10);
+                                                    clDTMFSetting.nudBeforehandTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudBeforehandTime / 10);
+                                                    clDTMFSetting.nudFirstCodeTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudFirstCodeTime / 10);
+                                                    clDTMFSetting.nudStarCodeTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudStarCodeTime / 10);
+                                                    clDTMFSetting.nudCodeTime = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudCodeTime / 10);
+                                                    clDTMFSetting.nudCodeInterval = (byte)(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().nudCodeInterval / 10);
                                                     // DTMF numbers take at most 7 bytes in an 8-byte
                                                     // field, so the last byte stays 0.
-                                                    clCommSetting.txtLocalDTMFNo = new byte[8];
+                                                    clDTMFSetting.txtLocalDTMFNo = new byte[8];
                                                     byte[] stringBytes = Encoding.Default.GetBytes(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().txtLocalDTMFNo);
                                                     length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
-                                                    Array.Copy(stringBytes, 0, clCommSetting.txtLocalDTMFNo, 0, length);
-                                                    clCommSetting.txtKillNo = new byte[8];
+                                                    Array.Copy(stringBytes, 0, clDTMFSetting.txtLocalDTMFNo, 0, length);
+                                                    clDTMFSetting.txtKillNo = new byte[8];
                                                     stringBytes = Encoding.Default.GetBytes(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().txtKillNo);
                                                     length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
-                                                    Array.Copy(stringBytes, 0, clCommSetting.txtKillNo, 0, length);
-                                                    clCommSetting.txtActiveNo = new byte[8];
+                                                    Array.Copy(stringBytes, 0, clDTMFSetting.txtKillNo, 0, length);
+                                                    clDTMFSetting.txtActiveNo = new byte[8];
                                                     stringBytes = Encoding.Default.GetBytes(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().txtActiveNo);
                                                     length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
-                                                    Array.Copy(stringBytes, 0, clCommSetting.txtActiveNo, 0, length);
+                                                    Array.Copy(stringBytes, 0, clDTMFSetting.txtActiveNo, 0, length);
                                                     // Up and down codes take at most 15 bytes in a
                                                     // 16-byte field, leaving a trailing 0.
-                                                    clCommSetting.txtUpCode = new byte[16];
+                                                    clDTMFSetting.txtUpCode = new byte[16];
                                                     stringBytes = Encoding.Default.GetBytes(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().txtUpCode);
                                                     length = stringBytes.Length >= 15 ? 15 : stringBytes.Length;
-                                                    Array.Copy(stringBytes, 0, clCommSetting.txtUpCode, 0, length);
-                                                    clCommSetting.txtDownCode = new byte[16];
+                                                    Array.Copy(stringBytes, 0, clDTMFSetting.txtUpCode, 0, length);
+                                                    clDTMFSetting.txtDownCode = new byte[16];
                                                     stringBytes = Encoding.Default.GetBytes(FrmDTMFSetting.GetFrmDTMFSetting().GetDTMFSetting().txtDownCode);
                                                     length = stringBytes.Length >= 15 ? 15 : stringBytes.Length;
-                                                    Array.Copy(stringBytes, 0, clCommSetting.txtDownCode, 0, length);
+                                                    Array.Copy(stringBytes, 0, clDTMFSetting.txtDownCode, 0, length);
                                                 }
                                                 else
                                                 {
-                                                    clCommSetting.SideTone = (byte)gRadio0.gsDTMFSetting.iSideTone;
-                                                    clCommSetting.SeparatorNo = (byte)gRadio0.gsDTMFSetting.SeparatorNo[0];
+                                                    clDTMFSetting.SideTone = (byte)gRadio0.gsDTMFSetting.iSideTone;
+                                                    clDTMFSetting.SeparatorNo = (byte)gRadio0.gsDTMFSetting.SeparatorNo[0];
                                                     if (string.IsNullOrEmpty(gRadio0.gsDTMFSetting.GroupNo))
                                                     {
-                                                        clCommSetting.GroupNo = 0;
+                                                        clDTMFSetting.GroupNo = 0;
                                                     }
                                                     else
                                                     {
-                                                        clCommSetting.GroupNo = (byte)gRadio0.gsDTMFSetting.GroupNo[0];
+                                                        clDTMFSetting.GroupNo = (byte)gRadio0.gsDTMFSetting.GroupNo[0];
 
                                                     }
-                                                    clCommSetting.DecodeRsp = (byte)gRadio0.gsDTMFSetting.DecodeRsp;
-                                                    clCommSetting.nudResetTimeLen = (byte)gRadio0.gsDTMFSetting.nudResetTimeLen;
-                                                    clCommSetting.nudBeforehandTime = (byte)(gRadio0.gsDTMFSetting.nudBeforehandTime / 10);
-                                                    clCommSetting.nudFirstCodeTime = (byte)(gRadio0.gsDTMFSetting.nudFirstCodeTime / 10);
-                                                    clCommSetting.nudStarCodeTime = (byte)(gRadio0.gsDTMFSetting.nudStarCodeTime / 10);
-                                                    clCommSetting.nudCodeTime = (byte)(gRadio0.gsDTMFSetting.nudCodeTime / 10);
-                                                    clCommSetting.nudCodeInterval = (byte)(gRadio0.gsDTMFSetting.nudCodeInterval / 10);
-                                                    clCommSetting.txtLocalDTMFNo = new byte[8];
+                                                    clDTMFSetting.DecodeRsp = (byte)gRadio0.gsDTMFSetting.DecodeRsp;
+                                                    clDTMFSetting.nudResetTimeLen = (byte)gRadio0.gsDTMFSetting.nudResetTimeLen;
+                                                    clDTMFSetting.nudBeforehandTime = (byte)(gRadio0.gsDTMFSetting.nudBeforehandTime / 10);
+                                                    clDTMFSetting.nudFirstCodeTime = (byte)(gRadio0.gsDTMFSetting.nudFirstCodeTime / 10);
+                                                    clDTMFSetting.nudStarCodeTime = (byte)(gRadio0.gsDTMFSetting.nudStarCodeTime / 10);
+                                                    clDTMFSetting.nudCodeTime = (byte)(gRadio0.gsDTMFSetting.nudCodeTime / 10);
+                                                    clDTMFSetting.nudCodeInterval = (byte)(gRadio0.gsDTMFSetting.nudCodeInterval / 10);
+                                                    clDTMFSetting.txtLocalDTMFNo = new byte[8];
                                                     byte[] stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtLocalDTMFNo);
                                                     length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
-                                                    Array.Copy(stringBytes, 0, clCommSetting.txtLocalDTMFNo, 0, length);
-                                                    clCommSetting.txtKillNo = new byte[8];
+                                                    Array.Copy(stringBytes, 0, clDTMFSetting.txtLocalDTMFNo, 0, length);
+                                                    clDTMFSetting.txtKillNo = new byte[8];
                                                     stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtKillNo);
                                                     length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
-                                                    Array.Copy(stringBytes, 0, clCommSetting.txtKillNo, 0, length);
-                                                    clCommSetting.txtActiveNo = new byte[8];
+                                                    Array.Copy(stringBytes, 0, clDTMFSetting.txtKillNo, 0, length);
+                                                    clDTMFSetting.txtActiveNo = new byte[8];
                                                     stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtActiveNo);
                                                     length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
-                                                    Array.Copy(stringBytes, 0, clCommSetting.txtActiveNo, 0, length);
-                                                    clCommSetting.txtUpCode = new byte[16];
+                                                    Array.Copy(stringBytes, 0, clDTMFSetting.txtActiveNo, 0, length);
+                                                    clDTMFSetting.txtUpCode = new byte[16];
                                                     stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtUpCode);
                                                     length = stringBytes.Length >= 15 ? 15 : stringBytes.Length;
-                                                    Array.Copy(stringBytes, 0, clCommSetting.txtUpCode, 0, length);
-                                                    clCommSetting.txtDownCode = new byte[16];
+                                                    Array.Copy(stringBytes, 0, clDTMFSetting.txtUpCode, 0, length);
+                                                    clDTMFSetting.txtDownCode = new byte[16];
                                                     stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtDownCode);
                                                     length = stringBytes.Length >= 15 ? 15 : stringBytes.Length;
-                                                    Array.Copy(stringBytes, 0, clCommSetting.txtDownCode, 0, length);
+                                                    Array.Copy(stringBytes, 0, clDTMFSetting.txtDownCode, 0, length);
                                                 }
                                                 if (FrmCommSetting.isFrmCommSettingOpen())
                                                 {
-                                                    clCommSetting.bKillDecode = (byte)(FrmCommSetting.getFrmCommSetting().getCommSetting().bKillDecode == true ? 1 : 0);
+                                                    clDTMFSetting.bKillDecode = (byte)(FrmCommSetting.getFrmCommSetting().getCommSetting().bKillDecode == true ? 1 : 0);
                                                 }
                                                 else
                                                 {
-                                                    clCommSetting.bKillDecode = (byte)(gRadio0.gsCommSetting.bKillDecode == true ? 1 : 0);
+                                                    clDTMFSetting.bKillDecode = (byte)(gRadio0.gsCommSetting.bKillDecode == true ? 1 : 0);
                                                 }
                                                 App.isDecodedResponce = false;
-                                                bRet = RadioHelper.firmwareWrite(0x0ED0, ObjectHelper.ConvertObjectToBytes(clCommSetting), 72, App.uUnixTimestamp, false);
+                                                bRet = RadioHelper.firmwareWrite(0x0ED0, ObjectHelper.ConvertObjectToBytes(clDTMFSetting), 72, App.uUnixTimestamp, false);
                                                 setProgress(progress++);
                                                 if (bRet)
                                                 {
@@ -1192,10 +1192,10 @@ public partial class FrmMain : Form
                                                         // 256 bytes of contacts are sent in two 128-byte
                                                         // writes. dataLen is 256 at index 0 and 256 - 128 =
                                                         // 128 at index 1, so both writes are 128 bytes long.
-                                                        int internIter = 2;
+                                                        int writeCount = 2;
                                                         int dataLen = 256;
 
-                                                        for (int index = 0; index < internIter; index++)
+                                                        for (int index = 0; index < writeCount; index++)
                                                         {
                                                             App.isDecodedResponce = false;
                                                             dataLen = dataLen - (128 * (index));
