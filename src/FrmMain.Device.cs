@@ -461,10 +461,10 @@ public partial class FrmMain : Form
 
         if (FrmKeyswitch.IsFrmKeySwitchOpen())
         {
-            cs.Key1Short = (byte)(FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key1Short);
-            cs.Key1Long = (byte)(FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key1Long);
-            cs.Key2Short = (byte)(FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key2Short);
-            cs.Key2Long = (byte)(FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key2Long);
+            cs.Key1Short = (byte)FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key1Short;
+            cs.Key1Long = (byte)FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key1Long;
+            cs.Key2Short = (byte)FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key2Short;
+            cs.Key2Long = (byte)FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key2Long;
         }
         else
         {
@@ -974,7 +974,7 @@ public partial class FrmMain : Form
                                 // 207 - 128 = 79 gives (79 + 7) / 8 = 10, so 80 bytes are
                                 // declared.
                                 int eightByteUnits = ((bytes.Length - 128) + 7) / 8;
-                                bRet = RadioHelper.firmwareWrite(0x0DE0, bytes.Skip(128).ToArray(), (eightByteUnits * 8), App.uUnixTimestamp, false);
+                                bRet = RadioHelper.firmwareWrite(0x0DE0, bytes.Skip(128).ToArray(), eightByteUnits * 8, App.uUnixTimestamp, false);
                                 setProgress(progress++);
 
                                 if (bRet)
@@ -1198,7 +1198,7 @@ public partial class FrmMain : Form
                                                         for (int index = 0; index < writeCount; index++)
                                                         {
                                                             App.isDecodedResponce = false;
-                                                            dataLen = dataLen - (128 * (index));
+                                                            dataLen = dataLen - (128 * index);
                                                             int writeLen = dataLen >= 128 ? 128 : dataLen;
                                                             bRet = RadioHelper.firmwareWrite((ushort)(0x1C00 + 128 * index), ObjectHelper.ConvertObjectToBytes(clContactDTMFList).Skip(128 * index).Take(writeLen).ToArray(), writeLen, App.uUnixTimestamp, false);
                                                             setProgress(progress++);
@@ -1227,8 +1227,8 @@ public partial class FrmMain : Form
                                                                 // channels are written as 0xFF.
                                                                 if (priItem.PriScanChanEnable)
                                                                 {
-                                                                    clScanStruct.Pri1Channel1 = (byte)(priItem.PriChannel1);
-                                                                    clScanStruct.Pri1Channel2 = (byte)(priItem.PriChannel2);
+                                                                    clScanStruct.Pri1Channel1 = (byte)priItem.PriChannel1;
+                                                                    clScanStruct.Pri1Channel2 = (byte)priItem.PriChannel2;
                                                                 }
                                                                 else
                                                                 {
@@ -1240,8 +1240,8 @@ public partial class FrmMain : Form
                                                                 clScanStruct.Pri2ScanChanEnable = (byte)(priItem.PriScanChanEnable == true ? 1 : 0);
                                                                 if (priItem.PriScanChanEnable)
                                                                 {
-                                                                    clScanStruct.Pri2Channel1 = (byte)(priItem.PriChannel1);
-                                                                    clScanStruct.Pri2Channel2 = (byte)(priItem.PriChannel2);
+                                                                    clScanStruct.Pri2Channel1 = (byte)priItem.PriChannel1;
+                                                                    clScanStruct.Pri2Channel2 = (byte)priItem.PriChannel2;
                                                                 }
                                                                 else
                                                                 {
@@ -1254,14 +1254,14 @@ public partial class FrmMain : Form
                                                                 // From gRadio0, priority channels are written as
                                                                 // stored, even when the scan is disabled.
                                                                 // DefaultListIndex -1 is written as 0xFF.
-                                                                clScanStruct.DefaultListIndex = (byte)(gRadio0.DefaultListIndex);
+                                                                clScanStruct.DefaultListIndex = (byte)gRadio0.DefaultListIndex;
                                                                 clScanStruct.Pri1ScanChanEnable = (byte)(gRadio0.listScan[0].PriScanChanEnable == true ? 1 : 0);
-                                                                clScanStruct.Pri1Channel1 = (byte)(gRadio0.listScan[0].PriChannel1);
-                                                                clScanStruct.Pri1Channel2 = (byte)(gRadio0.listScan[0].PriChannel2);
+                                                                clScanStruct.Pri1Channel1 = (byte)gRadio0.listScan[0].PriChannel1;
+                                                                clScanStruct.Pri1Channel2 = (byte)gRadio0.listScan[0].PriChannel2;
 
                                                                 clScanStruct.Pri2ScanChanEnable = (byte)(gRadio0.listScan[1].PriScanChanEnable == true ? 1 : 0);
-                                                                clScanStruct.Pri2Channel1 = (byte)(gRadio0.listScan[1].PriChannel1);
-                                                                clScanStruct.Pri2Channel2 = (byte)(gRadio0.listScan[1].PriChannel2);
+                                                                clScanStruct.Pri2Channel1 = (byte)gRadio0.listScan[1].PriChannel1;
+                                                                clScanStruct.Pri2Channel2 = (byte)gRadio0.listScan[1].PriChannel2;
                                                             }
                                                             App.isDecodedResponce = false;
                                                             bRet = RadioHelper.firmwareWrite(0x0F18, ObjectHelper.ConvertObjectToBytes(clScanStruct), 8, App.uUnixTimestamp, false);
@@ -1277,12 +1277,12 @@ public partial class FrmMain : Form
                                                                         FirmwareConfig.AdvancePara clAdvanceSettingStruct = new FirmwareConfig.AdvancePara();
                                                                         if (FrmAdvancePara.IsFrmAdvanceParaOpen())
                                                                         {
-                                                                            clAdvanceSettingStruct.iLimitFreqFlag = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().iLimitFreqFlag);
-                                                                            clAdvanceSettingStruct.i350MTxFlag = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().i350MTxFlag);
+                                                                            clAdvanceSettingStruct.iLimitFreqFlag = (byte)FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().iLimitFreqFlag;
+                                                                            clAdvanceSettingStruct.i350MTxFlag = (byte)FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().i350MTxFlag;
                                                                             clAdvanceSettingStruct.bKilled = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().bKilled == true ?
                                                                                 1 : 0);
-                                                                            clAdvanceSettingStruct.i200MTxFlag = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().i200MTxFlag);
-                                                                            clAdvanceSettingStruct.i500MTxFlag = (byte)(FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().i500MTxFlag);
+                                                                            clAdvanceSettingStruct.i200MTxFlag = (byte)FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().i200MTxFlag;
+                                                                            clAdvanceSettingStruct.i500MTxFlag = (byte)FrmAdvancePara.GetFrmAdvancePara().GetAdvanceParaStruct().i500MTxFlag;
 
                                                                             // The flag is inverted on the device: true is
                                                                             // written as 0 and false as 1. The same applies to
@@ -1295,11 +1295,11 @@ public partial class FrmMain : Form
                                                                         }
                                                                         else
                                                                         {
-                                                                            clAdvanceSettingStruct.iLimitFreqFlag = (byte)(gRadio0.gsAdvance.iLimitFreqFlag);
-                                                                            clAdvanceSettingStruct.i350MTxFlag = (byte)(gRadio0.gsAdvance.i350MTxFlag);
+                                                                            clAdvanceSettingStruct.iLimitFreqFlag = (byte)gRadio0.gsAdvance.iLimitFreqFlag;
+                                                                            clAdvanceSettingStruct.i350MTxFlag = (byte)gRadio0.gsAdvance.i350MTxFlag;
                                                                             clAdvanceSettingStruct.bKilled = (byte)(gRadio0.gsAdvance.bKilled == true ? 1 : 0);
-                                                                            clAdvanceSettingStruct.i200MTxFlag = (byte)(gRadio0.gsAdvance.i200MTxFlag);
-                                                                            clAdvanceSettingStruct.i500MTxFlag = (byte)(gRadio0.gsAdvance.i500MTxFlag);
+                                                                            clAdvanceSettingStruct.i200MTxFlag = (byte)gRadio0.gsAdvance.i200MTxFlag;
+                                                                            clAdvanceSettingStruct.i500MTxFlag = (byte)gRadio0.gsAdvance.i500MTxFlag;
                                                                             clAdvanceSettingStruct.bProhit350M = (byte)(gRadio0.gsAdvance.bProhit350M == true ? 0 :1);
                                                                             clAdvanceSettingStruct.bProhitChanEncrypt = (byte)(gRadio0.gsAdvance.bProhitChanEncrypt == true ? 0 : 1);
                                                                             clAdvanceSettingStruct.bReserved = 0xFF;
