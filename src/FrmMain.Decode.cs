@@ -170,7 +170,7 @@ public partial class FrmMain : Form
             cs.iVoxLevel = 5;
         }
         // Valid fast-call values are MR slot numbers 0..199; anything else becomes -1 (none).
-        if (cs.iFastCallChannel < 0 || cs.iFastCallChannel >= 200)
+        if (cs.iFastCallChannel < 0 || cs.iFastCallChannel >= ProtocolStruct.ChannelCount)
         {
             cs.iFastCallChannel = -1;
         }

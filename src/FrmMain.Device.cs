@@ -49,8 +49,8 @@ public partial class FrmMain : Form
         gRadio1.listChannelVFO = new List<ChannelForm>();
         App.dictListScan = new Dictionary<int, int>();
         App.dictChannels = new Dictionary<int, string>();
-        gRadio1.gsRadioFreq.active = new bool[20];
-        gRadio1.gsRadioFreq.freqFM = new double[20];
+        gRadio1.gsRadioFreq.active = new bool[FirmwareConfig.FmFreqCount];
+        gRadio1.gsRadioFreq.freqFM = new double[FirmwareConfig.FmFreqCount];
         gRadio1.listContactDTMF = new List<ContactDTMFForm>();
         gRadio1.DefaultListIndex = -1;
         gRadio1.listScan = new List<ScanItemForm>();
@@ -131,7 +131,7 @@ public partial class FrmMain : Form
                             App.ichanlIndex = 0;
                             // MR records are read one 16-byte slot at a time in slot order,
                             // because decodeCommon appends them to the list.
-                            for (int i = 0; i < 200; i++)
+                            for (int i = 0; i < ProtocolStruct.ChannelCount; i++)
                             {
                                 App.ichanlIndex = i;
                                 App.isDecodedResponce = false;
@@ -490,7 +490,7 @@ public partial class FrmMain : Form
 
                 if (FrmChannelMRs.isValidMRs())
                 {
-                    for (int i = 0; i < 200; i++)
+                    for (int i = 0; i < ProtocolStruct.ChannelCount; i++)
                     {
                         ChannelForm clChanForm = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
                         if (clChanForm.isChanlValid)
@@ -806,7 +806,7 @@ public partial class FrmMain : Form
                                 // keys 200..206.
                                 if (i % 2 == 0)
                                 {
-                                    addrToChans.Add(i / 2 + 200, RadioHelper.dfreqToNum(clChanForm.dRxFreq));
+                                    addrToChans.Add(i / 2 + ProtocolStruct.ChannelCount, RadioHelper.dfreqToNum(clChanForm.dRxFreq));
                                 }
 
                             }
@@ -832,7 +832,7 @@ public partial class FrmMain : Form
                                 }
                                 if (i % 2 == 0)
                                 {
-                                    addrToChans.Add(i / 2 + 200, 0xFF);
+                                    addrToChans.Add(i / 2 + ProtocolStruct.ChannelCount, 0xFF);
                                 }
                             }
                         }
@@ -892,7 +892,7 @@ public partial class FrmMain : Form
                                 }
                                 if (iChan % 2 == 0)
                                 {
-                                    addrToChans.Add(iChan / 2 + 200, RadioHelper.dfreqToNum(clChanForm.dRxFreq));
+                                    addrToChans.Add(iChan / 2 + ProtocolStruct.ChannelCount, RadioHelper.dfreqToNum(clChanForm.dRxFreq));
                                 }
 
                             }
@@ -918,7 +918,7 @@ public partial class FrmMain : Form
                                 }
                                 if (iChan % 2 == 0)
                                 {
-                                    addrToChans.Add(iChan / 2 + 200, 0xFF);
+                                    addrToChans.Add(iChan / 2 + ProtocolStruct.ChannelCount, 0xFF);
                                 }
                             }
                             iChan++;
@@ -985,7 +985,7 @@ public partial class FrmMain : Form
                                         if (FrmRadioFreq.IsFrmRadioFreqOpen())
                                         {
                                             FreqFMChanForm clRadioFreq = FrmRadioFreq.GetFrmRadioFreq().GetRadioFreq();
-                                            clFreqFmStruct.freq = new ushort[20];
+                                            clFreqFmStruct.freq = new ushort[FirmwareConfig.FmFreqCount];
                                             for (int i = 0; i < clFreqFmStruct.freq.Length; i++)
                                             {
                                                 if (clRadioFreq.active[i])
@@ -1002,7 +1002,7 @@ public partial class FrmMain : Form
                                         }
                                         else
                                         {
-                                            clFreqFmStruct.freq = new ushort[20];
+                                            clFreqFmStruct.freq = new ushort[FirmwareConfig.FmFreqCount];
                                             for (int i = 0; i < clFreqFmStruct.freq.Length; i++)
                                             {
                                                 if (gRadio0.gsRadioFreq.active[i])

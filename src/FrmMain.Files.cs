@@ -218,7 +218,7 @@ public partial class FrmMain : Form
             if (FrmChannelMRs.isValidMRs())
             {
                 // The MR grid always gives exactly 200 rows, one per slot.
-                for (int i = 0; i < 200; i++)
+                for (int i = 0; i < ProtocolStruct.ChannelCount; i++)
                 {
                     ChannelForm ch = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
                     radio.listChannelMR.Add(ch);

@@ -179,7 +179,7 @@ public partial class FrmMain : Form
 
         // 200 MR slots match the 16-byte records from 0x0000 to 0x0C80 (200 * 16 = 3200 = 0x0C80).
         gRadio0.listChannelMR = new List<ChannelForm>();
-        for (int ic = 0; ic < 200; ic++)
+        for (int ic = 0; ic < ProtocolStruct.ChannelCount; ic++)
         {
             gRadio0.listChannelMR.Add(new ChannelForm());
         }
@@ -192,8 +192,8 @@ public partial class FrmMain : Form
         }
 
         // 20 FM presets match the 40-byte block at 0x0E40, one ushort per preset.
-        gRadio0.gsRadioFreq.active = new bool[20];
-        gRadio0.gsRadioFreq.freqFM = new double[20];
+        gRadio0.gsRadioFreq.active = new bool[FirmwareConfig.FmFreqCount];
+        gRadio0.gsRadioFreq.freqFM = new double[FirmwareConfig.FmFreqCount];
 
         gRadio0.gsDTMFSetting.txtLocalDTMFNo = "123";
         gRadio0.gsDTMFSetting.txtKillNo = "ABCD9";
@@ -252,7 +252,7 @@ public partial class FrmMain : Form
         {
             
             // The grid is read as exactly 200 rows, the same count as the MR memory area.
-            for (int i = 0; i < 200; i++)
+            for (int i = 0; i < ProtocolStruct.ChannelCount; i++)
             {
                 ChannelForm channel = FrmChannelMRs.getFrmChannelMRs().GridRowToChannel(i);
                 if (channel.isChanlValid)
