@@ -135,7 +135,7 @@ public partial class FrmMain : Form
                             {
                                 App.ichanlIndex = i;
                                 App.isDecodedResponce = false;
-                                bRet = RadioHelper.serialPortRead((ushort)(16 * i), 16, App.uUnixTimestamp);
+                                bRet = RadioHelper.serialPortRead((ushort)(FirmwareConfig.ChannelSettingBytes * i), FirmwareConfig.ChannelSettingBytes, App.uUnixTimestamp);
                                 setProgress(progress++);
                                 if (bRet)
                                 {
@@ -159,7 +159,7 @@ public partial class FrmMain : Form
                                 {
                                     App.ichanlIndex = i;
                                     App.isDecodedResponce = false;
-                                    bRet = RadioHelper.serialPortRead((ushort)(0x0C80 + 16 * i), 16, App.uUnixTimestamp);
+                                    bRet = RadioHelper.serialPortRead((ushort)(0x0C80 + FirmwareConfig.ChannelSettingBytes * i), FirmwareConfig.ChannelSettingBytes, App.uUnixTimestamp);
                                     setProgress(progress++);
                                     if (bRet)
                                     {
@@ -539,7 +539,7 @@ public partial class FrmMain : Form
                             clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                             clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
                             App.isDecodedResponce = false;
-                            bRet = RadioHelper.firmwareWrite((ushort)(16 * i), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, App.uUnixTimestamp, false);
+                            bRet = RadioHelper.firmwareWrite((ushort)(FirmwareConfig.ChannelSettingBytes * i), ObjectHelper.ConvertObjectToBytes(clChannelSetting), FirmwareConfig.ChannelSettingBytes, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
@@ -558,9 +558,9 @@ public partial class FrmMain : Form
                             length = stringBytes.Length >= 16 ? 16 : stringBytes.Length;
                             Array.Copy(stringBytes, 0, bytes, 0, length);
                             App.isDecodedResponce = false;
-                            // 3920 = 0x0F50, the start of the name table read back by
-                            // OnDeviceRead.
-                            bRet = RadioHelper.firmwareWrite((ushort)(3920 + 16 * i), bytes, bytes.Length, App.uUnixTimestamp, false);
+                            // The name table starts at Addr0F50 (0x0F50), where OnDeviceRead
+                            // reads it back.
+                            bRet = RadioHelper.firmwareWrite((ushort)(ProtocolStruct.Addr0F50 + 16 * i), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
@@ -581,13 +581,13 @@ public partial class FrmMain : Form
                         {
                             // Unused slots are written as all 0xFF, both the record and the name,
                             // so no old data stays in the slot.
-                            byte[] bytes = new byte[16];
+                            byte[] bytes = new byte[FirmwareConfig.ChannelSettingBytes];
                             for (int j = 0; j < bytes.Length; j++)
                             {
                                 bytes[j] = 0xFF;
                             }
                             App.isDecodedResponce = false;
-                            bRet = RadioHelper.firmwareWrite((ushort)(16 * i), bytes, bytes.Length, App.uUnixTimestamp, false);
+                            bRet = RadioHelper.firmwareWrite((ushort)(FirmwareConfig.ChannelSettingBytes * i), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
@@ -605,7 +605,7 @@ public partial class FrmMain : Form
                                 bytes[j] = 0xFF;
                             }
                             App.isDecodedResponce = false;
-                            bRet = RadioHelper.firmwareWrite((ushort)(3920 + 16 * i), bytes, bytes.Length, App.uUnixTimestamp, false);
+                            bRet = RadioHelper.firmwareWrite((ushort)(ProtocolStruct.Addr0F50 + 16 * i), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
@@ -667,7 +667,7 @@ public partial class FrmMain : Form
                             clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                             clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
                             App.isDecodedResponce = false;
-                            bRet = RadioHelper.firmwareWrite((ushort)(16 * iChan), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, App.uUnixTimestamp, false);
+                            bRet = RadioHelper.firmwareWrite((ushort)(FirmwareConfig.ChannelSettingBytes * iChan), ObjectHelper.ConvertObjectToBytes(clChannelSetting), FirmwareConfig.ChannelSettingBytes, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
@@ -684,7 +684,7 @@ public partial class FrmMain : Form
                             length = stringBytes.Length >= 16 ? 16 : stringBytes.Length;
                             Array.Copy(stringBytes, 0, bytes, 0, length);
                             App.isDecodedResponce = false;
-                            bRet = RadioHelper.firmwareWrite((ushort)(3920 + 16 * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
+                            bRet = RadioHelper.firmwareWrite((ushort)(ProtocolStruct.Addr0F50 + 16 * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
 
                             if (!bRet)
@@ -705,13 +705,13 @@ public partial class FrmMain : Form
                         else
                         {
 
-                            byte[] bytes = new byte[16];
+                            byte[] bytes = new byte[FirmwareConfig.ChannelSettingBytes];
                             for (int j = 0; j < bytes.Length; j++)
                             {
                                 bytes[j] = 0xFF;
                             }
                             App.isDecodedResponce = false;
-                            bRet = RadioHelper.firmwareWrite((ushort)(16 * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
+                            bRet = RadioHelper.firmwareWrite((ushort)(FirmwareConfig.ChannelSettingBytes * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
@@ -729,7 +729,7 @@ public partial class FrmMain : Form
                                 bytes[j] = 0xFF;
                             }
                             App.isDecodedResponce = false;
-                            bRet = RadioHelper.firmwareWrite((ushort)(3920 + 16 * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
+                            bRet = RadioHelper.firmwareWrite((ushort)(ProtocolStruct.Addr0F50 + 16 * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
                             setProgress(progress++);
                             if (!bRet)
                             {
@@ -790,7 +790,7 @@ public partial class FrmMain : Form
                                 clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                                 clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
                                 App.isDecodedResponce = false;
-                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + 16 * i), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, App.uUnixTimestamp, false);
+                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + FirmwareConfig.ChannelSettingBytes * i), ObjectHelper.ConvertObjectToBytes(clChannelSetting), FirmwareConfig.ChannelSettingBytes, App.uUnixTimestamp, false);
                                 setProgress(progress++);
                                 if (!bRet)
                                 {
@@ -812,13 +812,13 @@ public partial class FrmMain : Form
                             }
                             else
                             {
-                                byte[] bytes = new byte[16];
+                                byte[] bytes = new byte[FirmwareConfig.ChannelSettingBytes];
                                 for (int j = 0; j < bytes.Length; j++)
                                 {
                                     bytes[j] = 0xFF;
                                 }
                                 App.isDecodedResponce = false;
-                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + 16 * i), bytes, bytes.Length, App.uUnixTimestamp, false);
+                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + FirmwareConfig.ChannelSettingBytes * i), bytes, bytes.Length, App.uUnixTimestamp, false);
                                 setProgress(progress++);
                                 if (!bRet)
                                 {
@@ -878,7 +878,7 @@ public partial class FrmMain : Form
                                 clChannelSetting.bFreqStepCount = (byte)clChanForm.FreqStep;
                                 clChannelSetting.bEncyptFlag = (byte)clChanForm.Encypt;
                                 App.isDecodedResponce = false;
-                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + 16 * iChan), ObjectHelper.ConvertObjectToBytes(clChannelSetting), 16, App.uUnixTimestamp, false);
+                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + FirmwareConfig.ChannelSettingBytes * iChan), ObjectHelper.ConvertObjectToBytes(clChannelSetting), FirmwareConfig.ChannelSettingBytes, App.uUnixTimestamp, false);
                                 setProgress(progress++);
                                 if (!bRet)
                                 {
@@ -898,13 +898,13 @@ public partial class FrmMain : Form
                             }
                             else
                             {
-                                byte[] bytes = new byte[16];
+                                byte[] bytes = new byte[FirmwareConfig.ChannelSettingBytes];
                                 for (int j = 0; j < bytes.Length; j++)
                                 {
                                     bytes[j] = 0xFF;
                                 }
                                 App.isDecodedResponce = false;
-                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + 16 * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
+                                bRet = RadioHelper.firmwareWrite((ushort)(0x0C80 + FirmwareConfig.ChannelSettingBytes * iChan), bytes, bytes.Length, App.uUnixTimestamp, false);
                                 setProgress(progress++);
                                 if (!bRet)
                                 {
