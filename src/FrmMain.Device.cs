@@ -74,13 +74,13 @@ public partial class FrmMain : Form
         App.isDecodedResponce = false;
         // The general and key block (96 bytes) is read first, because the DTMF decoder later adds
         // to the same gsCommSetting.
-        bRet = RadioHelper.serialPortRead(0x0E70, 96, App.uUnixTimestamp);
+        bRet = RadioHelper.serialPortRead(0x0E70, FirmwareConfig.GCommSetting.sizeBytes, App.uUnixTimestamp);
         progress = 1;
         setProgress(0);
         if (bRet && App.isDecodedResponce)
         {
             App.isDecodedResponce = false;
-            bRet = RadioHelper.serialPortRead(0x0ED0, 72, App.uUnixTimestamp);
+            bRet = RadioHelper.serialPortRead(0x0ED0, FirmwareConfig.FirmwareSetting.sizeBytes, App.uUnixTimestamp);
             setProgress(progress++);
             if (bRet && App.isDecodedResponce)
             {
@@ -203,14 +203,14 @@ public partial class FrmMain : Form
                                     if (!flagError)
                                     {
                                         App.isDecodedResponce = false;
-                                        bRet = RadioHelper.serialPortRead(0x0E40, 40, App.uUnixTimestamp);
+                                        bRet = RadioHelper.serialPortRead(0x0E40, FirmwareConfig.FreqFM.sizeBytes, App.uUnixTimestamp);
                                         setProgress(progress++);
                                         if (bRet && App.isDecodedResponce)
                                         {
                                             App.isDecodedResponce = false;
                                             // The scan block is read after the membership chunks
                                             // so decodeListScan2 can add to the lists they built.
-                                            bRet = RadioHelper.serialPortRead(0x0F18, 8, App.uUnixTimestamp);
+                                            bRet = RadioHelper.serialPortRead(0x0F18, FirmwareConfig.ScanList.size, App.uUnixTimestamp);
                                             setProgress(progress++);
                                             if (bRet && App.isDecodedResponce)
                                             {
@@ -221,7 +221,7 @@ public partial class FrmMain : Form
                                                     // decoder.
                                                     App.bAdvance = true;
                                                     App.isDecodedResponce = false;
-                                                    bRet = RadioHelper.serialPortRead(0x0F40, 8, App.uUnixTimestamp);
+                                                    bRet = RadioHelper.serialPortRead(0x0F40, FirmwareConfig.AdvancePara.size, App.uUnixTimestamp);
                                                     setProgress(progress++);
                                                     if (bRet && App.isDecodedResponce)
                                                     {
@@ -477,7 +477,7 @@ public partial class FrmMain : Form
         App.isDecodedResponce = false;
         // The general and key block comes first; the final argument is true only for this write
         // and for the advanced block.
-        bRet = RadioHelper.firmwareWrite(0x0E70, ObjectHelper.ConvertObjectToBytes(cs), 96, App.uUnixTimestamp, true);
+        bRet = RadioHelper.firmwareWrite(0x0E70, ObjectHelper.ConvertObjectToBytes(cs), FirmwareConfig.GCommSetting.sizeBytes, App.uUnixTimestamp, true);
         setProgress(progress++);
 
         if (bRet)
@@ -1016,7 +1016,7 @@ public partial class FrmMain : Form
                                             }
                                         }
                                         App.isDecodedResponce = false;
-                                        bRet = RadioHelper.firmwareWrite(0x0E40, ObjectHelper.ConvertObjectToBytes(clFreqFmStruct), 40, App.uUnixTimestamp, false);
+                                        bRet = RadioHelper.firmwareWrite(0x0E40, ObjectHelper.ConvertObjectToBytes(clFreqFmStruct), FirmwareConfig.FreqFM.sizeBytes, App.uUnixTimestamp, false);
                                         setProgress(progress++);
                                         if (bRet)
                                         {
@@ -1130,7 +1130,7 @@ public partial class FrmMain : Form
                                                     clDTMFSetting.bKillDecode = (byte)(gRadio0.gsCommSetting.bKillDecode == true ? 1 : 0);
                                                 }
                                                 App.isDecodedResponce = false;
-                                                bRet = RadioHelper.firmwareWrite(0x0ED0, ObjectHelper.ConvertObjectToBytes(clDTMFSetting), 72, App.uUnixTimestamp, false);
+                                                bRet = RadioHelper.firmwareWrite(0x0ED0, ObjectHelper.ConvertObjectToBytes(clDTMFSetting), FirmwareConfig.FirmwareSetting.sizeBytes, App.uUnixTimestamp, false);
                                                 setProgress(progress++);
                                                 if (bRet)
                                                 {
@@ -1264,7 +1264,7 @@ public partial class FrmMain : Form
                                                                 clScanStruct.Pri2Channel2 = (byte)gRadio0.listScan[1].PriChannel2;
                                                             }
                                                             App.isDecodedResponce = false;
-                                                            bRet = RadioHelper.firmwareWrite(0x0F18, ObjectHelper.ConvertObjectToBytes(clScanStruct), 8, App.uUnixTimestamp, false);
+                                                            bRet = RadioHelper.firmwareWrite(0x0F18, ObjectHelper.ConvertObjectToBytes(clScanStruct), FirmwareConfig.ScanList.size, App.uUnixTimestamp, false);
                                                             setProgress(progress++);
                                                             if (bRet)
                                                             {
@@ -1306,7 +1306,7 @@ public partial class FrmMain : Form
                                                                         }
                                                                         App.isDecodedResponce = false;
                                                                         // No progress step is counted for this write.
-                                                                        bRet = RadioHelper.firmwareWrite(0x0F40, ObjectHelper.ConvertObjectToBytes(clAdvanceSettingStruct), 8, App.uUnixTimestamp, true);
+                                                                        bRet = RadioHelper.firmwareWrite(0x0F40, ObjectHelper.ConvertObjectToBytes(clAdvanceSettingStruct), FirmwareConfig.AdvancePara.size, App.uUnixTimestamp, true);
                                                                         if (!bRet || !App.isDecodedResponce)
                                                                         {
                                                                             flagError = true;
