@@ -108,9 +108,9 @@ public partial class FrmMain : Form
                         // chunk (i * 8).
                         for (int i = 0; i < chunkCount; i++)
                         {
-                            App.ichanlIndex = i * 8;
+                            App.ichanlIndex = i * ProtocolStruct.ChannelsPerBlock;
                             App.isDecodedResponce = false;
-                            bRet = RadioHelper.serialPortRead((ushort)(0x0F50 + 128 * i), 128, App.uUnixTimestamp);
+                            bRet = RadioHelper.serialPortRead((ushort)(0x0F50 + ProtocolStruct.PacketDataSize * i), ProtocolStruct.PacketDataSize, App.uUnixTimestamp);
                             setProgress(progress++);
                             if (bRet)
                             {
@@ -184,7 +184,7 @@ public partial class FrmMain : Form
                                     {
                                         App.ichanlIndex = i * 8;
                                         App.isDecodedResponce = false;
-                                        bRet = RadioHelper.serialPortRead((ushort)(0x1C00 + 128 * i), 128, App.uUnixTimestamp);
+                                        bRet = RadioHelper.serialPortRead((ushort)(0x1C00 + ProtocolStruct.PacketDataSize * i), ProtocolStruct.PacketDataSize, App.uUnixTimestamp);
                                         setProgress(progress++);
                                         if (bRet)
                                         {
@@ -1198,9 +1198,9 @@ public partial class FrmMain : Form
                                                         for (int index = 0; index < writeCount; index++)
                                                         {
                                                             App.isDecodedResponce = false;
-                                                            dataLen = dataLen - (128 * index);
-                                                            int writeLen = dataLen >= 128 ? 128 : dataLen;
-                                                            bRet = RadioHelper.firmwareWrite((ushort)(0x1C00 + 128 * index), ObjectHelper.ConvertObjectToBytes(clContactDTMFList).Skip(128 * index).Take(writeLen).ToArray(), writeLen, App.uUnixTimestamp, false);
+                                                            dataLen = dataLen - (ProtocolStruct.PacketDataSize * index);
+                                                            int writeLen = dataLen >= ProtocolStruct.PacketDataSize ? ProtocolStruct.PacketDataSize : dataLen;
+                                                            bRet = RadioHelper.firmwareWrite((ushort)(0x1C00 + ProtocolStruct.PacketDataSize * index), ObjectHelper.ConvertObjectToBytes(clContactDTMFList).Skip(ProtocolStruct.PacketDataSize * index).Take(writeLen).ToArray(), writeLen, App.uUnixTimestamp, false);
                                                             setProgress(progress++);
                                                             if (bRet)
                                                             {
