@@ -1141,29 +1141,29 @@ public partial class FrmMain : Form
                                                         // Always 16 contact records. Name and code are 8
                                                         // bytes each and filled completely, with no
                                                         // terminator.
-                                                        clContactDTMFList.listDTDMContact = new FirmwareConfig.DTMFContact[16];
+                                                        clContactDTMFList.listDTDMContact = new FirmwareConfig.DTMFContact[FirmwareConfig.DtmfContactCount];
                                                         if (FrmContactDTMF.IsContactDTMFFormOpen())
                                                         {
                                                             List<ContactDTMFForm> dtmfList;
                                                             int numberContact = FrmContactDTMF.GetFrmContactDTMF().modifyContactSaveEditData(out dtmfList);
                                                             for (int i = 0; i < numberContact; i++)
                                                             {
-                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[FirmwareConfig.DtmfNameLength];
                                                                 stringBytes = Encoding.Default.GetBytes(dtmfList[i].DTMFName);
-                                                                length = stringBytes.Length >= 8 ? 8 : stringBytes.Length;
+                                                                length = stringBytes.Length >= FirmwareConfig.DtmfNameLength ? FirmwareConfig.DtmfNameLength : stringBytes.Length;
                                                                 Array.Copy(stringBytes, 0, clContactDTMFList.listDTDMContact[i].DTMFName, 0, length);
-                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[FirmwareConfig.DtmfCodeLength];
                                                                 stringBytes = Encoding.Default.GetBytes(dtmfList[i].DTMFCode);
-                                                                length = stringBytes.Length >= 8 ? 8 : stringBytes.Length;
+                                                                length = stringBytes.Length >= FirmwareConfig.DtmfCodeLength ? FirmwareConfig.DtmfCodeLength : stringBytes.Length;
                                                                 Array.Copy(stringBytes, 0, clContactDTMFList.listDTDMContact[i].DTMFCode, 0, length);
                                                             }
                                                             // Empty records are marked by 0xFF in the first byte
                                                             // of both name and code.
-                                                            for (int i = numberContact; i < 16; i++)
+                                                            for (int i = numberContact; i < FirmwareConfig.DtmfContactCount; i++)
                                                             {
-                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[FirmwareConfig.DtmfNameLength];
                                                                 clContactDTMFList.listDTDMContact[i].DTMFName[0] = 0xFF;
-                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[FirmwareConfig.DtmfCodeLength];
                                                                 clContactDTMFList.listDTDMContact[i].DTMFCode[0] = 0xFF;
                                                             }
                                                         }
@@ -1171,20 +1171,20 @@ public partial class FrmMain : Form
                                                         {
                                                             for (int i = 0; i < gRadio0.listContactDTMF.Count; i++)
                                                             {
-                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[FirmwareConfig.DtmfNameLength];
                                                                 stringBytes = Encoding.Default.GetBytes(gRadio0.listContactDTMF[i].DTMFName);
-                                                                length = stringBytes.Length >= 8 ? 8 : stringBytes.Length;
+                                                                length = stringBytes.Length >= FirmwareConfig.DtmfNameLength ? FirmwareConfig.DtmfNameLength : stringBytes.Length;
                                                                 Array.Copy(stringBytes, 0, clContactDTMFList.listDTDMContact[i].DTMFName, 0, length);
-                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[FirmwareConfig.DtmfCodeLength];
                                                                 stringBytes = Encoding.Default.GetBytes(gRadio0.listContactDTMF[i].DTMFCode);
-                                                                length = stringBytes.Length >= 8 ? 8 : stringBytes.Length;
+                                                                length = stringBytes.Length >= FirmwareConfig.DtmfCodeLength ? FirmwareConfig.DtmfCodeLength : stringBytes.Length;
                                                                 Array.Copy(stringBytes, 0, clContactDTMFList.listDTDMContact[i].DTMFCode, 0, length);
                                                             }
-                                                            for (int i = gRadio0.listContactDTMF.Count; i < 16; i++)
+                                                            for (int i = gRadio0.listContactDTMF.Count; i < FirmwareConfig.DtmfContactCount; i++)
                                                             {
-                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFName = new byte[FirmwareConfig.DtmfNameLength];
                                                                 clContactDTMFList.listDTDMContact[i].DTMFName[0] = 0xFF;
-                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[8];
+                                                                clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[FirmwareConfig.DtmfCodeLength];
                                                                 clContactDTMFList.listDTDMContact[i].DTMFCode[0] = 0xFF;
                                                             }
                                                         }
