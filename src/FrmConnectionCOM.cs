@@ -13,7 +13,7 @@ public class FrmConnectionCOM : Form
     private System.Windows.Forms.ComboBox cmbCOM;
     private System.Windows.Forms.Label label36;
     private System.Windows.Forms.Button btnCancel;
-    private System.ComponentModel.IContainer components = (System.ComponentModel.IContainer)null;
+    private System.ComponentModel.IContainer components = null;
     protected override void Dispose(bool disposing)
     {
       if (disposing && this.components != null)
@@ -28,25 +28,25 @@ public class FrmConnectionCOM : Form
       this.label36 = new System.Windows.Forms.Label();
       this.btnCancel = new System.Windows.Forms.Button();
       this.SuspendLayout();
-      componentResourceManager.ApplyResources((object) this.btnConn, "btnConn");
+      componentResourceManager.ApplyResources(this.btnConn, "btnConn");
       this.btnConn.Name = "btnConn";
       this.btnConn.UseVisualStyleBackColor = true;
       this.btnConn.Click += new System.EventHandler(this.btnConn_Click);
       this.cmbCOM.FormattingEnabled = true;
-      componentResourceManager.ApplyResources((object) this.cmbCOM, "cmbCOM");
+      componentResourceManager.ApplyResources(this.cmbCOM, "cmbCOM");
       this.cmbCOM.Name = "cmbCOM";
-      componentResourceManager.ApplyResources((object) this.label36, "label36");
+      componentResourceManager.ApplyResources(this.label36, "label36");
       this.label36.Name = "label36";
-      componentResourceManager.ApplyResources((object) this.btnCancel, "btnCancel");
+      componentResourceManager.ApplyResources(this.btnCancel, "btnCancel");
       this.btnCancel.Name = "btnCancel";
       this.btnCancel.UseVisualStyleBackColor = true;
       this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
-      componentResourceManager.ApplyResources((object) this, "$this");
+      componentResourceManager.ApplyResources(this, "$this");
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-      this.Controls.Add((System.Windows.Forms.Control) this.btnCancel);
-      this.Controls.Add((System.Windows.Forms.Control) this.btnConn);
-      this.Controls.Add((System.Windows.Forms.Control) this.cmbCOM);
-      this.Controls.Add((System.Windows.Forms.Control) this.label36);
+      this.Controls.Add(this.btnCancel);
+      this.Controls.Add(this.btnConn);
+      this.Controls.Add(this.cmbCOM);
+      this.Controls.Add(this.label36);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
       this.MaximizeBox = false;
       this.MinimizeBox = false;

@@ -344,7 +344,7 @@ public class FrmContactDTMF : Form
             this.clnNo,
             this.clnName,
             this.clnId});
-        componentResourceManager.ApplyResources((object) this.dgvContact, "dgvContact");
+        componentResourceManager.ApplyResources(this.dgvContact, "dgvContact");
         this.dgvContact.MultiSelect = false;
         this.dgvContact.Name = "dgvContact";
         this.dgvContact.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
@@ -353,19 +353,19 @@ public class FrmContactDTMF : Form
         this.dgvContact.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dgvContact_CellBeginEdit);
         this.dgvContact.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvContact_CellEndEdit);
         this.dgvContact.Leave += new System.EventHandler(this.dgvContact_Leave);
-        componentResourceManager.ApplyResources((object) this.clnNo, "clnNo");
+        componentResourceManager.ApplyResources(this.clnNo, "clnNo");
         this.clnNo.Name = "clnNo";
         this.clnNo.ReadOnly = true;
         this.clnNo.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-        componentResourceManager.ApplyResources((object) this.clnName, "clnName");
+        componentResourceManager.ApplyResources(this.clnName, "clnName");
         this.clnName.Name = "clnName";
         this.clnName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-        componentResourceManager.ApplyResources((object) this.clnId, "clnId");
+        componentResourceManager.ApplyResources(this.clnId, "clnId");
         this.clnId.Name = "clnId";
         this.clnId.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-        componentResourceManager.ApplyResources((object) this, "$this");
+        componentResourceManager.ApplyResources(this, "$this");
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        this.Controls.Add((System.Windows.Forms.Control) this.dgvContact);
+        this.Controls.Add(this.dgvContact);
         this.Name = "FrmContactDTMF";
         this.ShowIcon = false;
         this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmContactDTMF_FormClosed);

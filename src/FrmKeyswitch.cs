@@ -134,7 +134,7 @@ public partial class FrmKeyswitch : Form
     {
         // The settings are handed back only when this window is an MDI child. The cast throws if
         // the parent is a different form type.
-        FrmMain parentForm = (FrmMain)(this.MdiParent);
+        FrmMain parentForm = (FrmMain)this.MdiParent;
         if (parentForm != null)
         {
             parentForm.setKeySwitch(this.gskeyswitch);
