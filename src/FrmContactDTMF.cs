@@ -88,7 +88,7 @@ public class FrmContactDTMF : Form
     {
         contactDTMFList = new List<ContactDTMFForm>();
         this.dgvContact.Rows.Clear();
-        this.dgvContact.Rows.Add(16);
+        this.dgvContact.Rows.Add(FirmwareConfig.DtmfContactCount);
 
         for (int i = 0; i < this.dgvContact.Rows.Count; i++)
         {

@@ -70,8 +70,8 @@ public class FrmRadioFreq : Form
     public FreqFMChanForm GetRadioFreq()
     {
         FreqFMChanForm gsFM = new FreqFMChanForm();
-        gsFM.active = new bool[20];
-        gsFM.freqFM = new double[20];
+        gsFM.active = new bool[FirmwareConfig.FmFreqCount];
+        gsFM.freqFM = new double[FirmwareConfig.FmFreqCount];
         for (int i = 0; i < dgvRadioFreq.Rows.Count; i++)
         {
             object freq = dgvRadioFreq.Rows[i].Cells[2].Value;
@@ -87,7 +87,7 @@ public class FrmRadioFreq : Form
     private void FrmRadioFreq_Load(object sender, EventArgs e)
     {
         dgvRadioFreq.Rows.Clear();
-        dgvRadioFreq.Rows.Add(20);
+        dgvRadioFreq.Rows.Add(FirmwareConfig.FmFreqCount);
         for (int i = 0; i < dgvRadioFreq.Rows.Count; i++)
         {
             dgvRadioFreq.Rows[i].Cells[0].Value = i + 1;
