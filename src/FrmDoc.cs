@@ -11,15 +11,15 @@ public class FrmDoc : Form
 
     private void InitializeComponent()
     {
-        string url = "doc.htm"; // Default URL
+        string fileName = "doc.htm"; // Default file
         WebBrowser webBrowser = new WebBrowser();
         webBrowser.Dock = DockStyle.Fill;
 
         // Set the HTML content from the file next to the application
-        webBrowser.DocumentText = GetHtmlContent(url);
+        webBrowser.DocumentText = GetHtmlContent(fileName);
         webBrowser.DocumentCompleted += WebBrowser_DocumentCompleted;
 
-        this.Text = url;
+        this.Text = fileName;
         this.Controls.Add(webBrowser);
     }
     
@@ -31,16 +31,15 @@ public class FrmDoc : Form
         this.Width = webBrowser.Document.Body.ScrollRectangle.Width + 20; // Add some padding
     }
 
-    private string GetHtmlContent(string MainFile)
+    private string GetHtmlContent(string fileName)
     {
         string htmlContent = string.Empty;
 
         try
         {
             // Get the file path relative to the running application directory
-            string mainFile = MainFile;
             // StartupPath ties the lookup to the program folder, whatever the working directory.
-            string filePath = System.IO.Path.Combine(Application.StartupPath, mainFile);
+            string filePath = System.IO.Path.Combine(Application.StartupPath, fileName);
             htmlContent = System.IO.File.ReadAllText(filePath);
 
             // Replace image paths in the HTML content
