@@ -92,8 +92,8 @@ public class FrmAbout : System.Windows.Forms.Form
         this.lblTitle.Text = App.rm.GetString("FrmAbout_Title");
         System.Reflection.AssemblyName name = System.Reflection.Assembly.GetExecutingAssembly().GetName();
         string displayableVersion = name.Version.ToString();
-        string str3 = displayableVersion.Substring(0, displayableVersion.LastIndexOf('.'));
-        this.lblVersion.Text = string.Format(App.rm.GetString("FrmAbout_Version") + "V{0}", str3);
+        string shortVersion = displayableVersion.Substring(0, displayableVersion.LastIndexOf('.'));
+        this.lblVersion.Text = string.Format(App.rm.GetString("FrmAbout_Version") + "V{0}", shortVersion);
         System.IO.FileInfo fileInfo = new System.IO.FileInfo(Application.ExecutablePath);
         // The time shown is the executable file's creation time on disk, not a value stored in the
         // assembly.

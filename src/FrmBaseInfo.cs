@@ -68,10 +68,10 @@ public class FrmBaseInfo : System.Windows.Forms.Form
     /// Each label is a resource prefix followed by the raw version string; a null string leaves
     /// just the prefix.
     /// </summary>
-    public void FrmUISetVersions(BaseInfoForm bi)
+    public void FrmUISetVersions(BaseInfoForm baseInfo)
     {
-        this.lblSWVer.Text = App.rm.GetString("FrmBaseInfo_SoftVer") + bi.strSoftVer;
-        this.lblHWVer.Text = App.rm.GetString("FrmBaseInfo_HardVer") + bi.strHardVer;
+        this.lblSWVer.Text = App.rm.GetString("FrmBaseInfo_SoftVer") + baseInfo.strSoftVer;
+        this.lblHWVer.Text = App.rm.GetString("FrmBaseInfo_HardVer") + baseInfo.strHardVer;
     }
 
     private System.ComponentModel.IContainer components = null;
