@@ -148,10 +148,10 @@ public class FrmConnectionCOM : Form
         {
             using (RegistryKey regSerialComm = Registry.LocalMachine.OpenSubKey(@"Hardware\DeviceMap\SerialComm"))
             {
-                string[] sSerialKeyName = regSerialComm.GetValueNames();
-                for (int i = 0; i < sSerialKeyName.Length; i++)
+                string[] sValueNames = regSerialComm.GetValueNames();
+                for (int i = 0; i < sValueNames.Length; i++)
                 {
-                    cmbCOM.Items.Add((string)regSerialComm.GetValue(sSerialKeyName[i]));
+                    cmbCOM.Items.Add((string)regSerialComm.GetValue(sValueNames[i]));
                 }
             }
         }

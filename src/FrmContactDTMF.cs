@@ -242,11 +242,11 @@ public class FrmContactDTMF : Form
     /// 1、姓名不能含有单字节字符
     /// 2、DTMF代码只能是键盘字符，长度为3
     /// </remarks>
-    private bool checkValue(string nameStr, string dtmfCode)
+    private bool checkValue(string dtmfName, string dtmfCode)
     {
         // Both values must be non-empty. The name must not be single-byte text, and the code must
         // be exactly three keyboard characters, for example "12#".
-        if (!string.IsNullOrEmpty(nameStr) && !string.IsNullOrEmpty(dtmfCode) && !Utils.isSingleByteChars(nameStr) &&
+        if (!string.IsNullOrEmpty(dtmfName) && !string.IsNullOrEmpty(dtmfCode) && !Utils.isSingleByteChars(dtmfName) &&
             Utils.isKeyboardChars(dtmfCode) && dtmfCode.Length == 3)
         {
             return true;
@@ -260,28 +260,28 @@ public class FrmContactDTMF : Form
     /// </summary>
     public bool IsValidStringASCII(String value)
     {
-        int cnt = 0;
-        byte[] valStr;
-        String valTemp;
-        int byteVal = 0;
+        int index = 0;
+        byte[] charBytes;
+        String oneChar;
+        int byteCount = 0;
 
-        while (cnt < value.Length)
+        while (index < value.Length)
         {
-            valTemp = value.Substring(cnt, 1);
-            if (string.IsNullOrEmpty(valTemp))
+            oneChar = value.Substring(index, 1);
+            if (string.IsNullOrEmpty(oneChar))
             {
                 return false;
             }
-            valStr = System.Text.Encoding.GetEncoding("gb2312").GetBytes(valTemp);
-            byteVal = valStr.Length;
+            charBytes = System.Text.Encoding.GetEncoding("gb2312").GetBytes(oneChar);
+            byteCount = charBytes.Length;
 
-            if ((byteVal != 2) && (!Utils.isAllowedChars(valTemp)))
+            if ((byteCount != 2) && (!Utils.isAllowedChars(oneChar)))
             {
                 break;
             }
-            cnt++;
+            index++;
         }
-        if (cnt != value.Length)
+        if (index != value.Length)
         {
             return false;
         }

@@ -135,13 +135,13 @@ public class FrmDTMFSetting : Form
     /// values must fit the controls. DecodeRsp must be 0..3 and iSideTone 0..1. nudResetTimeLen
     /// must be 5..60 and the other times 30..1000, or the assignment throws.
     /// </summary>
-    public void SetDTMFSetting(DTMFSettingForm ds)
+    public void SetDTMFSetting(DTMFSettingForm setting)
     {
         try
         {
             // The struct is taken first, so fields that are not touched by a handler keep the
             // values passed in.
-            this.gsDTMFSetting = ds;
+            this.gsDTMFSetting = setting;
             //给界面各项属性赋值
             this.isChangeSetting = true;
 

@@ -112,13 +112,13 @@ public partial class FrmKeyswitch : Form
     /// Each value is used directly as a list index, so it must be 0 to 8 and the lists must already
     /// be filled.
     /// </summary>
-    public void SetKeySwitch(KeySwitchForm kw)
+    public void SetKeySwitch(KeySwitchForm keySwitch)
     {
         // An out-of-range value throws at that assignment and is ignored. Keys assigned before it
         // keep their new selection, and later ones keep their old selection.
         try
         {
-            this.gskeyswitch = kw;
+            this.gskeyswitch = keySwitch;
             this.cmbKey1ShortPress.SelectedIndex = this.gskeyswitch.Key1Short;
             this.cmbKey1LongPress.SelectedIndex = this.gskeyswitch.Key1Long;
             this.cmbKey2ShortPress.SelectedIndex = this.gskeyswitch.Key2Short;

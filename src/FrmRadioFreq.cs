@@ -132,15 +132,15 @@ public class FrmRadioFreq : Form
             return;
         }
         DataGridViewRow row = dgvRadioFreq.Rows[e.RowIndex];
-        string text = row.Cells[2].Value == null ? string.Empty : row.Cells[2].Value.ToString().Trim();
-        if (text.Length == 0)
+        string freqText = row.Cells[2].Value == null ? string.Empty : row.Cells[2].Value.ToString().Trim();
+        if (freqText.Length == 0)
         {
             row.Cells[1].Value = false;
             row.Cells[2].Value = null;
             return;
         }
         double freq;
-        if (!double.TryParse(text, out freq) || Math.Round(freq, 1) < FreqMin || Math.Round(freq, 1) > FreqMax)
+        if (!double.TryParse(freqText, out freq) || Math.Round(freq, 1) < FreqMin || Math.Round(freq, 1) > FreqMax)
         {
             row.Cells[2].Value = oldFreq;
             MessageBox.Show(this, App.rm.GetString("FrmRadioFreq_FreqRange"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
