@@ -153,9 +153,9 @@ public class FrmDTMFSetting : Form
             // 遥活识别码 
             this.txtActiveNo.Text = this.gsDTMFSetting.txtActiveNo;
             //分隔符索引
-            this.cmbSeparatorNo.SelectedIndex = this.ConvertCharToInt(this.gsDTMFSetting.SeparatorNo);
+            this.cmbSeparatorNo.SelectedIndex = this.SeparatorNoToIndex(this.gsDTMFSetting.SeparatorNo);
             //编组号索引
-            this.cmbGroupNo.SelectedIndex = this.ConvertCharToIntEx(this.gsDTMFSetting.GroupNo);
+            this.cmbGroupNo.SelectedIndex = this.GroupNoToIndex(this.gsDTMFSetting.GroupNo);
             //解码响应索引
             this.cmbDecodeRsp.SelectedIndex = this.gsDTMFSetting.DecodeRsp;
             //识别码复位时间
@@ -874,7 +874,7 @@ public class FrmDTMFSetting : Form
     /// </summary>
     /// <param name="code"></param>
     /// <returns></returns>
-    private int ConvertCharToInt(string code)
+    private int SeparatorNoToIndex(string code)
     {
         int result = 0;
         switch (code)
@@ -906,7 +906,7 @@ public class FrmDTMFSetting : Form
     /// </summary>
     /// <param name="code"></param>
     /// <returns></returns>
-    private int ConvertCharToIntEx(string code)
+    private int GroupNoToIndex(string code)
     {
         int result = 0;
         switch (code)
