@@ -135,13 +135,13 @@ public class FrmDTMFSetting : Form
     /// values must fit the controls. DecodeRsp must be 0..3 and iSideTone 0..1. nudResetTimeLen
     /// must be 5..60 and the other times 30..1000, or the assignment throws.
     /// </summary>
-    public void SetDTMFSetting(DTMFSettingForm ds)
+    public void SetDTMFSetting(DTMFSettingForm setting)
     {
         try
         {
             // The struct is taken first, so fields that are not touched by a handler keep the
             // values passed in.
-            this.gsDTMFSetting = ds;
+            this.gsDTMFSetting = setting;
             //给界面各项属性赋值
             this.isChangeSetting = true;
 
@@ -153,9 +153,9 @@ public class FrmDTMFSetting : Form
             // 遥活识别码 
             this.txtActiveNo.Text = this.gsDTMFSetting.txtActiveNo;
             //分隔符索引
-            this.cmbSeparatorNo.SelectedIndex = this.ConvertCharToInt(this.gsDTMFSetting.SeparatorNo);
+            this.cmbSeparatorNo.SelectedIndex = this.SeparatorNoToIndex(this.gsDTMFSetting.SeparatorNo);
             //编组号索引
-            this.cmbGroupNo.SelectedIndex = this.ConvertCharToIntEx(this.gsDTMFSetting.GroupNo);
+            this.cmbGroupNo.SelectedIndex = this.GroupNoToIndex(this.gsDTMFSetting.GroupNo);
             //解码响应索引
             this.cmbDecodeRsp.SelectedIndex = this.gsDTMFSetting.DecodeRsp;
             //识别码复位时间
@@ -874,7 +874,7 @@ public class FrmDTMFSetting : Form
     /// </summary>
     /// <param name="code"></param>
     /// <returns></returns>
-    private int ConvertCharToInt(string code)
+    private int SeparatorNoToIndex(string code)
     {
         int result = 0;
         switch (code)
@@ -906,7 +906,7 @@ public class FrmDTMFSetting : Form
     /// </summary>
     /// <param name="code"></param>
     /// <returns></returns>
-    private int ConvertCharToIntEx(string code)
+    private int GroupNoToIndex(string code)
     {
         int result = 0;
         switch (code)

@@ -70,8 +70,8 @@ public class FrmRadioFreq : Form
     public FreqFMChanForm GetRadioFreq()
     {
         FreqFMChanForm gsFM = new FreqFMChanForm();
-        gsFM.active = new bool[20];
-        gsFM.freqFM = new double[20];
+        gsFM.active = new bool[FirmwareConfig.FmFreqCount];
+        gsFM.freqFM = new double[FirmwareConfig.FmFreqCount];
         for (int i = 0; i < dgvRadioFreq.Rows.Count; i++)
         {
             object freq = dgvRadioFreq.Rows[i].Cells[2].Value;
@@ -87,7 +87,7 @@ public class FrmRadioFreq : Form
     private void FrmRadioFreq_Load(object sender, EventArgs e)
     {
         dgvRadioFreq.Rows.Clear();
-        dgvRadioFreq.Rows.Add(20);
+        dgvRadioFreq.Rows.Add(FirmwareConfig.FmFreqCount);
         for (int i = 0; i < dgvRadioFreq.Rows.Count; i++)
         {
             dgvRadioFreq.Rows[i].Cells[0].Value = i + 1;
@@ -132,15 +132,15 @@ public class FrmRadioFreq : Form
             return;
         }
         DataGridViewRow row = dgvRadioFreq.Rows[e.RowIndex];
-        string text = row.Cells[2].Value == null ? string.Empty : row.Cells[2].Value.ToString().Trim();
-        if (text.Length == 0)
+        string freqText = row.Cells[2].Value == null ? string.Empty : row.Cells[2].Value.ToString().Trim();
+        if (freqText.Length == 0)
         {
             row.Cells[1].Value = false;
             row.Cells[2].Value = null;
             return;
         }
         double freq;
-        if (!double.TryParse(text, out freq) || Math.Round(freq, 1) < FreqMin || Math.Round(freq, 1) > FreqMax)
+        if (!double.TryParse(freqText, out freq) || Math.Round(freq, 1) < FreqMin || Math.Round(freq, 1) > FreqMax)
         {
             row.Cells[2].Value = oldFreq;
             MessageBox.Show(this, App.rm.GetString("FrmRadioFreq_FreqRange"), App.rm.GetString("DialogTitle_Warning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
