@@ -132,8 +132,7 @@ namespace PELLALIN.Base
                     // Both scans record the first AB and the first CR in frameStart. Whichever
                     // comes first decides whether the buffer is parsed as a frame or as a line.
                     b = this.isContain171(this.listReadBytes.ToArray());
-                    bool b3 = this.isContain13(this.listReadBytes.ToArray());
-                    b2 = b3;
+                    b2 = this.isContain13(this.listReadBytes.ToArray());
 
                     //重点：互相包含问题
                     if (!(!b2 || b) || ((b2 && b) && (this.frameStart[1] < this.frameStart[0])))
@@ -193,12 +192,10 @@ namespace PELLALIN.Base
         /// </summary>
         private int ProcessFrame()
         {
-            int e = 0;            
-            e = this.ParseFrame(this.listReadBytes.ToArray());
+            int e = this.ParseFrame(this.listReadBytes.ToArray());
             switch (e)
             {
                 case 0:
-                    byte[] array;
                     this.cProcessBytes = 0;
                     this.parseState[0] = 0;
                     this.parsePos[0] = 0;
@@ -207,14 +204,14 @@ namespace PELLALIN.Base
                     int num = BitConverter.ToUInt16(this.listReadBytes.ToArray(), this.frameStart[0] + 2);
                     // The 2 bytes after the payload also pass through XorAndReplaceBytes but are
                     // cut off before ReceData.
-                    array = RadioHelper.XorAndReplaceBytes(this.listReadBytes.Skip<byte>(this.frameStart[0] + 4).Take<byte>(num + 2).ToArray<byte>(),0,num+2);
+                    byte[] array = RadioHelper.XorAndReplaceBytes(this.listReadBytes.Skip(this.frameStart[0] + 4).Take(num + 2).ToArray(), 0, num + 2);
 
-                    this.ReceData(array.Take<byte>(num).ToArray<byte>());                                        
+                    this.ReceData(array.Take(num).ToArray());
                     // Bytes after DC BA are kept for the next pass, and bytes before the AB are
                     // discarded with the frame.
-                    if (this.listReadBytes.Count > ((this.frameStart[0] + 4) + num) + 4)
+                    if (this.listReadBytes.Count > this.frameStart[0] + 4 + num + 4)
                     {
-                        byte[] inArray = this.listReadBytes.Skip<byte>((this.frameStart[0] + 4) + num + 4).ToArray<byte>();
+                        byte[] inArray = this.listReadBytes.Skip(this.frameStart[0] + 4 + num + 4).ToArray();
                         this.frameStart[0] = 0;
                         this.listReadBytes.Clear();
                         this.listReadBytes.AddRange(inArray);
@@ -241,22 +238,20 @@ namespace PELLALIN.Base
         /// </summary>
         private int ProcessLine()
         {
-            int e = 0;            
-            e = this.ParseLine(this.listReadBytes.ToArray());
+            int e = this.ParseLine(this.listReadBytes.ToArray());
             switch (e)
             {
                 case 0:
-                    byte[] array;
                     this.cProcessBytes = 0;
                     this.parseState[1] = 0;
                     this.parsePos[1] = 0;
                     // Everything up to and including the LF is taken off the buffer, and the line
                     // is not passed to ReceData.
-                    array = this.listReadBytes.Take<byte>(this.frameStart[1] + 2).ToArray<byte>();
+                    byte[] array = this.listReadBytes.Take(this.frameStart[1] + 2).ToArray();
                     Encoding.Default.GetString(array, 0, array.Length);
-                    if (this.listReadBytes.Count > (this.frameStart[1] + 2))
+                    if (this.listReadBytes.Count > this.frameStart[1] + 2)
                     {
-                        byte[] inArray = this.listReadBytes.Skip<byte>(this.frameStart[1] + 2).ToArray<byte>();
+                        byte[] inArray = this.listReadBytes.Skip(this.frameStart[1] + 2).ToArray();
                         this.frameStart[1] = 0;
                         this.listReadBytes.Clear();
                         this.listReadBytes.AddRange(inArray);
@@ -284,7 +279,6 @@ namespace PELLALIN.Base
         /// </summary>
         private int ParseFrame(byte[] data)
         {
-            int e = 0;
             if (this.parseState[0] == 0)
             {
                 return 1;
@@ -305,8 +299,8 @@ namespace PELLALIN.Base
             {
                 // In state 4, parsePos[0] is the high length byte, so the little-endian length
                 // starts one byte earlier.
-                e = BitConverter.ToUInt16(data, this.parsePos[0] - 1);
-                return this.CheckFirstTailByte(data, ((this.parsePos[0] + 1) + e) + 2);
+                int e = BitConverter.ToUInt16(data, this.parsePos[0] - 1);
+                return this.CheckFirstTailByte(data, this.parsePos[0] + 1 + e + 2);
             }
             if (this.parseState[0] != 5)
             {
@@ -372,7 +366,7 @@ namespace PELLALIN.Base
                 int e = BitConverter.ToUInt16(data, index - 1);
                 // The first tail byte follows the high length byte, the payload and 2 further
                 // bytes.
-                return this.CheckFirstTailByte(data, ((index + 1) + e) + 2);
+                return this.CheckFirstTailByte(data, index + 1 + e + 2);
             }
             return 2;
         }
