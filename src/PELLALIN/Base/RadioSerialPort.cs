@@ -29,8 +29,8 @@ namespace PELLALIN.Base
         /// 0 means no message is in progress, 1 means a frame is being parsed, and 2 means a line
         /// is being parsed.
         /// </summary>
-        private int cProcessBytes = 0;
-        private DateTime dtime = DateTime.Now;
+        private int iParseMode = 0;
+        private DateTime dtLastRead = DateTime.Now;
         private List<byte> listReadBytes = new List<byte>();
         /// <summary>
         /// frameStart is where the current message begins, parseState is the step reached and
@@ -92,9 +92,9 @@ namespace PELLALIN.Base
 
             // A gap of more than 3 seconds since the previous read drops any half-parsed message,
             // so a lost tail byte cannot stall the parser.
-            if (this.dtime.AddSeconds(3.0) < DateTime.Now)
+            if (this.dtLastRead.AddSeconds(3.0) < DateTime.Now)
             {
-                this.cProcessBytes = 0;
+                this.iParseMode = 0;
                 for (int i = 0; i < 2; i++)
                 {
                     this.frameStart[i] = 0;
@@ -103,24 +103,24 @@ namespace PELLALIN.Base
                 }
                 this.listReadBytes.Clear();
             }
-            this.dtime = DateTime.Now;            
-            int num = this.serialPort.BytesToRead;
-            byte[] array = new byte[num];
-            int num2 = this.serialPort.Read(array, 0, num);            
-            bool b = false;
-            bool b2 = false;
-            int i1 = 0;
-            // Read may return fewer bytes than BytesToRead reported, so only the num2 bytes
+            this.dtLastRead = DateTime.Now;            
+            int iToRead = this.serialPort.BytesToRead;
+            byte[] buffer = new byte[iToRead];
+            int iRead = this.serialPort.Read(buffer, 0, iToRead);            
+            bool bFoundAB = false;
+            bool bFoundCR = false;
+            int iResult = 0;
+            // Read may return fewer bytes than BytesToRead reported, so only the iRead bytes
             // actually read are appended.
-            byte[] array4 = new byte[num2];
-            Array.Copy(array, 0, array4, 0, array4.Length);
+            byte[] readBytes = new byte[iRead];
+            Array.Copy(buffer, 0, readBytes, 0, readBytes.Length);
 
-            this.listReadBytes.AddRange(array4);
+            this.listReadBytes.AddRange(readBytes);
             // Each pass handles one message. Result 3 means bytes remain after a complete message,
             // so the loop looks for the next one.
             while (true)
             {
-                if (this.cProcessBytes == 0)
+                if (this.iParseMode == 0)
                 {
                     for (int j = 0; j < 2; j++)
                     {
@@ -131,29 +131,29 @@ namespace PELLALIN.Base
 
                     // Both scans record the first AB and the first CR in frameStart. Whichever
                     // comes first decides whether the buffer is parsed as a frame or as a line.
-                    b = this.isContain171(this.listReadBytes.ToArray());
-                    b2 = this.isContain13(this.listReadBytes.ToArray());
+                    bFoundAB = this.FindFrameStart(this.listReadBytes.ToArray());
+                    bFoundCR = this.FindLineEnd(this.listReadBytes.ToArray());
 
                     //重点：互相包含问题
-                    if (!(!b2 || b) || ((b2 && b) && (this.frameStart[1] < this.frameStart[0])))
+                    if (!(!bFoundCR || bFoundAB) || ((bFoundCR && bFoundAB) && (this.frameStart[1] < this.frameStart[0])))
                     {
                         // Line mode is used when a CR exists and either there is no AB or the CR
                         // comes first.
-                        this.cProcessBytes = 2;
-                        i1 = this.ProcessLine();
-                        if (i1 == 3)
+                        this.iParseMode = 2;
+                        iResult = this.ProcessLine();
+                        if (iResult == 3)
                         {
                             continue;
                         }
                         return;
                     }
-                    if ((!b2 && b) || ((b2 && b) && !(this.frameStart[1] < this.frameStart[0])))
+                    if ((!bFoundCR && bFoundAB) || ((bFoundCR && bFoundAB) && !(this.frameStart[1] < this.frameStart[0])))
                     {
                         // Frame mode is used when an AB exists and either there is no CR or the AB
                         // comes first.
-                        this.cProcessBytes = 1;
-                        i1 = this.ProcessFrame();
-                        if (i1 == 3)
+                        this.iParseMode = 1;
+                        iResult = this.ProcessFrame();
+                        if (iResult == 3)
                         {
                             continue;
                         }
@@ -164,21 +164,21 @@ namespace PELLALIN.Base
                     return;
                 }
                 // A message was already in progress, so its parser resumes on the enlarged buffer.
-                if (this.cProcessBytes == 1)
+                if (this.iParseMode == 1)
                 {
-                    i1 = this.ProcessFrame();
-                    if (i1 == 3)
+                    iResult = this.ProcessFrame();
+                    if (iResult == 3)
                     {
                         continue;
                     }
                     return;
                 }
-                if (this.cProcessBytes != 2)
+                if (this.iParseMode != 2)
                 {
                     return;
                 }
-                i1 = this.ProcessLine();
-                if (!(i1 == 3))
+                iResult = this.ProcessLine();
+                if (!(iResult == 3))
                 {
                     return;
                 }
@@ -192,45 +192,46 @@ namespace PELLALIN.Base
         /// </summary>
         private int ProcessFrame()
         {
-            int e = this.ParseFrame(this.listReadBytes.ToArray());
-            switch (e)
+            int iResult = this.ParseFrame(this.listReadBytes.ToArray());
+            switch (iResult)
             {
                 case 0:
-                    this.cProcessBytes = 0;
+                    this.iParseMode = 0;
                     this.parseState[0] = 0;
                     this.parsePos[0] = 0;
                     // Example: AB CD 06 00, then 6 payload bytes, 2 further bytes and DC BA. This
-                    // gives num = 6 and a 14-byte frame, i.e. num + 8 bytes from frameStart.
-                    int num = BitConverter.ToUInt16(this.listReadBytes.ToArray(), this.frameStart[0] + 2);
+                    // gives iLength = 6 and a 14-byte frame, i.e. iLength + 8 bytes from
+                    // frameStart.
+                    int iLength = BitConverter.ToUInt16(this.listReadBytes.ToArray(), this.frameStart[0] + 2);
                     // The 2 bytes after the payload also pass through XorAndReplaceBytes but are
                     // cut off before ReceData.
-                    byte[] array = RadioHelper.XorAndReplaceBytes(this.listReadBytes.Skip(this.frameStart[0] + 4).Take(num + 2).ToArray(), 0, num + 2);
+                    byte[] payload = RadioHelper.XorAndReplaceBytes(this.listReadBytes.Skip(this.frameStart[0] + 4).Take(iLength + 2).ToArray(), 0, iLength + 2);
 
-                    this.ReceData(array.Take(num).ToArray());
+                    this.ReceData(payload.Take(iLength).ToArray());
                     // Bytes after DC BA are kept for the next pass, and bytes before the AB are
                     // discarded with the frame.
-                    if (this.listReadBytes.Count > this.frameStart[0] + 4 + num + 4)
+                    if (this.listReadBytes.Count > this.frameStart[0] + 4 + iLength + 4)
                     {
-                        byte[] inArray = this.listReadBytes.Skip(this.frameStart[0] + 4 + num + 4).ToArray();
+                        byte[] rest = this.listReadBytes.Skip(this.frameStart[0] + 4 + iLength + 4).ToArray();
                         this.frameStart[0] = 0;
                         this.listReadBytes.Clear();
-                        this.listReadBytes.AddRange(inArray);
+                        this.listReadBytes.AddRange(rest);
                         return 3;
                     }
                     this.frameStart[0] = 0;
                     this.listReadBytes.Clear();
                     return 0;
                 case 1:
-                    this.cProcessBytes = 0;
+                    this.iParseMode = 0;
                     this.frameStart[0] = 0;
                     this.parseState[0] = 0;
                     this.parsePos[0] = 0;
                     this.listReadBytes.Clear();
                     break;
                 default:
-                    return e;
+                    return iResult;
             }
-            return e;
+            return iResult;
         }
 
         /// <summary>
@@ -238,39 +239,39 @@ namespace PELLALIN.Base
         /// </summary>
         private int ProcessLine()
         {
-            int e = this.ParseLine(this.listReadBytes.ToArray());
-            switch (e)
+            int iResult = this.ParseLine(this.listReadBytes.ToArray());
+            switch (iResult)
             {
                 case 0:
-                    this.cProcessBytes = 0;
+                    this.iParseMode = 0;
                     this.parseState[1] = 0;
                     this.parsePos[1] = 0;
                     // Everything up to and including the LF is taken off the buffer, and the line
                     // is not passed to ReceData.
-                    byte[] array = this.listReadBytes.Take(this.frameStart[1] + 2).ToArray();
-                    Encoding.Default.GetString(array, 0, array.Length);
+                    byte[] line = this.listReadBytes.Take(this.frameStart[1] + 2).ToArray();
+                    Encoding.Default.GetString(line, 0, line.Length);
                     if (this.listReadBytes.Count > this.frameStart[1] + 2)
                     {
-                        byte[] inArray = this.listReadBytes.Skip(this.frameStart[1] + 2).ToArray();
+                        byte[] rest = this.listReadBytes.Skip(this.frameStart[1] + 2).ToArray();
                         this.frameStart[1] = 0;
                         this.listReadBytes.Clear();
-                        this.listReadBytes.AddRange(inArray);
+                        this.listReadBytes.AddRange(rest);
                         return 3;
                     }
                     this.frameStart[1] = 0;
                     this.listReadBytes.Clear();
                     return 0;
                 case 1:
-                    this.cProcessBytes = 0;
+                    this.iParseMode = 0;
                     this.frameStart[1] = 0;
                     this.parseState[1] = 0;
                     this.parsePos[1] = 0;
                     this.listReadBytes.Clear();
                     break;
                 default:
-                    return e;
+                    return iResult;
             }
-            return e;
+            return iResult;
         }
 
         /// <summary>
@@ -299,8 +300,8 @@ namespace PELLALIN.Base
             {
                 // In state 4, parsePos[0] is the high length byte, so the little-endian length
                 // starts one byte earlier.
-                int e = BitConverter.ToUInt16(data, this.parsePos[0] - 1);
-                return this.CheckFirstTailByte(data, this.parsePos[0] + 1 + e + 2);
+                int iLength = BitConverter.ToUInt16(data, this.parsePos[0] - 1);
+                return this.CheckFirstTailByte(data, this.parsePos[0] + 1 + iLength + 2);
             }
             if (this.parseState[0] != 5)
             {
@@ -309,25 +310,25 @@ namespace PELLALIN.Base
             return this.CheckSecondTailByte(data, this.parsePos[0] + 1);
         }
 
-        private bool isContain171(byte[] data)
+        private bool FindFrameStart(byte[] data)
         {
-            int e = 0;
+            int i = 0;
             while (true)
             {
-                if (e < data.Length)
+                if (i < data.Length)
                 {
-                    if (data[e] == 0xAB)
+                    if (data[i] == 0xAB)
                     {
                         break;
                     }
-                    e++;
+                    i++;
                     continue;
                 }
                 return false;
             }
-            this.frameStart[0] = e;
+            this.frameStart[0] = i;
             this.parseState[0] = 1;
-            this.parsePos[0] = e;
+            this.parsePos[0] = i;
             return true;
         }
 
@@ -363,10 +364,10 @@ namespace PELLALIN.Base
             {
                 this.parseState[0] = 4;
                 this.parsePos[0] = index;                
-                int e = BitConverter.ToUInt16(data, index - 1);
+                int iLength = BitConverter.ToUInt16(data, index - 1);
                 // The first tail byte follows the high length byte, the payload and 2 further
                 // bytes.
-                return this.CheckFirstTailByte(data, index + 1 + e + 2);
+                return this.CheckFirstTailByte(data, index + 1 + iLength + 2);
             }
             return 2;
         }
@@ -412,25 +413,25 @@ namespace PELLALIN.Base
             return 1;
         }
 
-        private bool isContain13(byte[] data)
+        private bool FindLineEnd(byte[] data)
         {
-            int e = 0;
+            int i = 0;
             while (true)
             {
-                if (e < data.Length)
+                if (i < data.Length)
                 {
-                    if (data[e] == 0x0D)
+                    if (data[i] == 0x0D)
                     {
                         break;
                     }
-                    e++;
+                    i++;
                     continue;
                 }
                 return false;
             }
-            this.frameStart[1] = e;
+            this.frameStart[1] = i;
             this.parseState[1] = 1;
-            this.parsePos[1] = e;
+            this.parsePos[1] = i;
             return true;
         }
 
@@ -451,13 +452,13 @@ namespace PELLALIN.Base
 
         private void ReceData(byte[] data)
         {
-            ushort num = 0;
+            ushort uCode = 0;
             string input = string.Empty;
             try
             {
-                int num2 = BitConverter.ToUInt16(data, 2);
+                int iDataSize = BitConverter.ToUInt16(data, 2);
                 // The payload starts with a little-endian 16-bit code that selects the decoder.
-                num = BitConverter.ToUInt16(data, 0);
+                uCode = BitConverter.ToUInt16(data, 0);
                 input = BitConverter.ToString(data);
                 if (App.iPrintLevel > 0)
                 {
@@ -465,7 +466,7 @@ namespace PELLALIN.Base
                 }
                 // Listed codes are consumed only while SendData waits, otherwise they are dropped.
                 // Clearing the flag before Set is what SendData reads as success.
-                switch (num)
+                switch (uCode)
                 {
                     case 1326:
                         if (this.bWritingWithTimeout)
@@ -526,12 +527,12 @@ namespace PELLALIN.Base
             }
             
             //写入数据           
-            string std = BitConverter.ToString(bData);
+            string sHex = BitConverter.ToString(bData);
             if (App.iPrintLevel > 0)
             {
-                RadioHelper.logWrite("SendData", std.Replace('-', ' '));
+                RadioHelper.logWrite("SendData", sHex.Replace('-', ' '));
             }
-            bool flag = true;
+            bool bNoReply = true;
             if (bWait)
             {
                 // The flag is raised before Write, so a reply that arrives before WaitOne starts
@@ -541,7 +542,7 @@ namespace PELLALIN.Base
                 this.autoResetEvent.WaitOne(iTimeOut);
                 // ReceData clears the flag on a matching reply, so a flag that is still set means
                 // a timeout. Resetting it afterwards makes late replies be ignored.
-                flag = this.bWritingWithTimeout;
+                bNoReply = this.bWritingWithTimeout;
                 this.bWritingWithTimeout = false;
             }
             else
@@ -550,7 +551,7 @@ namespace PELLALIN.Base
             }
             // True only when a waited reply arrived in time. A send without waiting always returns
             // false.
-            return !flag;
+            return !bNoReply;
         }
 
     }
