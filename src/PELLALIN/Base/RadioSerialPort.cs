@@ -317,7 +317,7 @@ namespace PELLALIN.Base
             {
                 if (i < data.Length)
                 {
-                    if (data[i] == 0xAB)
+                    if (data[i] == ProtocolStruct.MarkAB)
                     {
                         break;
                     }
@@ -336,7 +336,7 @@ namespace PELLALIN.Base
         {
             if (index < data.Length)
             {
-                if (data[index] == 0xCD)
+                if (data[index] == ProtocolStruct.MarkCD)
                 {
                     this.parseState[0] = 2;
                     this.parsePos[0] = index;
@@ -376,7 +376,7 @@ namespace PELLALIN.Base
         {
             if (index < data.Length)
             {
-                if (data[index] == 0xDC)
+                if (data[index] == ProtocolStruct.MarkDC)
                 {
                     this.parseState[0] = 5;
                     this.parsePos[0] = index;
@@ -391,7 +391,7 @@ namespace PELLALIN.Base
         {
             if (index < data.Length)
             {
-                if (data[index] == 0xBA)
+                if (data[index] == ProtocolStruct.MarkBA)
                 {
                     return 0;
                 }
