@@ -238,7 +238,7 @@ public class FrmChannelMRs : Form
             {
                 // Column 0 shows 1-based numbers (1 to 200), while clnChanlKey holds the 0-based
                 // slot (0 to 199).
-                row.Cells[0].Value = (int)(num + 1);
+                row.Cells[0].Value = num + 1;
                 row.Cells[1].Value = null;
                 row.Cells[2].Value = null;
                 row.Cells[3].Value = null;
@@ -375,11 +375,10 @@ public class FrmChannelMRs : Form
             {
                 DataGridViewRow row = this.dgvChannels.Rows[index];
                 string str1 = row.Cells["clnChanlKey"].Value.ToString();
-                DataGridViewRow row2 = row;
                 // The same row object is removed and reinserted one place higher, so all its cell
                 // values move with it.
                 this.dgvChannels.Rows.Remove(row);
-                this.dgvChannels.Rows.Insert(index - 1, row2);
+                this.dgvChannels.Rows.Insert(index - 1, row);
                 this.dgvChannels.ClearSelection();
                 this.dgvChannels.Rows[index - 1].Selected = true;
                 this.dgvChannels.CurrentCell = this.dgvChannels.Rows[index - 1].Cells[0];
@@ -400,9 +399,8 @@ public class FrmChannelMRs : Form
             {
                 DataGridViewRow row = this.dgvChannels.Rows[index];
                 string str1 = row.Cells["clnChanlKey"].Value.ToString();
-                DataGridViewRow row2 = row;
                 this.dgvChannels.Rows.Remove(row);
-                this.dgvChannels.Rows.Insert(index + 1, row2);
+                this.dgvChannels.Rows.Insert(index + 1, row);
                 this.dgvChannels.ClearSelection();
                 this.dgvChannels.Rows[index + 1].Selected = true;
                 this.dgvChannels.CurrentCell = this.dgvChannels.Rows[index + 1].Cells[0];
@@ -471,8 +469,7 @@ public class FrmChannelMRs : Form
         internal static ChannelForm RowToChannel(DataGridViewRow row)
         {
                 bool flag = bool.Parse(row.Cells["clnChanlValid"].Value.ToString());
-                ChannelForm form;
-                form = default(ChannelForm);
+                ChannelForm form = default(ChannelForm);
                 if (flag)
                 {
                     form.isChanlValid = flag;
