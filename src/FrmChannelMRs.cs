@@ -232,13 +232,13 @@ public class FrmChannelMRs : Form
 
         private void FrmChannelMRs_Load(object sender, EventArgs e)
         {
-            int num = 0;
+            int index = 0;
             this.dgvChannels.Rows.Add(200);
             foreach (DataGridViewRow row in this.dgvChannels.Rows)
             {
                 // Column 0 shows 1-based numbers (1 to 200), while clnChanlKey holds the 0-based
                 // slot (0 to 199).
-                row.Cells[0].Value = num + 1;
+                row.Cells[0].Value = index + 1;
                 row.Cells[1].Value = null;
                 row.Cells[2].Value = null;
                 row.Cells[3].Value = null;
@@ -260,8 +260,8 @@ public class FrmChannelMRs : Form
                 // Every row starts out invalid, so edit opens default values and delete skips it
                 // until a channel is stored.
                 row.Cells["clnChanlValid"].Value = false;
-                row.Cells["clnChanlKey"].Value = num;
-                num++;
+                row.Cells["clnChanlKey"].Value = index;
+                index++;
             }
         }
 
@@ -278,9 +278,9 @@ public class FrmChannelMRs : Form
             try
             {
                 int index = 0;
-                foreach (ChannelForm form in channels)
+                foreach (ChannelForm channel in channels)
                 {
-                    this.structChannelToRow(index, form);
+                    this.structChannelToRow(index, channel);
                     index++;
                 }
                 for (; index < 200; index++)
@@ -374,7 +374,7 @@ public class FrmChannelMRs : Form
             if ((index > 0) && (index < this.dgvChannels.RowCount))
             {
                 DataGridViewRow row = this.dgvChannels.Rows[index];
-                string str1 = row.Cells["clnChanlKey"].Value.ToString();
+                string chanKey = row.Cells["clnChanlKey"].Value.ToString();
                 // The same row object is removed and reinserted one place higher, so all its cell
                 // values move with it.
                 this.dgvChannels.Rows.Remove(row);
@@ -398,7 +398,7 @@ public class FrmChannelMRs : Form
             if ((index >= 0) && (index < (this.dgvChannels.RowCount - 1)))
             {
                 DataGridViewRow row = this.dgvChannels.Rows[index];
-                string str1 = row.Cells["clnChanlKey"].Value.ToString();
+                string chanKey = row.Cells["clnChanlKey"].Value.ToString();
                 this.dgvChannels.Rows.Remove(row);
                 this.dgvChannels.Rows.Insert(index + 1, row);
                 this.dgvChannels.ClearSelection();
@@ -468,61 +468,61 @@ public class FrmChannelMRs : Form
         /// </summary>
         internal static ChannelForm RowToChannel(DataGridViewRow row)
         {
-                bool flag = bool.Parse(row.Cells["clnChanlValid"].Value.ToString());
-                ChannelForm form = default(ChannelForm);
-                if (flag)
+                bool bValid = bool.Parse(row.Cells["clnChanlValid"].Value.ToString());
+                ChannelForm channel = default(ChannelForm);
+                if (bValid)
                 {
-                    form.isChanlValid = flag;
-                    form.ChanName = row.Cells[1].Value.ToString();
+                    channel.isChanlValid = bValid;
+                    channel.ChanName = row.Cells[1].Value.ToString();
                     // Any text other than "25KHz" maps to 1, matching the "12.5KHz" written for
                     // every non-zero BandWidth.
-                    form.BandWidth = row.Cells[2].Value.ToString().Equals("25KHz") ? 0 : 1;
-                    form.dRxFreq = double.Parse(row.Cells[3].Value.ToString());
-                    form.dTxFreq = double.Parse(row.Cells[4].Value.ToString());
+                    channel.BandWidth = row.Cells[2].Value.ToString().Equals("25KHz") ? 0 : 1;
+                    channel.dRxFreq = double.Parse(row.Cells[3].Value.ToString());
+                    channel.dTxFreq = double.Parse(row.Cells[4].Value.ToString());
                     // Each comparison uses the same resource key as the writer. Text that matches
                     // neither Low nor Mid falls through to level 2.
-                    form.TxPowerLevel = row.Cells[5].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_PowerLow")) ? 0 : (row.Cells[5].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_PowerMid")) ? 1 : 2);
+                    channel.TxPowerLevel = row.Cells[5].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_PowerLow")) ? 0 : (row.Cells[5].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_PowerMid")) ? 1 : 2);
                     // Text matching none of the first three tone types falls through to 3. This is
                     // the reverse of the ToneTypeAudioDigitR text written for type 3.
-                    form.RxToneType = row.Cells[6].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeNone")) ? 0 : (row.Cells[6].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudio")) ? 1 : (row.Cells[6].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit")) ? 2 : 3));
+                    channel.RxToneType = row.Cells[6].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeNone")) ? 0 : (row.Cells[6].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudio")) ? 1 : (row.Cells[6].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit")) ? 2 : 3));
                     // Type 1 reads its code from the CTCSS column (7). Types 2 and 3 share the
                     // DTCS column (8), so the writer fills only one of the two.
-                    if (form.RxToneType == 1)
+                    if (channel.RxToneType == 1)
                     {
-                        form.RxTone = RadioHelper.getToneCTCSSIndex(row.Cells[7].Value.ToString());
+                        channel.RxTone = RadioHelper.getToneCTCSSIndex(row.Cells[7].Value.ToString());
                     }
-                    else if ((form.RxToneType == 2) || (form.RxToneType == 3))
+                    else if ((channel.RxToneType == 2) || (channel.RxToneType == 3))
                     {
-                        form.RxTone = RadioHelper.getToneDTCSCodeIndex(row.Cells[8].Value.ToString());
-                    }
-                    else
-                    {
-                        form.RxTone = 0;
-                    }
-                    form.TxToneType = row.Cells[9].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeNone")) ? 0 : (row.Cells[9].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudio")) ? 1 : (row.Cells[9].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit")) ? 2 : 3));
-                    if (form.TxToneType == 1)
-                    {
-                        form.TxTone = RadioHelper.getToneCTCSSIndex(row.Cells[10].Value.ToString());
-                    }
-                    else if ((form.TxToneType == 2) || (form.TxToneType == 3))
-                    {
-                        form.TxTone = RadioHelper.getToneDTCSCodeIndex(row.Cells[11].Value.ToString());
+                        channel.RxTone = RadioHelper.getToneDTCSCodeIndex(row.Cells[8].Value.ToString());
                     }
                     else
                     {
-                        form.TxTone = 0;
+                        channel.RxTone = 0;
                     }
-                    form.FreqStep = RadioHelper.getFreqStepIndex(row.Cells[12].Value.ToString());
-                    form.FreqReverse = row.Cells[13].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
+                    channel.TxToneType = row.Cells[9].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeNone")) ? 0 : (row.Cells[9].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudio")) ? 1 : (row.Cells[9].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_ToneTypeAudioDigit")) ? 2 : 3));
+                    if (channel.TxToneType == 1)
+                    {
+                        channel.TxTone = RadioHelper.getToneCTCSSIndex(row.Cells[10].Value.ToString());
+                    }
+                    else if ((channel.TxToneType == 2) || (channel.TxToneType == 3))
+                    {
+                        channel.TxTone = RadioHelper.getToneDTCSCodeIndex(row.Cells[11].Value.ToString());
+                    }
+                    else
+                    {
+                        channel.TxTone = 0;
+                    }
+                    channel.FreqStep = RadioHelper.getFreqStepIndex(row.Cells[12].Value.ToString());
+                    channel.FreqReverse = row.Cells[13].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
                     // The column shows the Off text when the value is 0 and the plain number
                     // otherwise. Any non-Off text is therefore parsed as an int.
-                    form.Encypt = row.Cells[14].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : int.Parse(row.Cells[14].Value.ToString());
-                    form.BusyNoTx = row.Cells[15].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
-                    form.PTTId = RadioHelper.StrToPTTIDIndex(row.Cells[0x10].Value.ToString());
-                    form.DTMFDecode = row.Cells[0x11].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_No")) ? 0 : 1;
-                    form.AMChan = row.Cells[0x12].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
+                    channel.Encypt = row.Cells[14].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : int.Parse(row.Cells[14].Value.ToString());
+                    channel.BusyNoTx = row.Cells[15].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
+                    channel.PTTId = RadioHelper.StrToPTTIDIndex(row.Cells[0x10].Value.ToString());
+                    channel.DTMFDecode = row.Cells[0x11].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_No")) ? 0 : 1;
+                    channel.AMChan = row.Cells[0x12].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
                 }                
-                return form;
+                return channel;
         }
 
         /// <summary>
