@@ -233,7 +233,7 @@ public class FrmChannelMRs : Form
         private void FrmChannelMRs_Load(object sender, EventArgs e)
         {
             int index = 0;
-            this.dgvChannels.Rows.Add(200);
+            this.dgvChannels.Rows.Add(ProtocolStruct.ChannelCount);
             foreach (DataGridViewRow row in this.dgvChannels.Rows)
             {
                 // Column 0 shows 1-based numbers (1 to 200), while clnChanlKey holds the 0-based
@@ -274,7 +274,7 @@ public class FrmChannelMRs : Form
         public void SetChannelsMR(List<ChannelForm> channels)
         {
             this.dgvChannels.Rows.Clear();
-            this.dgvChannels.Rows.Add(200);
+            this.dgvChannels.Rows.Add(ProtocolStruct.ChannelCount);
             try
             {
                 int index = 0;
@@ -283,7 +283,7 @@ public class FrmChannelMRs : Form
                     this.structChannelToRow(index, channel);
                     index++;
                 }
-                for (; index < 200; index++)
+                for (; index < ProtocolStruct.ChannelCount; index++)
                 {
                     this.structChannelToRow(index, default(ChannelForm));
                 }
@@ -302,7 +302,7 @@ public class FrmChannelMRs : Form
         private void FrmChannelMRs_FormClosing(object sender, FormClosingEventArgs e)
         {
             List<ChannelForm> list = new List<ChannelForm>();
-            for (int i = 0; i < 200; i++)
+            for (int i = 0; i < ProtocolStruct.ChannelCount; i++)
             {
                 list.Add(this.GridRowToChannel(i));
             }
