@@ -106,7 +106,7 @@ public class FrmChannelMRs : Form
             this.dgvChannels.Name = "dgvChannels";
             this.dgvChannels.ReadOnly = true;
             this.dgvChannels.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-            this.dgvChannels.RowTemplate.Height = 0x17;
+            this.dgvChannels.RowTemplate.Height = 23;
             this.dgvChannels.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgvChannels.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.dgvChannels_CellMouseDoubleClick);
             manager.ApplyResources(this.clnNo, "clnNo");
@@ -254,9 +254,9 @@ public class FrmChannelMRs : Form
                 row.Cells[13].Value = null;
                 row.Cells[14].Value = null;
                 row.Cells[15].Value = null;
-                row.Cells[0x10].Value = null;
-                row.Cells[0x11].Value = null;
-                row.Cells[0x12].Value = null;
+                row.Cells[16].Value = null;
+                row.Cells[17].Value = null;
+                row.Cells[18].Value = null;
                 // Every row starts out invalid, so edit opens default values and delete skips it
                 // until a channel is stored.
                 row.Cells["clnChanlValid"].Value = false;
@@ -518,9 +518,9 @@ public class FrmChannelMRs : Form
                     // otherwise. Any non-Off text is therefore parsed as an int.
                     channel.Encypt = row.Cells[14].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : int.Parse(row.Cells[14].Value.ToString());
                     channel.BusyNoTx = row.Cells[15].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
-                    channel.PTTId = RadioHelper.StrToPTTIDIndex(row.Cells[0x10].Value.ToString());
-                    channel.DTMFDecode = row.Cells[0x11].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_No")) ? 0 : 1;
-                    channel.AMChan = row.Cells[0x12].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
+                    channel.PTTId = RadioHelper.StrToPTTIDIndex(row.Cells[16].Value.ToString());
+                    channel.DTMFDecode = row.Cells[17].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_No")) ? 0 : 1;
+                    channel.AMChan = row.Cells[18].Value.ToString().Equals(App.rm.GetString("FrmChannelAnalog_Off")) ? 0 : 1;
                 }                
                 return channel;
         }
@@ -595,9 +595,9 @@ public class FrmChannelMRs : Form
                 row.Cells[13].Value = (channel.FreqReverse == 0) ? App.rm.GetString("FrmChannelAnalog_Off") : App.rm.GetString("FrmChannelAnalog_On");
                 row.Cells[14].Value = (channel.Encypt == 0) ? App.rm.GetString("FrmChannelAnalog_Off") : channel.Encypt.ToString();
                 row.Cells[15].Value = (channel.BusyNoTx == 0) ? App.rm.GetString("FrmChannelAnalog_Off") : App.rm.GetString("FrmChannelAnalog_On");
-                row.Cells[0x10].Value = App.aFrmChannelAnalogPTTID[channel.PTTId];
-                row.Cells[0x11].Value = (channel.DTMFDecode == 0) ? App.rm.GetString("FrmChannelAnalog_No") : App.rm.GetString("FrmChannelAnalog_Yes");
-                row.Cells[0x12].Value = (channel.AMChan == 0) ? App.rm.GetString("FrmChannelAnalog_Off") : App.rm.GetString("FrmChannelAnalog_On");
+                row.Cells[16].Value = App.aFrmChannelAnalogPTTID[channel.PTTId];
+                row.Cells[17].Value = (channel.DTMFDecode == 0) ? App.rm.GetString("FrmChannelAnalog_No") : App.rm.GetString("FrmChannelAnalog_Yes");
+                row.Cells[18].Value = (channel.AMChan == 0) ? App.rm.GetString("FrmChannelAnalog_Off") : App.rm.GetString("FrmChannelAnalog_On");
                 // GridRowToChannel and tbnDelete check this flag before reading any other cell.
                 row.Cells["clnChanlValid"].Value = true;
             }
@@ -618,9 +618,9 @@ public class FrmChannelMRs : Form
                 row.Cells[13].Value = null;
                 row.Cells[14].Value = null;
                 row.Cells[15].Value = null;
-                row.Cells[0x10].Value = null;
-                row.Cells[0x11].Value = null;
-                row.Cells[0x12].Value = null;
+                row.Cells[16].Value = null;
+                row.Cells[17].Value = null;
+                row.Cells[18].Value = null;
                 row.Cells["clnChanlValid"].Value = false;
             }
         }      

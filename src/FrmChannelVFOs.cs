@@ -63,7 +63,7 @@ public class FrmChannelVFOs : Form
         this.dgvChannels.Name = "dgvChannels";
         this.dgvChannels.ReadOnly = true;
         this.dgvChannels.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
-        this.dgvChannels.RowTemplate.Height = 0x17;
+        this.dgvChannels.RowTemplate.Height = 23;
         this.dgvChannels.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
         this.dgvChannels.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.dgvChannels_CellMouseDoubleClick);
         this.tolOperation.Items.AddRange(new ToolStripItem[] { this.tbnEdit });
