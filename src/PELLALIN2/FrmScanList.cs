@@ -172,8 +172,7 @@ namespace PELLALIN2
         {
             try
             {
-                KeyValuePair<int, string> pair2 = this.channels.ElementAt<KeyValuePair<int, string>>(index);
-                return pair2.Key;
+                return this.channels.ElementAt(index).Key;
             }
             catch (Exception)
             {

@@ -91,7 +91,7 @@ namespace PELLALIN2
 
         public static bool FrmScanListsOpen()
         {
-            return (((instance != null) && !instance.IsDisposed));
+            return (instance != null) && !instance.IsDisposed;
         }
 
         public void SetIndexScan(int index)
@@ -126,7 +126,7 @@ namespace PELLALIN2
 
         private string GetListName(int index)
         {
-            return (App.rm.GetString("FrmScanLists_ListName") + (index + 1).ToString());
+            return App.rm.GetString("FrmScanLists_ListName") + (index + 1).ToString();
         }
 
         protected override void Dispose(bool disposing)
@@ -290,7 +290,7 @@ namespace PELLALIN2
             int index = this.dgvChannels.CurrentRow.Index;
             if ((index >= 0) && (index < this.dgvChannels.RowCount))
             {
-                int listKey = 0;
+                int listKey;
                 ScanItemForm scanItem;
                 // An empty row (cell 2 is null) gets a new item and uses its row index as the list
                 // key.
