@@ -20,14 +20,14 @@ namespace PELLALIN2
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            if (((this.lstUsed.SelectedIndex >= 0) && (this.lstUsed.SelectedIndex < this.availableTable.Rows.Count)) && int.TryParse(this.availableTable.Rows[this.lstUsed.SelectedIndex]["ChanNo"].ToString(), out int num))
+            if (((this.lstUsed.SelectedIndex >= 0) && (this.lstUsed.SelectedIndex < this.availableTable.Rows.Count)) && int.TryParse(this.availableTable.Rows[this.lstUsed.SelectedIndex]["ChanNo"].ToString(), out int chanNo))
             {
-                string str = this.availableTable.Rows[this.lstUsed.SelectedIndex]["ChanName"].ToString();
+                string chanName = this.availableTable.Rows[this.lstUsed.SelectedIndex]["ChanName"].ToString();
                 // Channels are moved, not copied, so one channel never sits in both lists. The
                 // moved row is appended, so the member order is the order in which channels were
                 // added.
                 this.availableTable.Rows.RemoveAt(this.lstUsed.SelectedIndex);
-                this.memberTable.Rows.Add(new object[] { num, str });
+                this.memberTable.Rows.Add(new object[] { chanNo, chanName });
             }
         }
 
@@ -60,11 +60,11 @@ namespace PELLALIN2
 
         private void btnRemove_Click(object sender, EventArgs e)
         {
-            if (((this.lstMember.SelectedIndex >= 0) && (this.lstMember.SelectedIndex < this.memberTable.Rows.Count)) && int.TryParse(this.memberTable.Rows[this.lstMember.SelectedIndex]["ChanNo"].ToString(), out int num))
+            if (((this.lstMember.SelectedIndex >= 0) && (this.lstMember.SelectedIndex < this.memberTable.Rows.Count)) && int.TryParse(this.memberTable.Rows[this.lstMember.SelectedIndex]["ChanNo"].ToString(), out int chanNo))
             {
-                string str = this.memberTable.Rows[this.lstMember.SelectedIndex]["ChanName"].ToString();
+                string chanName = this.memberTable.Rows[this.lstMember.SelectedIndex]["ChanName"].ToString();
                 this.memberTable.Rows.RemoveAt(this.lstMember.SelectedIndex);
-                this.availableTable.Rows.Add(new object[] { num, str });
+                this.availableTable.Rows.Add(new object[] { chanNo, chanName });
             }
         }
 
@@ -91,48 +91,48 @@ namespace PELLALIN2
             this.memberTable.Columns.Add("ChanName", typeof(string));
             // Every valid channel lands in exactly one of the two tables. Which one depends on
             // whether the list being edited already holds it.
-            foreach (int num in this.channels.Keys)
+            foreach (int chanKey in this.channels.Keys)
             {
-                if (this.scanItem.ChanIndexes.Contains(num))
+                if (this.scanItem.ChanIndexes.Contains(chanKey))
                 {
-                    if (string.IsNullOrEmpty(this.channels[num]))
+                    if (string.IsNullOrEmpty(this.channels[chanKey]))
                     {
-                        this.memberTable.Rows.Add(new object[] { num, "CH-" + (num + 1).ToString("000") });
+                        this.memberTable.Rows.Add(new object[] { chanKey, "CH-" + (chanKey + 1).ToString("000") });
                     }
                     else
                     {
-                        this.memberTable.Rows.Add(new object[] { num, this.channels[num] });
+                        this.memberTable.Rows.Add(new object[] { chanKey, this.channels[chanKey] });
                     }
                 }
-                else if (string.IsNullOrEmpty(this.channels[num]))
+                else if (string.IsNullOrEmpty(this.channels[chanKey]))
                 {
-                    this.availableTable.Rows.Add(new object[] { num, "CH-" + (num + 1).ToString("000") });
+                    this.availableTable.Rows.Add(new object[] { chanKey, "CH-" + (chanKey + 1).ToString("000") });
                 }
                 else
                 {
-                    this.availableTable.Rows.Add(new object[] { num, this.channels[num] });
+                    this.availableTable.Rows.Add(new object[] { chanKey, this.channels[chanKey] });
                 }
             }
             // Both combo boxes list every valid channel, whether or not it is a member, in
             // dictionary key order. GetChannelIndex and GetChannelKeyAt rely on that same order to
             // convert between index and key.
-            foreach (int num2 in this.channels.Keys)
+            foreach (int chanKey in this.channels.Keys)
             {
-                if (string.IsNullOrEmpty(this.channels[num2]))
+                if (string.IsNullOrEmpty(this.channels[chanKey]))
                 {
-                    this.cmbPriChannel1.Items.Add("CH-" + (num2 + 1).ToString("000"));
+                    this.cmbPriChannel1.Items.Add("CH-" + (chanKey + 1).ToString("000"));
                 }
                 else
                 {
-                    this.cmbPriChannel1.Items.Add(this.channels[num2]);
+                    this.cmbPriChannel1.Items.Add(this.channels[chanKey]);
                 }
-                if (string.IsNullOrEmpty(this.channels[num2]))
+                if (string.IsNullOrEmpty(this.channels[chanKey]))
                 {
-                    this.cmbPriChannel2.Items.Add("CH-" + (num2 + 1).ToString("000"));
+                    this.cmbPriChannel2.Items.Add("CH-" + (chanKey + 1).ToString("000"));
                 }
                 else
                 {
-                    this.cmbPriChannel2.Items.Add(this.channels[num2]);
+                    this.cmbPriChannel2.Items.Add(this.channels[chanKey]);
                 }
             }
             this.lstUsed.DataSource = this.availableTable;
@@ -185,15 +185,15 @@ namespace PELLALIN2
             // This returns the position of the key in the channel dictionary's enumeration, which
             // is also the position of its combo box item. It returns -1 when the key is not
             // present, which leaves the combo box with no selection.
-            int num = 0;
-            foreach (int num2 in this.channels.Keys)
+            int index = 0;
+            foreach (int key in this.channels.Keys)
             {
-                if (num2 != channelKey)
+                if (key != channelKey)
                 {
-                    num++;
+                    index++;
                     continue;
                 }
-                return num;
+                return index;
             }
             return -1;
         }

@@ -107,11 +107,11 @@ namespace PELLALIN2
             this.dgvChannels.Rows.Add(2);
             try
             {
-                int num = 0;
-                foreach (ScanItemForm eitemForm in scanItems)
+                int index = 0;
+                foreach (ScanItemForm scanItem in scanItems)
                 {
-                    this.SetRowScanItem(num, eitemForm);
-                    num++;
+                    this.SetRowScanItem(index, scanItem);
+                    index++;
                 }
             }
             catch (Exception)
@@ -258,30 +258,30 @@ namespace PELLALIN2
 
         public ScanItemForm GetRowScanItem(int rowIndex)
         {
-            DataGridViewRow item = this.dgvChannels.Rows[rowIndex];
+            DataGridViewRow row = this.dgvChannels.Rows[rowIndex];
             // An empty row (cell 2 null) is an empty list, as in FormClosing.
-            if (item.Cells[2].Value == null)
+            if (row.Cells[2].Value == null)
             {
                 return RadioHelper.CreateScanItem(rowIndex);
             }
             ScanItemForm scanItem = default(ScanItemForm);
-            scanItem.Name = item.Cells[1].Value.ToString();
+            scanItem.Name = row.Cells[1].Value.ToString();
             // Yes/No is stored in the grid as localized text, so it is read back by comparing
             // against the same resource string.
-            scanItem.PriScanChanEnable = item.Cells[2].Value.ToString().Equals(App.rm.GetString("FrmScanLists_Yes"));
+            scanItem.PriScanChanEnable = row.Cells[2].Value.ToString().Equals(App.rm.GetString("FrmScanLists_Yes"));
             if (scanItem.PriScanChanEnable)
             {
                 // Cells 3 and 5 hold channel keys, not combo box positions. They are parsed only
                 // when priority scan is on; otherwise -1 means no channel.
-                scanItem.PriChannel1 = int.Parse(item.Cells[3].Value.ToString());
-                scanItem.PriChannel2 = int.Parse(item.Cells[5].Value.ToString());
+                scanItem.PriChannel1 = int.Parse(row.Cells[3].Value.ToString());
+                scanItem.PriChannel2 = int.Parse(row.Cells[5].Value.ToString());
             }
             else
             {
                 scanItem.PriChannel1 = -1;
                 scanItem.PriChannel2 = -1;
             }
-            scanItem.ChanIndexes = RadioHelper.StringToList(item.Cells[7].Value.ToString());
+            scanItem.ChanIndexes = RadioHelper.StringToList(row.Cells[7].Value.ToString());
             return scanItem;
         }
 
