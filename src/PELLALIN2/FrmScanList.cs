@@ -8,7 +8,6 @@ namespace PELLALIN2
 
     public partial class FrmScanList : Form
     {
-        // Methods
         public FrmScanList(int listKey, ScanItemForm item, string name, Dictionary<int, string> validChannels)
         {
             this.InitializeComponent();
@@ -198,7 +197,6 @@ namespace PELLALIN2
             return -1;
         }
 
-        // Fields
         private int listKey;
         private ScanItemForm scanItem;
         private Dictionary<int, string> channels;

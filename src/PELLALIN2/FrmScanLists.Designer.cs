@@ -6,7 +6,6 @@ namespace PELLALIN2
 
     public partial class FrmScanList : Form
     {
-        // Methods
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))
@@ -108,7 +107,6 @@ namespace PELLALIN2
             return this.scanItem;
         }
 
-        // Fields
         private Label label1;
         private Label label2;
         private ListBox lstUsed;

@@ -9,7 +9,6 @@ namespace PELLALIN2
 
     public class FrmScanLists : Form
     {
-        // Methods
         public int GetIndexScan()
         {
             return this.iIndexScan;
@@ -423,7 +422,6 @@ namespace PELLALIN2
         {
         }
 
-        // Fields
         private DataGridView dgvChannels;
         private ToolStripSeparator toolStripSeparator3;
         private ToolStrip tolOperation;
