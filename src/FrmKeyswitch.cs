@@ -11,7 +11,7 @@ public partial class FrmKeyswitch : Form
     private static FrmKeyswitch instance;
     private KeySwitchForm gskeyswitch;
 
-    public KeySwitchForm structKeySwitch()
+    public KeySwitchForm GetKeySwitch()
     {
         return this.gskeyswitch;
     }

@@ -12,7 +12,7 @@ public partial class FrmMain : Form
     /// </summary>
     /// <param name="bytesFrame"></param>
     /// <returns></returns>
-    public bool decodeIsFistByteZero(byte[] bytesFrame)
+    public bool decodeIsFirstByteZero(byte[] bytesFrame)
     {
         // The frame is mapped onto ServerStatusPacket and only its first byte is checked.
         ProtocolStruct.ServerStatusPacket status = (ProtocolStruct.ServerStatusPacket) ObjectHelper.ConvertBytesToObject(bytesFrame, typeof (ProtocolStruct.ServerStatusPacket));
@@ -51,24 +51,24 @@ public partial class FrmMain : Form
             if (header.uAddr >= 0x0000 && header.uAddr < 0x0C80)
             {
                 ChannelForm chanMR = RadioHelper.decodeChannelMR(bytesFrame.Skip(8).Take(header.Size).ToArray());
-                gRadio1.listChannelMR.Add(chanMR);
+                gRadioRead.listChannelMR.Add(chanMR);
             }
             else if ((header.uAddr >= 0x0C80) && (header.uAddr < 0x0D60))
             {
                 ChannelForm chanVFO = RadioHelper.decodeChannelVFO(bytesFrame.Skip(8).Take(header.Size).ToArray());
-                gRadio1.listChannelVFO.Add(chanVFO);
+                gRadioRead.listChannelVFO.Add(chanVFO);
             }
             else if ((header.uAddr >= 0x0E70) && (header.uAddr < 0x0ED0))
             {
-                RadioHelper.decodeCommSettingAndKeyswitch(bytesFrame.Skip(8).Take(header.Size).ToArray(), out gRadio1.gsCommSetting, out gRadio1.gsKeySwitch);
+                RadioHelper.decodeCommSettingAndKeyswitch(bytesFrame.Skip(8).Take(header.Size).ToArray(), out gRadioRead.gsCommSetting, out gRadioRead.gsKeySwitch);
             }
             else if ((header.uAddr >= 0x0ED0) && (header.uAddr < 0x0F18))
             {
-                RadioHelper.decodeDTMFSettingAndCommSetting(bytesFrame.Skip(8).Take(header.Size).ToArray(), out gRadio1.gsDTMFSetting, ref gRadio1.gsCommSetting);
+                RadioHelper.decodeDTMFSettingAndCommSetting(bytesFrame.Skip(8).Take(header.Size).ToArray(), out gRadioRead.gsDTMFSetting, ref gRadioRead.gsCommSetting);
             }
             else if ((header.uAddr >= 0x0D60) && (header.uAddr < 0x0E2F))
             {
-                RadioHelper.decodeListScan(bytesFrame.Skip(8).Take(header.Size).ToArray(), ref App.dictListScan, ref gRadio1.listScan);
+                RadioHelper.decodeListScan(bytesFrame.Skip(8).Take(header.Size).ToArray(), ref App.dictListScan, ref gRadioRead.listScan);
             }
             else if ((header.uAddr >= 0x0F50) && (header.uAddr < 0x1BD0))
             {
@@ -76,17 +76,17 @@ public partial class FrmMain : Form
             }
             else if ((header.uAddr >= 0x1c00) && (header.uAddr < 0x1d00))
             {
-                RadioHelper.decodeContactDTMF(bytesFrame.Skip(8).Take(header.Size).ToArray(), ref gRadio1.listContactDTMF);
+                RadioHelper.decodeContactDTMF(bytesFrame.Skip(8).Take(header.Size).ToArray(), ref gRadioRead.listContactDTMF);
             }
             else if ((header.uAddr >= 0x0e40) && (header.uAddr < 0x0e68))
             {
-                RadioHelper.decodeRadioFreq(bytesFrame.Skip(8).Take(header.Size).ToArray(), out gRadio1.gsRadioFreq);
+                RadioHelper.decodeRadioFreq(bytesFrame.Skip(8).Take(header.Size).ToArray(), out gRadioRead.gsRadioFreq);
             }   
             else if ((header.uAddr >= 0x0F18) && (header.uAddr < 0x0F20))
             {
                 List<ScanItemForm> tmpScanlist;
-                RadioHelper.decodeListScan2(bytesFrame.Skip(8).Take(header.Size).ToArray(), gRadio1.listScan, out tmpScanlist, out gRadio1.DefaultListIndex);
-                gRadio1.listScan = tmpScanlist;
+                RadioHelper.decodeListScan2(bytesFrame.Skip(8).Take(header.Size).ToArray(), gRadioRead.listScan, out tmpScanlist, out gRadioRead.DefaultListIndex);
+                gRadioRead.listScan = tmpScanlist;
             }
             else
             {
@@ -97,7 +97,7 @@ public partial class FrmMain : Form
         {
             if ( !((header.uAddr >=0x0EB0) && (header.uAddr < 0x0ED0))  &&  !((header.uAddr >=0x0E98) && (header.uAddr < 0x0EA0))   && (header.uAddr >= 0x0F40) && (header.uAddr < 0x0F48))
             {
-                RadioHelper.decodeAdvance(bytesFrame.Skip(8).Take(header.Size).ToArray(), ref gRadio1.gsAdvance);
+                RadioHelper.decodeAdvance(bytesFrame.Skip(8).Take(header.Size).ToArray(), ref gRadioRead.gsAdvance);
             }
         }
 

@@ -631,7 +631,7 @@ public partial class FrmMain : Form
     #endregion
 
     /// <summary>
-    /// frmWaitTip and gRadio0 are created here, before Load, so the wait form and defaults exist
+    /// frmWaitTip and gRadioConfig are created here, before Load, so the wait form and defaults exist
     /// before any handler can run.
     /// </summary>
     public FrmMain()
@@ -651,11 +651,11 @@ public partial class FrmMain : Form
 
     private BaseInfoForm gsBaseInfo;
     /// <summary>
-    /// gRadio0 is the working configuration that editors, files and writes use. gRadio1 is only the
-    /// target of a device read and becomes gRadio0 through parseRadio.
+    /// gRadioConfig is the working configuration that editors, files and writes use. gRadioRead is only the
+    /// target of a device read and becomes gRadioConfig through parseRadio.
     /// </summary>
-    private RadioConfig gRadio0; //配置数据
-    private RadioConfig gRadio1; //配置数据
+    private RadioConfig gRadioConfig; //配置数据
+    private RadioConfig gRadioRead; //配置数据
     private System.Windows.Forms.ToolStripMenuItem mitHelpDoc;
     private ToolStripSeparator toolStripSeparator8;
     private ToolStripMenuItem mitWindowClear;

@@ -13,9 +13,9 @@ using C1.Win.C1Command;
 public partial class FrmMain : Form
 {
     /// <summary>
-    /// Reads the whole memory map into a fresh gRadio1. Every step must succeed in order; the first
-    /// failure stops the chain and gRadio0 is left as it was. On success, parseRadio adopts gRadio1
-    /// as gRadio0.
+    /// Reads the whole memory map into a fresh gRadioRead. Every step must succeed in order; the first
+    /// failure stops the chain and gRadioConfig is left as it was. On success, parseRadio adopts gRadioRead
+    /// as gRadioConfig.
     /// </summary>
     private void OnDeviceRead()
     {
@@ -44,21 +44,21 @@ public partial class FrmMain : Form
             }
         }
         //清空数据
-        gRadio1 = new RadioConfig();
-        gRadio1.listChannelMR = new List<ChannelForm>();
-        gRadio1.listChannelVFO = new List<ChannelForm>();
+        gRadioRead = new RadioConfig();
+        gRadioRead.listChannelMR = new List<ChannelForm>();
+        gRadioRead.listChannelVFO = new List<ChannelForm>();
         App.dictListScan = new Dictionary<int, int>();
         App.dictChannels = new Dictionary<int, string>();
-        gRadio1.gsRadioFreq.active = new bool[FirmwareConfig.FmFreqCount];
-        gRadio1.gsRadioFreq.freqFM = new double[FirmwareConfig.FmFreqCount];
-        gRadio1.listContactDTMF = new List<ContactDTMFForm>();
-        gRadio1.DefaultListIndex = -1;
-        gRadio1.listScan = new List<ScanItemForm>();
+        gRadioRead.gsRadioFreq.active = new bool[FirmwareConfig.FmFreqCount];
+        gRadioRead.gsRadioFreq.freqFM = new double[FirmwareConfig.FmFreqCount];
+        gRadioRead.listContactDTMF = new List<ContactDTMFForm>();
+        gRadioRead.DefaultListIndex = -1;
+        gRadioRead.listScan = new List<ScanItemForm>();
         for (int i = 0; i < 2; i++)
         {
             ScanItemForm item = new ScanItemForm();
             item.ChanIndexes = new List<int>();
-            gRadio1.listScan.Add(item);
+            gRadioRead.listScan.Add(item);
         }
         // Normal routing in decodeCommon, until the advanced block is read.
         App.bAdvance = false;
@@ -279,11 +279,11 @@ public partial class FrmMain : Form
 
         if (!flagError)
         {
-            // Intended assignment: bRet takes parseRadio's result. Success adopts gRadio1 as
-            // gRadio0, so the refresh below reads gRadio0.
-            if (bRet = parseRadio(gRadio1))
+            // Intended assignment: bRet takes parseRadio's result. Success adopts gRadioRead as
+            // gRadioConfig, so the refresh below reads gRadioConfig.
+            if (bRet = parseRadio(gRadioRead))
             {
-                UpdateChildForms(gRadio0);
+                UpdateChildForms(gRadioConfig);
                 MessageBox.Show(this, App.rm.GetString("FrmMain_ParaReadSuccess"), App.rm.GetString("DialogTitle_Info"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -297,7 +297,7 @@ public partial class FrmMain : Form
     /// <summary>
     /// Writes the whole configuration in a fixed order: general and keys, MR records with names,
     /// VFO records, scan flags, FM presets, DTMF, contacts, scan block, and the advanced block when
-    /// enabled. Each section comes from its open form if there is one, otherwise from gRadio0. The
+    /// enabled. Each section comes from its open form if there is one, otherwise from gRadioConfig. The
     /// first failure stops the rest. Only a full success resets the device.
     /// </summary>
     private void deviceWrite()
@@ -423,55 +423,55 @@ public partial class FrmMain : Form
         }
         else
         {
-            cs.FastCallChannel = (byte)gRadio0.gsCommSetting.iFastCallChannel;
-            cs.SQLLevel = (byte)gRadio0.gsCommSetting.iSQLLevel;
-            cs.nudPressTime = (byte)gRadio0.gsCommSetting.inudPressTime;
-            cs.VoxLevel = (byte)gRadio0.gsCommSetting.iVoxLevel;
-            cs.MicSensitive = (byte)gRadio0.gsCommSetting.iMicSensitive;
-            cs.ChanDisplayFlag = (byte)gRadio0.gsCommSetting.iChanDisplayFlag;
-            cs.BandDiffRxTx = (byte)gRadio0.gsCommSetting.iBandDiffRxTx;
-            cs.PowerSave = (byte)gRadio0.gsCommSetting.iPowerSave;
-            cs.DoubleWait = (byte)gRadio0.gsCommSetting.iDoubleWait;
-            cs.BackLight = (byte)gRadio0.gsCommSetting.iBackLight;
-            cs.TailToneFlag = (byte)gRadio0.gsCommSetting.iTailToneFlag;
-            cs.VFOFlag = (byte)gRadio0.gsCommSetting.iVFOFlag;
-            cs.BeepFlag = (byte)gRadio0.gsCommSetting.ibBeepFlag;
-            cs.ScanRestore = (byte)gRadio0.gsCommSetting.iScanRestore;
-            cs.AutoKeyLock = (byte)gRadio0.gsCommSetting.iAutoKeyLock;
-            cs.WelcomeDisplay = (byte)gRadio0.gsCommSetting.iWelcomeDisplay;
-            cs.KeyTone = (byte)gRadio0.gsCommSetting.iKeyTone;
-            cs.Language = (byte)gRadio0.gsCommSetting.iLanguage;
-            cs.AlarmType = (byte)gRadio0.gsCommSetting.iAlarmType;
-            cs.OverTone = (byte)gRadio0.gsCommSetting.iOverTone;
-            cs.ToneClearFlag = (byte)gRadio0.gsCommSetting.iToneClearFlag;
+            cs.FastCallChannel = (byte)gRadioConfig.gsCommSetting.iFastCallChannel;
+            cs.SQLLevel = (byte)gRadioConfig.gsCommSetting.iSQLLevel;
+            cs.nudPressTime = (byte)gRadioConfig.gsCommSetting.inudPressTime;
+            cs.VoxLevel = (byte)gRadioConfig.gsCommSetting.iVoxLevel;
+            cs.MicSensitive = (byte)gRadioConfig.gsCommSetting.iMicSensitive;
+            cs.ChanDisplayFlag = (byte)gRadioConfig.gsCommSetting.iChanDisplayFlag;
+            cs.BandDiffRxTx = (byte)gRadioConfig.gsCommSetting.iBandDiffRxTx;
+            cs.PowerSave = (byte)gRadioConfig.gsCommSetting.iPowerSave;
+            cs.DoubleWait = (byte)gRadioConfig.gsCommSetting.iDoubleWait;
+            cs.BackLight = (byte)gRadioConfig.gsCommSetting.iBackLight;
+            cs.TailToneFlag = (byte)gRadioConfig.gsCommSetting.iTailToneFlag;
+            cs.VFOFlag = (byte)gRadioConfig.gsCommSetting.iVFOFlag;
+            cs.BeepFlag = (byte)gRadioConfig.gsCommSetting.ibBeepFlag;
+            cs.ScanRestore = (byte)gRadioConfig.gsCommSetting.iScanRestore;
+            cs.AutoKeyLock = (byte)gRadioConfig.gsCommSetting.iAutoKeyLock;
+            cs.WelcomeDisplay = (byte)gRadioConfig.gsCommSetting.iWelcomeDisplay;
+            cs.KeyTone = (byte)gRadioConfig.gsCommSetting.iKeyTone;
+            cs.Language = (byte)gRadioConfig.gsCommSetting.iLanguage;
+            cs.AlarmType = (byte)gRadioConfig.gsCommSetting.iAlarmType;
+            cs.OverTone = (byte)gRadioConfig.gsCommSetting.iOverTone;
+            cs.ToneClearFlag = (byte)gRadioConfig.gsCommSetting.iToneClearFlag;
             cs.LogoStr1 = new byte[16];
-            Encoding.Default.GetBytes(gRadio0.gsCommSetting.sLogoStr1).CopyTo(cs.LogoStr1, 0);
+            Encoding.Default.GetBytes(gRadioConfig.gsCommSetting.sLogoStr1).CopyTo(cs.LogoStr1, 0);
             cs.LogoStr2 = new byte[16];
-            Encoding.Default.GetBytes(gRadio0.gsCommSetting.sLogoStr2).CopyTo(cs.LogoStr2, 0);
-            cs.NOAAScanFlag = (byte)gRadio0.gsCommSetting.iNOAAScanFlag;
-            if (string.IsNullOrEmpty(gRadio0.gsCommSetting.sAccessPwd))
+            Encoding.Default.GetBytes(gRadioConfig.gsCommSetting.sLogoStr2).CopyTo(cs.LogoStr2, 0);
+            cs.NOAAScanFlag = (byte)gRadioConfig.gsCommSetting.iNOAAScanFlag;
+            if (string.IsNullOrEmpty(gRadioConfig.gsCommSetting.sAccessPwd))
             {
                 cs.AccessPwd = 0xffffffff;
             }
             else
             {
-                cs.AccessPwd = uint.Parse(gRadio0.gsCommSetting.sAccessPwd);
+                cs.AccessPwd = uint.Parse(gRadioConfig.gsCommSetting.sAccessPwd);
             }
         }
 
         if (FrmKeyswitch.IsFrmKeySwitchOpen())
         {
-            cs.Key1Short = (byte)FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key1Short;
-            cs.Key1Long = (byte)FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key1Long;
-            cs.Key2Short = (byte)FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key2Short;
-            cs.Key2Long = (byte)FrmKeyswitch.GetFrmKeyswitch().structKeySwitch().Key2Long;
+            cs.Key1Short = (byte)FrmKeyswitch.GetFrmKeyswitch().GetKeySwitch().Key1Short;
+            cs.Key1Long = (byte)FrmKeyswitch.GetFrmKeyswitch().GetKeySwitch().Key1Long;
+            cs.Key2Short = (byte)FrmKeyswitch.GetFrmKeyswitch().GetKeySwitch().Key2Short;
+            cs.Key2Long = (byte)FrmKeyswitch.GetFrmKeyswitch().GetKeySwitch().Key2Long;
         }
         else
         {
-            cs.Key1Short = (byte)gRadio0.gsKeySwitch.Key1Short;
-            cs.Key1Long = (byte)gRadio0.gsKeySwitch.Key1Long;
-            cs.Key2Short = (byte)gRadio0.gsKeySwitch.Key2Short;
-            cs.Key2Long = (byte)gRadio0.gsKeySwitch.Key2Long;
+            cs.Key1Short = (byte)gRadioConfig.gsKeySwitch.Key1Short;
+            cs.Key1Long = (byte)gRadioConfig.gsKeySwitch.Key1Long;
+            cs.Key2Short = (byte)gRadioConfig.gsKeySwitch.Key2Short;
+            cs.Key2Long = (byte)gRadioConfig.gsKeySwitch.Key2Long;
         }
 
         App.isDecodedResponce = false;
@@ -625,10 +625,10 @@ public partial class FrmMain : Form
                 }
                 else
                 {
-                    // Same encoding as the grid path, but taken from gRadio0's list, with iChan as
+                    // Same encoding as the grid path, but taken from gRadioConfig's list, with iChan as
                     // the slot number.
                     int iChan = 0;
-                    foreach (ChannelForm clChanForm in gRadio0.listChannelMR)
+                    foreach (ChannelForm clChanForm in gRadioConfig.listChannelMR)
                     {
 
                         if (clChanForm.isChanlValid)
@@ -840,7 +840,7 @@ public partial class FrmMain : Form
                     else
                     {
                         int iChan = 0;
-                        foreach (ChannelForm clChanForm in gRadio0.listChannelVFO)
+                        foreach (ChannelForm clChanForm in gRadioConfig.listChannelVFO)
                         {
 
                             if (clChanForm.isChanlValid)
@@ -948,12 +948,12 @@ public partial class FrmMain : Form
                             }
                             else
                             {
-                                if (gRadio0.listScan[0].ChanIndexes.Contains(i))
+                                if (gRadioConfig.listScan[0].ChanIndexes.Contains(i))
                                 {
 
                                     bytes[i] += 0x80;
                                 }
-                                if (gRadio0.listScan[1].ChanIndexes.Contains(i))
+                                if (gRadioConfig.listScan[1].ChanIndexes.Contains(i))
                                 {
 
                                     bytes[i] += 0x40;
@@ -1005,9 +1005,9 @@ public partial class FrmMain : Form
                                             clFreqFmStruct.freq = new ushort[FirmwareConfig.FmFreqCount];
                                             for (int i = 0; i < clFreqFmStruct.freq.Length; i++)
                                             {
-                                                if (gRadio0.gsRadioFreq.active[i])
+                                                if (gRadioConfig.gsRadioFreq.active[i])
                                                 {
-                                                    clFreqFmStruct.freq[i] = (ushort)(gRadio0.gsRadioFreq.freqFM[i]  * 10);
+                                                    clFreqFmStruct.freq[i] = (ushort)(gRadioConfig.gsRadioFreq.freqFM[i]  * 10);
                                                 }
                                                 else
                                                 {
@@ -1082,42 +1082,42 @@ public partial class FrmMain : Form
                                                 }
                                                 else
                                                 {
-                                                    clDTMFSetting.SideTone = (byte)gRadio0.gsDTMFSetting.iSideTone;
-                                                    clDTMFSetting.SeparatorNo = (byte)gRadio0.gsDTMFSetting.SeparatorNo[0];
-                                                    if (string.IsNullOrEmpty(gRadio0.gsDTMFSetting.GroupNo))
+                                                    clDTMFSetting.SideTone = (byte)gRadioConfig.gsDTMFSetting.iSideTone;
+                                                    clDTMFSetting.SeparatorNo = (byte)gRadioConfig.gsDTMFSetting.SeparatorNo[0];
+                                                    if (string.IsNullOrEmpty(gRadioConfig.gsDTMFSetting.GroupNo))
                                                     {
                                                         clDTMFSetting.GroupNo = 0;
                                                     }
                                                     else
                                                     {
-                                                        clDTMFSetting.GroupNo = (byte)gRadio0.gsDTMFSetting.GroupNo[0];
+                                                        clDTMFSetting.GroupNo = (byte)gRadioConfig.gsDTMFSetting.GroupNo[0];
 
                                                     }
-                                                    clDTMFSetting.DecodeRsp = (byte)gRadio0.gsDTMFSetting.DecodeRsp;
-                                                    clDTMFSetting.nudResetTimeLen = (byte)gRadio0.gsDTMFSetting.nudResetTimeLen;
-                                                    clDTMFSetting.nudBeforehandTime = (byte)(gRadio0.gsDTMFSetting.nudBeforehandTime / 10);
-                                                    clDTMFSetting.nudFirstCodeTime = (byte)(gRadio0.gsDTMFSetting.nudFirstCodeTime / 10);
-                                                    clDTMFSetting.nudStarCodeTime = (byte)(gRadio0.gsDTMFSetting.nudStarCodeTime / 10);
-                                                    clDTMFSetting.nudCodeTime = (byte)(gRadio0.gsDTMFSetting.nudCodeTime / 10);
-                                                    clDTMFSetting.nudCodeInterval = (byte)(gRadio0.gsDTMFSetting.nudCodeInterval / 10);
+                                                    clDTMFSetting.DecodeRsp = (byte)gRadioConfig.gsDTMFSetting.DecodeRsp;
+                                                    clDTMFSetting.nudResetTimeLen = (byte)gRadioConfig.gsDTMFSetting.nudResetTimeLen;
+                                                    clDTMFSetting.nudBeforehandTime = (byte)(gRadioConfig.gsDTMFSetting.nudBeforehandTime / 10);
+                                                    clDTMFSetting.nudFirstCodeTime = (byte)(gRadioConfig.gsDTMFSetting.nudFirstCodeTime / 10);
+                                                    clDTMFSetting.nudStarCodeTime = (byte)(gRadioConfig.gsDTMFSetting.nudStarCodeTime / 10);
+                                                    clDTMFSetting.nudCodeTime = (byte)(gRadioConfig.gsDTMFSetting.nudCodeTime / 10);
+                                                    clDTMFSetting.nudCodeInterval = (byte)(gRadioConfig.gsDTMFSetting.nudCodeInterval / 10);
                                                     clDTMFSetting.txtLocalDTMFNo = new byte[8];
-                                                    byte[] stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtLocalDTMFNo);
+                                                    byte[] stringBytes = Encoding.Default.GetBytes(gRadioConfig.gsDTMFSetting.txtLocalDTMFNo);
                                                     length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
                                                     Array.Copy(stringBytes, 0, clDTMFSetting.txtLocalDTMFNo, 0, length);
                                                     clDTMFSetting.txtKillNo = new byte[8];
-                                                    stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtKillNo);
+                                                    stringBytes = Encoding.Default.GetBytes(gRadioConfig.gsDTMFSetting.txtKillNo);
                                                     length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
                                                     Array.Copy(stringBytes, 0, clDTMFSetting.txtKillNo, 0, length);
                                                     clDTMFSetting.txtActiveNo = new byte[8];
-                                                    stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtActiveNo);
+                                                    stringBytes = Encoding.Default.GetBytes(gRadioConfig.gsDTMFSetting.txtActiveNo);
                                                     length = stringBytes.Length >= 7 ? 7 : stringBytes.Length;
                                                     Array.Copy(stringBytes, 0, clDTMFSetting.txtActiveNo, 0, length);
                                                     clDTMFSetting.txtUpCode = new byte[16];
-                                                    stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtUpCode);
+                                                    stringBytes = Encoding.Default.GetBytes(gRadioConfig.gsDTMFSetting.txtUpCode);
                                                     length = stringBytes.Length >= 15 ? 15 : stringBytes.Length;
                                                     Array.Copy(stringBytes, 0, clDTMFSetting.txtUpCode, 0, length);
                                                     clDTMFSetting.txtDownCode = new byte[16];
-                                                    stringBytes = Encoding.Default.GetBytes(gRadio0.gsDTMFSetting.txtDownCode);
+                                                    stringBytes = Encoding.Default.GetBytes(gRadioConfig.gsDTMFSetting.txtDownCode);
                                                     length = stringBytes.Length >= 15 ? 15 : stringBytes.Length;
                                                     Array.Copy(stringBytes, 0, clDTMFSetting.txtDownCode, 0, length);
                                                 }
@@ -1127,7 +1127,7 @@ public partial class FrmMain : Form
                                                 }
                                                 else
                                                 {
-                                                    clDTMFSetting.bKillDecode = (byte)(gRadio0.gsCommSetting.bKillDecode == true ? 1 : 0);
+                                                    clDTMFSetting.bKillDecode = (byte)(gRadioConfig.gsCommSetting.bKillDecode == true ? 1 : 0);
                                                 }
                                                 App.isDecodedResponce = false;
                                                 bRet = RadioHelper.firmwareWrite(0x0ED0, ObjectHelper.ConvertObjectToBytes(clDTMFSetting), FirmwareConfig.FirmwareSetting.sizeBytes, App.uUnixTimestamp, false);
@@ -1169,18 +1169,18 @@ public partial class FrmMain : Form
                                                         }
                                                         else
                                                         {
-                                                            for (int i = 0; i < gRadio0.listContactDTMF.Count; i++)
+                                                            for (int i = 0; i < gRadioConfig.listContactDTMF.Count; i++)
                                                             {
                                                                 clContactDTMFList.listDTDMContact[i].DTMFName = new byte[FirmwareConfig.DtmfNameLength];
-                                                                stringBytes = Encoding.Default.GetBytes(gRadio0.listContactDTMF[i].DTMFName);
+                                                                stringBytes = Encoding.Default.GetBytes(gRadioConfig.listContactDTMF[i].DTMFName);
                                                                 length = stringBytes.Length >= FirmwareConfig.DtmfNameLength ? FirmwareConfig.DtmfNameLength : stringBytes.Length;
                                                                 Array.Copy(stringBytes, 0, clContactDTMFList.listDTDMContact[i].DTMFName, 0, length);
                                                                 clContactDTMFList.listDTDMContact[i].DTMFCode = new byte[FirmwareConfig.DtmfCodeLength];
-                                                                stringBytes = Encoding.Default.GetBytes(gRadio0.listContactDTMF[i].DTMFCode);
+                                                                stringBytes = Encoding.Default.GetBytes(gRadioConfig.listContactDTMF[i].DTMFCode);
                                                                 length = stringBytes.Length >= FirmwareConfig.DtmfCodeLength ? FirmwareConfig.DtmfCodeLength : stringBytes.Length;
                                                                 Array.Copy(stringBytes, 0, clContactDTMFList.listDTDMContact[i].DTMFCode, 0, length);
                                                             }
-                                                            for (int i = gRadio0.listContactDTMF.Count; i < FirmwareConfig.DtmfContactCount; i++)
+                                                            for (int i = gRadioConfig.listContactDTMF.Count; i < FirmwareConfig.DtmfContactCount; i++)
                                                             {
                                                                 clContactDTMFList.listDTDMContact[i].DTMFName = new byte[FirmwareConfig.DtmfNameLength];
                                                                 clContactDTMFList.listDTDMContact[i].DTMFName[0] = 0xFF;
@@ -1251,17 +1251,17 @@ public partial class FrmMain : Form
                                                             }
                                                             else
                                                             {
-                                                                // From gRadio0, priority channels are written as
+                                                                // From gRadioConfig, priority channels are written as
                                                                 // stored, even when the scan is disabled.
                                                                 // DefaultListIndex -1 is written as 0xFF.
-                                                                clScanStruct.DefaultListIndex = (byte)gRadio0.DefaultListIndex;
-                                                                clScanStruct.Pri1ScanChanEnable = (byte)(gRadio0.listScan[0].PriScanChanEnable == true ? 1 : 0);
-                                                                clScanStruct.Pri1Channel1 = (byte)gRadio0.listScan[0].PriChannel1;
-                                                                clScanStruct.Pri1Channel2 = (byte)gRadio0.listScan[0].PriChannel2;
+                                                                clScanStruct.DefaultListIndex = (byte)gRadioConfig.DefaultListIndex;
+                                                                clScanStruct.Pri1ScanChanEnable = (byte)(gRadioConfig.listScan[0].PriScanChanEnable == true ? 1 : 0);
+                                                                clScanStruct.Pri1Channel1 = (byte)gRadioConfig.listScan[0].PriChannel1;
+                                                                clScanStruct.Pri1Channel2 = (byte)gRadioConfig.listScan[0].PriChannel2;
 
-                                                                clScanStruct.Pri2ScanChanEnable = (byte)(gRadio0.listScan[1].PriScanChanEnable == true ? 1 : 0);
-                                                                clScanStruct.Pri2Channel1 = (byte)gRadio0.listScan[1].PriChannel1;
-                                                                clScanStruct.Pri2Channel2 = (byte)gRadio0.listScan[1].PriChannel2;
+                                                                clScanStruct.Pri2ScanChanEnable = (byte)(gRadioConfig.listScan[1].PriScanChanEnable == true ? 1 : 0);
+                                                                clScanStruct.Pri2Channel1 = (byte)gRadioConfig.listScan[1].PriChannel1;
+                                                                clScanStruct.Pri2Channel2 = (byte)gRadioConfig.listScan[1].PriChannel2;
                                                             }
                                                             App.isDecodedResponce = false;
                                                             bRet = RadioHelper.firmwareWrite(0x0F18, ObjectHelper.ConvertObjectToBytes(clScanStruct), FirmwareConfig.ScanList.size, App.uUnixTimestamp, false);
@@ -1295,13 +1295,13 @@ public partial class FrmMain : Form
                                                                         }
                                                                         else
                                                                         {
-                                                                            clAdvanceSettingStruct.iLimitFreqFlag = (byte)gRadio0.gsAdvance.iLimitFreqFlag;
-                                                                            clAdvanceSettingStruct.i350MTxFlag = (byte)gRadio0.gsAdvance.i350MTxFlag;
-                                                                            clAdvanceSettingStruct.bKilled = (byte)(gRadio0.gsAdvance.bKilled == true ? 1 : 0);
-                                                                            clAdvanceSettingStruct.i200MTxFlag = (byte)gRadio0.gsAdvance.i200MTxFlag;
-                                                                            clAdvanceSettingStruct.i500MTxFlag = (byte)gRadio0.gsAdvance.i500MTxFlag;
-                                                                            clAdvanceSettingStruct.bProhit350M = (byte)(gRadio0.gsAdvance.bProhit350M == true ? 0 :1);
-                                                                            clAdvanceSettingStruct.bProhitChanEncrypt = (byte)(gRadio0.gsAdvance.bProhitChanEncrypt == true ? 0 : 1);
+                                                                            clAdvanceSettingStruct.iLimitFreqFlag = (byte)gRadioConfig.gsAdvance.iLimitFreqFlag;
+                                                                            clAdvanceSettingStruct.i350MTxFlag = (byte)gRadioConfig.gsAdvance.i350MTxFlag;
+                                                                            clAdvanceSettingStruct.bKilled = (byte)(gRadioConfig.gsAdvance.bKilled == true ? 1 : 0);
+                                                                            clAdvanceSettingStruct.i200MTxFlag = (byte)gRadioConfig.gsAdvance.i200MTxFlag;
+                                                                            clAdvanceSettingStruct.i500MTxFlag = (byte)gRadioConfig.gsAdvance.i500MTxFlag;
+                                                                            clAdvanceSettingStruct.bProhit350M = (byte)(gRadioConfig.gsAdvance.bProhit350M == true ? 0 :1);
+                                                                            clAdvanceSettingStruct.bProhitChanEncrypt = (byte)(gRadioConfig.gsAdvance.bProhitChanEncrypt == true ? 0 : 1);
                                                                             clAdvanceSettingStruct.bReserved = 0xFF;
                                                                         }
                                                                         App.isDecodedResponce = false;

@@ -253,7 +253,7 @@ public partial class FrmMain : Form
         else
         {
             // Each editor is a single instance. If it is already open it is only activated, so
-            // unsaved edits are kept. Otherwise it opens and is filled from gRadio0.
+            // unsaved edits are kept. Otherwise it opens and is filled from gRadioConfig.
             switch (e.Node.Name)
             {
                 // Base info has no open check and is refreshed every time it is clicked.
@@ -269,7 +269,7 @@ public partial class FrmMain : Form
                     else
                     {
                         mdiShow(FrmKeyswitch.GetFrmKeyswitch());
-                        FrmKeyswitch.GetFrmKeyswitch().SetKeySwitch(gRadio0.gsKeySwitch);
+                        FrmKeyswitch.GetFrmKeyswitch().SetKeySwitch(gRadioConfig.gsKeySwitch);
                     }
                     break;
                 case "nodCommSetting":
@@ -280,7 +280,7 @@ public partial class FrmMain : Form
                     else
                     {
                         mdiShow(FrmCommSetting.getFrmCommSetting());
-                        FrmCommSetting.getFrmCommSetting().SetCommSettings(gRadio0.gsCommSetting);
+                        FrmCommSetting.getFrmCommSetting().SetCommSettings(gRadioConfig.gsCommSetting);
                     }
                     break;
                 case "nodDTMFSetting":
@@ -291,7 +291,7 @@ public partial class FrmMain : Form
                     else
                     {
                         mdiShow(FrmDTMFSetting.GetFrmDTMFSetting());
-                        FrmDTMFSetting.GetFrmDTMFSetting().SetDTMFSetting(gRadio0.gsDTMFSetting);
+                        FrmDTMFSetting.GetFrmDTMFSetting().SetDTMFSetting(gRadioConfig.gsDTMFSetting);
                     }
                     break;
                 case "nodContactDTMF":
@@ -302,7 +302,7 @@ public partial class FrmMain : Form
                     else
                     {
                         mdiShow(FrmContactDTMF.GetFrmContactDTMF());
-                        FrmContactDTMF.GetFrmContactDTMF().SetContactDTMF(gRadio0.listContactDTMF);
+                        FrmContactDTMF.GetFrmContactDTMF().SetContactDTMF(gRadioConfig.listContactDTMF);
                     }
                     break;
 
@@ -314,7 +314,7 @@ public partial class FrmMain : Form
                     else
                     {
                         mdiShow(FrmChannelMRs.getFrmChannelMRs());
-                        FrmChannelMRs.getFrmChannelMRs().SetChannelsMR(gRadio0.listChannelMR);
+                        FrmChannelMRs.getFrmChannelMRs().SetChannelsMR(gRadioConfig.listChannelMR);
                     }
                     break;
                 case "nodChannelVFO":
@@ -325,7 +325,7 @@ public partial class FrmMain : Form
                     else
                     {
                         mdiShow(FrmChannelVFOs.getFrmChannelVFOs());
-                        FrmChannelVFOs.getFrmChannelVFOs().SetChannelsVFO(gRadio0.listChannelVFO);
+                        FrmChannelVFOs.getFrmChannelVFOs().SetChannelsVFO(gRadioConfig.listChannelVFO);
                     }
                     break;
                 case "nodScan":
@@ -336,8 +336,8 @@ public partial class FrmMain : Form
                     else
                     {
                         mdiShow(FrmScanLists.GetFrmScanLists());
-                        FrmScanLists.GetFrmScanLists().SetIndexScan(gRadio0.DefaultListIndex);
-                        FrmScanLists.GetFrmScanLists().SetListScan(gRadio0.listScan);
+                        FrmScanLists.GetFrmScanLists().SetIndexScan(gRadioConfig.DefaultListIndex);
+                        FrmScanLists.GetFrmScanLists().SetListScan(gRadioConfig.listScan);
                     }
                     break;
                 case "nodRadioFreq":
@@ -348,7 +348,7 @@ public partial class FrmMain : Form
                     else
                     {
                         mdiShow(FrmRadioFreq.GetFrmRadioFreq());
-                        FrmRadioFreq.GetFrmRadioFreq().SetRadioFreqGrid(gRadio0.gsRadioFreq);
+                        FrmRadioFreq.GetFrmRadioFreq().SetRadioFreqGrid(gRadioConfig.gsRadioFreq);
                     }
                     break;
                 case "nodAdvance":
@@ -359,7 +359,7 @@ public partial class FrmMain : Form
                     else
                     {
                         mdiShow(FrmAdvancePara.GetFrmAdvancePara());
-                        FrmAdvancePara.GetFrmAdvancePara().SetAdvanceParamUI(gRadio0.gsAdvance);
+                        FrmAdvancePara.GetFrmAdvancePara().SetAdvanceParamUI(gRadioConfig.gsAdvance);
                     }
                     break;
                 default:

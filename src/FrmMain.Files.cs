@@ -165,14 +165,14 @@ public partial class FrmMain : Form
             // importCXF may return null. Then nothing changes, not even the saved folder.
             if (radio != null)
             {
-                // parseRadio replaces gRadio0 only when every check passes; open child forms are
+                // parseRadio replaces gRadioConfig only when every check passes; open child forms are
                 // then refreshed from it, and only then does the file become the target of a
                 // later plain Save.
                 if (parseRadio(radio))
                 {
                     strCurrFileName = dlgOpenFile.FileName;
                     tllCurrSaveFileName.Text = App.rm.GetString("FrmMain_CurrentFile") + strCurrFileName;
-                    UpdateChildForms(gRadio0);
+                    UpdateChildForms(gRadioConfig);
                 }
                 // The folder is remembered even when parseRadio rejected the content.
                 AppSettingHelper.UpdateAppSetting("SavePath", Path.GetDirectoryName(dlgOpenFile.FileName));
@@ -200,11 +200,11 @@ public partial class FrmMain : Form
             RadioConfig radio = new RadioConfig();
             if (FrmKeyswitch.IsFrmKeySwitchOpen())
             {
-                radio.gsKeySwitch = FrmKeyswitch.GetFrmKeyswitch().structKeySwitch();
+                radio.gsKeySwitch = FrmKeyswitch.GetFrmKeyswitch().GetKeySwitch();
             }
             else
             {
-                radio.gsKeySwitch = gRadio0.gsKeySwitch;
+                radio.gsKeySwitch = gRadioConfig.gsKeySwitch;
             }
             if (FrmCommSetting.isFrmCommSettingOpen())
             {
@@ -212,7 +212,7 @@ public partial class FrmMain : Form
             }
             else
             {
-                radio.gsCommSetting = gRadio0.gsCommSetting;
+                radio.gsCommSetting = gRadioConfig.gsCommSetting;
             }
             radio.listChannelMR = new List<ChannelForm>();
             if (FrmChannelMRs.isValidMRs())
@@ -226,9 +226,9 @@ public partial class FrmMain : Form
             }
             else
             {
-                // Closed editors share references with gRadio0 rather than copies. The export only
+                // Closed editors share references with gRadioConfig rather than copies. The export only
                 // reads them.
-                radio.listChannelMR = gRadio0.listChannelMR;
+                radio.listChannelMR = gRadioConfig.listChannelMR;
             }
             radio.listChannelVFO = new List<ChannelForm>();
             if (FrmChannelVFOs.IsFrmChannelVFOOpen())
@@ -242,7 +242,7 @@ public partial class FrmMain : Form
             }
             else
             {
-                radio.listChannelVFO = gRadio0.listChannelVFO;
+                radio.listChannelVFO = gRadioConfig.listChannelVFO;
             }
             if (FrmRadioFreq.IsFrmRadioFreqOpen())
             {
@@ -250,7 +250,7 @@ public partial class FrmMain : Form
             }
             else
             {
-                radio.gsRadioFreq = gRadio0.gsRadioFreq;
+                radio.gsRadioFreq = gRadioConfig.gsRadioFreq;
             }
             if (FrmDTMFSetting.IsDTMFSettingFormOpen())
             {
@@ -258,7 +258,7 @@ public partial class FrmMain : Form
             }
             else
             {
-                radio.gsDTMFSetting = gRadio0.gsDTMFSetting;
+                radio.gsDTMFSetting = gRadioConfig.gsDTMFSetting;
             }
             if (FrmContactDTMF.IsContactDTMFFormOpen())
             {
@@ -266,7 +266,7 @@ public partial class FrmMain : Form
             }
             else
             {
-                radio.listContactDTMF = gRadio0.listContactDTMF;
+                radio.listContactDTMF = gRadioConfig.listContactDTMF;
             }
             radio.listScan = new List<ScanItemForm>();
             if (FrmScanLists.FrmScanListsOpen())
@@ -281,8 +281,8 @@ public partial class FrmMain : Form
             }
             else
             {
-                radio.listScan = gRadio0.listScan;
-                radio.DefaultListIndex = gRadio0.DefaultListIndex;
+                radio.listScan = gRadioConfig.listScan;
+                radio.DefaultListIndex = gRadioConfig.DefaultListIndex;
             }
             if (FrmAdvancePara.IsFrmAdvanceParaOpen())
             {
@@ -290,7 +290,7 @@ public partial class FrmMain : Form
             }
             else
             {
-                radio.gsAdvance = gRadio0.gsAdvance;
+                radio.gsAdvance = gRadioConfig.gsAdvance;
             }
             CxfFile cxf = new CxfFile();
             cxf.exportCXF(radio, fileName);
@@ -397,8 +397,8 @@ public partial class FrmMain : Form
             MessageBox.Show(this, App.rm.GetString("FrmMain_ParaDTMFParseFail"), App.rm.GetString("DialogTitle_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return false;
         }
-        // Adoption is by reference; the caller's object becomes gRadio0.
-        gRadio0 = radio;
+        // Adoption is by reference; the caller's object becomes gRadioConfig.
+        gRadioConfig = radio;
         return true;
     }
 

@@ -66,7 +66,7 @@ public partial class FrmMain : Form
     /// <param name="gsKeySwitch"></param>
     public void setKeySwitch(KeySwitchForm gsKeySwitch)
     {
-        gRadio0.gsKeySwitch = gsKeySwitch;
+        gRadioConfig.gsKeySwitch = gsKeySwitch;
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ public partial class FrmMain : Form
     /// <param name="gsCommSetting"></param>
     public void setCommSetting(CommSettingForm gsCommSetting)
     {
-        gRadio0.gsCommSetting = gsCommSetting;
+        gRadioConfig.gsCommSetting = gsCommSetting;
     }
 
     /// <summary>
@@ -84,7 +84,7 @@ public partial class FrmMain : Form
     /// <param name="listMR"></param>
     public void setMR(List<ChannelForm> listMR)
     {
-        gRadio0.listChannelMR = listMR;
+        gRadioConfig.listChannelMR = listMR;
     }
 
     /// <summary>
@@ -93,7 +93,7 @@ public partial class FrmMain : Form
     /// <param name="listVFO"></param>
     public void setVFO(List<ChannelForm> listVFO)
     {
-        gRadio0.listChannelVFO = listVFO;
+        gRadioConfig.listChannelVFO = listVFO;
     }
 
     /// <summary>
@@ -102,22 +102,22 @@ public partial class FrmMain : Form
     /// <param name="gsFM"></param>
     public void setRadioFreq(FreqFMChanForm gsFM)
     {
-        gRadio0.gsRadioFreq = gsFM;
+        gRadioConfig.gsRadioFreq = gsFM;
     }
 
     public void setDTMFSetting(DTMFSettingForm gsDTMFSetting)
     {
-        gRadio0.gsDTMFSetting = gsDTMFSetting;
+        gRadioConfig.gsDTMFSetting = gsDTMFSetting;
     }
 
     /// <summary>
     /// This setter copies the entries into the existing list instead of replacing the reference, so
-    /// gRadio0 keeps its own list and later changes to listDTMF do not reach it.
+    /// gRadioConfig keeps its own list and later changes to listDTMF do not reach it.
     /// </summary>
     public void setContactDTMF(List<ContactDTMFForm> listDTMF)
     {
-        gRadio0.listContactDTMF.Clear();
-        gRadio0.listContactDTMF.AddRange(listDTMF);
+        gRadioConfig.listContactDTMF.Clear();
+        gRadioConfig.listContactDTMF.AddRange(listDTMF);
     }
 
     /// <summary>
@@ -126,12 +126,12 @@ public partial class FrmMain : Form
     /// </summary>
     public void setScanList(List<ScanItemForm> listScan, int defaultListIndex)
     {
-        gRadio0.listScan = listScan;
-        gRadio0.DefaultListIndex = defaultListIndex;
+        gRadioConfig.listScan = listScan;
+        gRadioConfig.DefaultListIndex = defaultListIndex;
     }
     public void setAdvance(AdvanceParaForm gsAdvance)
     {
-        gRadio0.gsAdvance = gsAdvance;
+        gRadioConfig.gsAdvance = gsAdvance;
     }    
 
     /// <summary>
@@ -141,109 +141,109 @@ public partial class FrmMain : Form
     /// </summary>
     private void InitRadio()
     {
-        gRadio0 = new RadioConfig();
+        gRadioConfig = new RadioConfig();
 
-        gRadio0.gsCommSetting.inudPressTime = 2;
-        gRadio0.gsCommSetting.iPowerSave = 4;
-        gRadio0.gsCommSetting.iBackLight = 5;
-        gRadio0.gsCommSetting.iChanDisplayFlag = 0;
-        gRadio0.gsCommSetting.iTailToneFlag = 1;
-        gRadio0.gsCommSetting.iVFOFlag = 1;
-        gRadio0.gsCommSetting.iVoxLevel = 5;
+        gRadioConfig.gsCommSetting.inudPressTime = 2;
+        gRadioConfig.gsCommSetting.iPowerSave = 4;
+        gRadioConfig.gsCommSetting.iBackLight = 5;
+        gRadioConfig.gsCommSetting.iChanDisplayFlag = 0;
+        gRadioConfig.gsCommSetting.iTailToneFlag = 1;
+        gRadioConfig.gsCommSetting.iVFOFlag = 1;
+        gRadioConfig.gsCommSetting.iVoxLevel = 5;
         // -1 marks "no fast-call channel". ParaCommParse maps anything outside 0..199 back to -1.
-        gRadio0.gsCommSetting.iFastCallChannel = -1;
-        gRadio0.gsCommSetting.iMicSensitive = 2;
-        gRadio0.gsCommSetting.iDoubleWait = 1;
-        gRadio0.gsCommSetting.iSQLLevel = 4;
-        gRadio0.gsCommSetting.iBandDiffRxTx = 0;
-        gRadio0.gsCommSetting.iKeyTone = 1;
-        gRadio0.gsCommSetting.ibBeepFlag = 1;
-        gRadio0.gsCommSetting.iAutoKeyLock = 0;
-        gRadio0.gsCommSetting.iScanRestore = 1;
-        gRadio0.gsCommSetting.iWelcomeDisplay = 1;
-        gRadio0.gsCommSetting.iAlarmType = 1;
-        gRadio0.gsCommSetting.iOverTone = 0;
-        gRadio0.gsCommSetting.iToneClearFlag = 0;
-        gRadio0.gsCommSetting.bKillDecode = false;
-        gRadio0.gsCommSetting.iNOAAScanFlag = 1;
+        gRadioConfig.gsCommSetting.iFastCallChannel = -1;
+        gRadioConfig.gsCommSetting.iMicSensitive = 2;
+        gRadioConfig.gsCommSetting.iDoubleWait = 1;
+        gRadioConfig.gsCommSetting.iSQLLevel = 4;
+        gRadioConfig.gsCommSetting.iBandDiffRxTx = 0;
+        gRadioConfig.gsCommSetting.iKeyTone = 1;
+        gRadioConfig.gsCommSetting.ibBeepFlag = 1;
+        gRadioConfig.gsCommSetting.iAutoKeyLock = 0;
+        gRadioConfig.gsCommSetting.iScanRestore = 1;
+        gRadioConfig.gsCommSetting.iWelcomeDisplay = 1;
+        gRadioConfig.gsCommSetting.iAlarmType = 1;
+        gRadioConfig.gsCommSetting.iOverTone = 0;
+        gRadioConfig.gsCommSetting.iToneClearFlag = 0;
+        gRadioConfig.gsCommSetting.bKillDecode = false;
+        gRadioConfig.gsCommSetting.iNOAAScanFlag = 1;
         // An empty password is written to the device as 0xFFFFFFFF by deviceWrite.
-        gRadio0.gsCommSetting.sAccessPwd = string.Empty;
-        gRadio0.gsCommSetting.sLogoStr1 = string.Empty;
-        gRadio0.gsCommSetting.sLogoStr2 = string.Empty;
-        gRadio0.gsCommSetting.iLanguage = 0;
+        gRadioConfig.gsCommSetting.sAccessPwd = string.Empty;
+        gRadioConfig.gsCommSetting.sLogoStr1 = string.Empty;
+        gRadioConfig.gsCommSetting.sLogoStr2 = string.Empty;
+        gRadioConfig.gsCommSetting.iLanguage = 0;
 
-        gRadio0.gsKeySwitch.Key1Short = 3;
-        gRadio0.gsKeySwitch.Key1Long = 8;
-        gRadio0.gsKeySwitch.Key2Short = 1;
-        gRadio0.gsKeySwitch.Key2Long = 6;
+        gRadioConfig.gsKeySwitch.Key1Short = 3;
+        gRadioConfig.gsKeySwitch.Key1Long = 8;
+        gRadioConfig.gsKeySwitch.Key2Short = 1;
+        gRadioConfig.gsKeySwitch.Key2Long = 6;
 
         // 200 MR slots match the 16-byte records from 0x0000 to 0x0C80 (200 * 16 = 3200 = 0x0C80).
-        gRadio0.listChannelMR = new List<ChannelForm>();
+        gRadioConfig.listChannelMR = new List<ChannelForm>();
         for (int ic = 0; ic < ProtocolStruct.ChannelCount; ic++)
         {
-            gRadio0.listChannelMR.Add(new ChannelForm());
+            gRadioConfig.listChannelMR.Add(new ChannelForm());
         }
 
         // 14 VFO slots match the 16-byte records from 0x0C80 to 0x0D60 (14 * 16 = 224 = 0xE0).
-        gRadio0.listChannelVFO = new List<ChannelForm>();
+        gRadioConfig.listChannelVFO = new List<ChannelForm>();
         for (int ic = 0; ic < 14; ic++)
         {
-            gRadio0.listChannelVFO.Add(new ChannelForm());
+            gRadioConfig.listChannelVFO.Add(new ChannelForm());
         }
 
         // 20 FM presets match the 40-byte block at 0x0E40, one ushort per preset.
-        gRadio0.gsRadioFreq.active = new bool[FirmwareConfig.FmFreqCount];
-        gRadio0.gsRadioFreq.freqFM = new double[FirmwareConfig.FmFreqCount];
+        gRadioConfig.gsRadioFreq.active = new bool[FirmwareConfig.FmFreqCount];
+        gRadioConfig.gsRadioFreq.freqFM = new double[FirmwareConfig.FmFreqCount];
 
-        gRadio0.gsDTMFSetting.txtLocalDTMFNo = "123";
-        gRadio0.gsDTMFSetting.txtKillNo = "ABCD9";
-        gRadio0.gsDTMFSetting.txtActiveNo = "9DCBA";
-        gRadio0.gsDTMFSetting.SeparatorNo = "*";
-        gRadio0.gsDTMFSetting.GroupNo = "#";
-        gRadio0.gsDTMFSetting.nudResetTimeLen = 5;
-        gRadio0.gsDTMFSetting.DecodeRsp = 0;
-        gRadio0.gsDTMFSetting.txtUpCode = "12345";
-        gRadio0.gsDTMFSetting.txtDownCode = "54321";
-        gRadio0.gsDTMFSetting.iSideTone = 1;
+        gRadioConfig.gsDTMFSetting.txtLocalDTMFNo = "123";
+        gRadioConfig.gsDTMFSetting.txtKillNo = "ABCD9";
+        gRadioConfig.gsDTMFSetting.txtActiveNo = "9DCBA";
+        gRadioConfig.gsDTMFSetting.SeparatorNo = "*";
+        gRadioConfig.gsDTMFSetting.GroupNo = "#";
+        gRadioConfig.gsDTMFSetting.nudResetTimeLen = 5;
+        gRadioConfig.gsDTMFSetting.DecodeRsp = 0;
+        gRadioConfig.gsDTMFSetting.txtUpCode = "12345";
+        gRadioConfig.gsDTMFSetting.txtDownCode = "54321";
+        gRadioConfig.gsDTMFSetting.iSideTone = 1;
         // DTMF times are in milliseconds here and are divided by 10 when written, so 300 is sent
         // as 30.
-        gRadio0.gsDTMFSetting.nudBeforehandTime = 300;
-        gRadio0.gsDTMFSetting.nudFirstCodeTime = 100;
-        gRadio0.gsDTMFSetting.nudStarCodeTime = 100;
-        gRadio0.gsDTMFSetting.nudCodeTime = 100;
-        gRadio0.gsDTMFSetting.nudCodeInterval = 100;
+        gRadioConfig.gsDTMFSetting.nudBeforehandTime = 300;
+        gRadioConfig.gsDTMFSetting.nudFirstCodeTime = 100;
+        gRadioConfig.gsDTMFSetting.nudStarCodeTime = 100;
+        gRadioConfig.gsDTMFSetting.nudCodeTime = 100;
+        gRadioConfig.gsDTMFSetting.nudCodeInterval = 100;
 
-        gRadio0.listContactDTMF = new List<ContactDTMFForm>();
+        gRadioConfig.listContactDTMF = new List<ContactDTMFForm>();
 
         // -1 means no default scan list.
-        gRadio0.DefaultListIndex = -1;
+        gRadioConfig.DefaultListIndex = -1;
 
         // Exactly two scan lists. deviceWrite indexes listScan[0] and listScan[1] without a count
         // check, so this list must never be shorter.
-        gRadio0.listScan = new List<ScanItemForm>();
+        gRadioConfig.listScan = new List<ScanItemForm>();
         for (int ic = 0; ic < 2; ic++)
         {
             ScanItemForm item = new ScanItemForm();
             // ChanIndexes must be non-null because deviceWrite calls Contains on it for every
             // channel.
             item.ChanIndexes = new List<int>();
-            gRadio0.listScan.Add(item);
+            gRadioConfig.listScan.Add(item);
         }
-        gRadio0.gsAdvance.txtLogoStr1 = string.Empty;
-        gRadio0.gsAdvance.txtLogoStr2 = string.Empty;
-        gRadio0.gsAdvance.txtAccessPwd = string.Empty;
-        gRadio0.gsAdvance.i200MTxFlag = 0;
-        gRadio0.gsAdvance.i350MTxFlag = 1;
-        gRadio0.gsAdvance.i500MTxFlag = 0;
-        gRadio0.gsAdvance.iLimitFreqFlag = 0;
-        gRadio0.gsAdvance.bKilled = false;
-        gRadio0.gsAdvance.bProhit350M = false;
-        gRadio0.gsAdvance.bProhitChanEncrypt = false;
+        gRadioConfig.gsAdvance.txtLogoStr1 = string.Empty;
+        gRadioConfig.gsAdvance.txtLogoStr2 = string.Empty;
+        gRadioConfig.gsAdvance.txtAccessPwd = string.Empty;
+        gRadioConfig.gsAdvance.i200MTxFlag = 0;
+        gRadioConfig.gsAdvance.i350MTxFlag = 1;
+        gRadioConfig.gsAdvance.i500MTxFlag = 0;
+        gRadioConfig.gsAdvance.iLimitFreqFlag = 0;
+        gRadioConfig.gsAdvance.bKilled = false;
+        gRadioConfig.gsAdvance.bProhit350M = false;
+        gRadioConfig.gsAdvance.bProhitChanEncrypt = false;
     }
 
     /// <summary>
     /// Returns MR slot index to name for valid channels only. An open MR grid takes priority over
-    /// gRadio0, so unsaved grid edits are included.
+    /// gRadioConfig, so unsaved grid edits are included.
     /// </summary>
     public Dictionary<int, string> GetValidChannels()
     {
@@ -267,7 +267,7 @@ public partial class FrmMain : Form
             // Index by position so keys stay equal to MR slot numbers even when invalid slots are
             // skipped.
             int i =0;
-            foreach (ChannelForm channel in gRadio0.listChannelMR)
+            foreach (ChannelForm channel in gRadioConfig.listChannelMR)
             {
                 if (channel.isChanlValid)
                 {
@@ -282,7 +282,7 @@ public partial class FrmMain : Form
     /// <summary>
     /// 获取 350M禁发属性
     /// </summary>
-    public bool GetEnHit350M()
+    public bool GetProhibit350M()
     {
         if (FrmAdvancePara.IsFrmAdvanceParaOpen())
         {
@@ -290,14 +290,14 @@ public partial class FrmMain : Form
         }
         else
         {
-            return gRadio0.gsAdvance.bProhit350M;
+            return gRadioConfig.gsAdvance.bProhit350M;
         }
 
     }
     /// <summary>
     /// 获取 信道加密属性 具体选项
     /// </summary>
-    public bool GetEnChanEncrypt()
+    public bool GetProhibitChanEncrypt()
     {
         if (FrmAdvancePara.IsFrmAdvanceParaOpen())
         {
@@ -305,7 +305,7 @@ public partial class FrmMain : Form
         }
         else
         {
-            return gRadio0.gsAdvance.bProhitChanEncrypt;
+            return gRadioConfig.gsAdvance.bProhitChanEncrypt;
         }
     }
 

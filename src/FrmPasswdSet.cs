@@ -153,7 +153,7 @@ public class FrmPasswdSet : System.Windows.Forms.Form
 
     /// <summary>
     /// Every entry is checked before anything is sent. Success needs the reply 1326 with status 0,
-    /// which decodeIsFistByteZero reports in isDecodedResponce; on failure the dialog stays open.
+    /// which decodeIsFirstByteZero reports in isDecodedResponce; on failure the dialog stays open.
     /// </summary>
     private void btnOK_Click(object sender, EventArgs e)
     {

@@ -46,7 +46,7 @@ internal static class MainUi
 
     public static RadioConfig Radio(FrmMain frm)
     {
-        return Field<RadioConfig>(frm, "gRadio0");
+        return Field<RadioConfig>(frm, "gRadioConfig");
     }
 
     /// <summary>

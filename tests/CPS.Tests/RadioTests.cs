@@ -21,7 +21,7 @@ public class RadioTests : IDisposable
         RadioStandIn.ImagePath = imagePath;
         frmMain = new FrmMain();
         // OnDeviceRead gives the decoders a fresh radio object before it reads.
-        typeof(FrmMain).GetField("gRadio1", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frmMain, radio);
+        typeof(FrmMain).GetField("gRadioRead", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frmMain, radio);
         port.SetForm(frmMain);
         port.serialPort.PortName = RadioStandIn.PortName;
         port.serialPort.Open();

@@ -472,7 +472,7 @@ namespace PELLALIN.Base
                         if (this.bWritingWithTimeout)
                         {
                             this.bWritingWithTimeout = false;
-                            App.isDecodedResponce = this.frmMain.decodeIsFistByteZero(data);
+                            App.isDecodedResponce = this.frmMain.decodeIsFirstByteZero(data);
                             this.autoResetEvent.Set();
                         }
                         return;

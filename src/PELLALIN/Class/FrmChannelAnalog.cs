@@ -82,7 +82,7 @@ namespace PELLALIN.Class
             this.cmbAMChan.SelectedIndex = this.channel.AMChan;
             // With channel encryption prohibited by the advanced parameters it cannot be chosen.
             FrmMain frmMain = FindFrmMain();
-            this.cmbEncrypt.Enabled = (frmMain == null) || !frmMain.GetEnChanEncrypt();
+            this.cmbEncrypt.Enabled = (frmMain == null) || !frmMain.GetProhibitChanEncrypt();
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace PELLALIN.Class
             }
             // Band 4 of RadioHelper.dfreqToNum is 350 to 400 MHz.
             FrmMain frmMain = FindFrmMain();
-            if (RadioHelper.dfreqToNum(dTxFreq) == 4 && frmMain != null && frmMain.GetEnHit350M())
+            if (RadioHelper.dfreqToNum(dTxFreq) == 4 && frmMain != null && frmMain.GetProhibit350M())
             {
                 this.Refuse(this.txtTxFreq, "FrmChannelAnalog_Tx350MForbid");
                 return;
