@@ -15,7 +15,7 @@ public static class RadioHelper
 {
 
     //打印信息
-    public static void logWrite(string msg1, string msg2)
+    public static void logWrite(string sEvent, string sData)
     {
         // Logging is optional; with no writer open, nothing is written.
         if (App.logWriter == null)
@@ -27,7 +27,7 @@ public static class RadioHelper
         {
             string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
 
-            App.logWriter.WriteLine(now + "\t" + msg1 + "\t" + msg2);
+            App.logWriter.WriteLine(now + "\t" + sEvent + "\t" + sData);
             App.logWriter.Flush();
         }
         catch (Exception )
@@ -206,7 +206,7 @@ public static class RadioHelper
         // in byte 0. For example, 400025000 becomes "40002500", giving the bytes 40 00 25 00.
         string sFreq = (freq / 10).ToString().PadLeft(8, '0');
         char[] charArray = sFreq.ToArray();
-        byte[] num = new byte[]
+        byte[] bcdBytes = new byte[]
             {
                 (byte)((charArray[0] << 4) | (charArray[1] & 0xF)),
                 (byte)((charArray[2] << 4) | (charArray[3] & 0xF)),
@@ -216,7 +216,7 @@ public static class RadioHelper
 
         // BitConverter is little-endian on the platform, so byte 0 becomes the low byte of the
         // result.
-        uint result = BitConverter.ToUInt32(num, 0);
+        uint result = BitConverter.ToUInt32(bcdBytes, 0);
 
         return result;
 
@@ -412,15 +412,15 @@ public static class RadioHelper
     public static ChannelForm decodeChannelVFO(Byte[] inputBytes)
     {
         ChannelForm channel = new ChannelForm();
-        int idefaultVFOIndex = 0;
+        int iBandIndex = 0;
 
         // Two VFO slots (A and B) share each band, so both indexes map to the same band; for
         // example, 5 and 4 both give 2.
-        idefaultVFOIndex = (App.ichanlIndex % 2 == 0) ? (App.ichanlIndex / 2) : ((App.ichanlIndex - 1) / 2);
+        iBandIndex = (App.ichanlIndex % 2 == 0) ? (App.ichanlIndex / 2) : ((App.ichanlIndex - 1) / 2);
 
         FirmwareConfig.GChannelSetting gChannelSetting = (FirmwareConfig.GChannelSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.GChannelSetting));
         // VFO scan codes are stored after the memory channels, starting at key 200.
-        if (App.dictListScan[idefaultVFOIndex + 200] >= 0 && App.dictListScan[idefaultVFOIndex + 200] <= 6)
+        if (App.dictListScan[iBandIndex + 200] >= 0 && App.dictListScan[iBandIndex + 200] <= 6)
         {
             if (gChannelSetting.uFreq < 1800000)
                 gChannelSetting.uFreq = 1800000;
@@ -586,82 +586,82 @@ public static class RadioHelper
     public static void decodeDTMFSettingAndCommSetting(Byte[] inputBytes, out DTMFSettingForm dtmfSetting, ref CommSettingForm commSetting)
     {
         dtmfSetting = new DTMFSettingForm();
-        FirmwareConfig.FirmwareSetting gStruct12FirmwareSetting = (FirmwareConfig.FirmwareSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.FirmwareSetting));
+        FirmwareConfig.FirmwareSetting firmwareSetting = (FirmwareConfig.FirmwareSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.FirmwareSetting));
 
-        if (gStruct12FirmwareSetting.txtLocalDTMFNo[0] == 0xFF)
+        if (firmwareSetting.txtLocalDTMFNo[0] == 0xFF)
             dtmfSetting.txtLocalDTMFNo = string.Empty;
         else
         {
-            string sLocalDTMFNo = Encoding.Default.GetString(gStruct12FirmwareSetting.txtLocalDTMFNo).Trim('\0');
+            string sLocalDTMFNo = Encoding.Default.GetString(firmwareSetting.txtLocalDTMFNo).Trim('\0');
             dtmfSetting.txtLocalDTMFNo = sLocalDTMFNo;
         }
 
-        if (gStruct12FirmwareSetting.txtKillNo[0] == 0xFF)
+        if (firmwareSetting.txtKillNo[0] == 0xFF)
             dtmfSetting.txtKillNo = string.Empty;
         else
         {
-            string sKillNo = Encoding.Default.GetString(gStruct12FirmwareSetting.txtKillNo).Trim('\0');
+            string sKillNo = Encoding.Default.GetString(firmwareSetting.txtKillNo).Trim('\0');
             dtmfSetting.txtKillNo = sKillNo;
         }
 
-        if (gStruct12FirmwareSetting.txtActiveNo[0] == 0xFF)
+        if (firmwareSetting.txtActiveNo[0] == 0xFF)
             dtmfSetting.txtActiveNo = string.Empty;
         else
         {
-            dtmfSetting.txtActiveNo = Encoding.Default.GetString(gStruct12FirmwareSetting.txtActiveNo).Trim('\0');
+            dtmfSetting.txtActiveNo = Encoding.Default.GetString(firmwareSetting.txtActiveNo).Trim('\0');
         }
 
         // Erased separator and group digits fall back to '*' and '#'; group 0 is none (empty), as
         // deviceWrite sends it.
-        if (gStruct12FirmwareSetting.SeparatorNo == 0xFF)
+        if (firmwareSetting.SeparatorNo == 0xFF)
             dtmfSetting.SeparatorNo = "*";
         else
         {
-            dtmfSetting.SeparatorNo = ((char)gStruct12FirmwareSetting.SeparatorNo).ToString();
+            dtmfSetting.SeparatorNo = ((char)firmwareSetting.SeparatorNo).ToString();
         }
 
-        if (gStruct12FirmwareSetting.GroupNo == 0xFF)
+        if (firmwareSetting.GroupNo == 0xFF)
             dtmfSetting.GroupNo = "#";
-        else if (gStruct12FirmwareSetting.GroupNo == 0)
+        else if (firmwareSetting.GroupNo == 0)
             dtmfSetting.GroupNo = string.Empty;
         else
         {
-            dtmfSetting.GroupNo = ((char)gStruct12FirmwareSetting.GroupNo).ToString();
+            dtmfSetting.GroupNo = ((char)firmwareSetting.GroupNo).ToString();
         }
 
-        dtmfSetting.nudResetTimeLen = gStruct12FirmwareSetting.nudResetTimeLen;
-        dtmfSetting.DecodeRsp = gStruct12FirmwareSetting.DecodeRsp;
+        dtmfSetting.nudResetTimeLen = firmwareSetting.nudResetTimeLen;
+        dtmfSetting.DecodeRsp = firmwareSetting.DecodeRsp;
 
-        if (gStruct12FirmwareSetting.txtUpCode[0] == 0xFF)
+        if (firmwareSetting.txtUpCode[0] == 0xFF)
             dtmfSetting.txtUpCode = string.Empty;
         else
-            dtmfSetting.txtUpCode = Encoding.Default.GetString(gStruct12FirmwareSetting.txtUpCode).Trim('\0');
-        if (gStruct12FirmwareSetting.txtDownCode[0] == 0xFF)
+            dtmfSetting.txtUpCode = Encoding.Default.GetString(firmwareSetting.txtUpCode).Trim('\0');
+        if (firmwareSetting.txtDownCode[0] == 0xFF)
             dtmfSetting.txtDownCode = string.Empty;
         else
-            dtmfSetting.txtDownCode = Encoding.Default.GetString(gStruct12FirmwareSetting.txtDownCode).Trim('\0');
-        dtmfSetting.iSideTone = gStruct12FirmwareSetting.SideTone;
+            dtmfSetting.txtDownCode = Encoding.Default.GetString(firmwareSetting.txtDownCode).Trim('\0');
+        dtmfSetting.iSideTone = firmwareSetting.SideTone;
         // Timing fields are stored in units of 10 and are multiplied to the shown value.
-        dtmfSetting.nudBeforehandTime = gStruct12FirmwareSetting.nudBeforehandTime * 10;
-        dtmfSetting.nudFirstCodeTime = gStruct12FirmwareSetting.nudFirstCodeTime * 10;
-        dtmfSetting.nudStarCodeTime = gStruct12FirmwareSetting.nudStarCodeTime * 10;
-        dtmfSetting.nudCodeTime = gStruct12FirmwareSetting.nudCodeTime * 10;
-        dtmfSetting.nudCodeInterval = gStruct12FirmwareSetting.nudCodeInterval * 10;
+        dtmfSetting.nudBeforehandTime = firmwareSetting.nudBeforehandTime * 10;
+        dtmfSetting.nudFirstCodeTime = firmwareSetting.nudFirstCodeTime * 10;
+        dtmfSetting.nudStarCodeTime = firmwareSetting.nudStarCodeTime * 10;
+        dtmfSetting.nudCodeTime = firmwareSetting.nudCodeTime * 10;
+        dtmfSetting.nudCodeInterval = firmwareSetting.nudCodeInterval * 10;
         // Both an erased byte and any value other than 1 mean off.
-        if (gStruct12FirmwareSetting.bKillDecode == 0xFF)
+        if (firmwareSetting.bKillDecode == 0xFF)
             commSetting.bKillDecode = false;
 
         else
-            commSetting.bKillDecode = (gStruct12FirmwareSetting.bKillDecode == 1) ? true : false;
+            commSetting.bKillDecode = (firmwareSetting.bKillDecode == 1) ? true : false;
 
 
     }
 
     public static void decodeContactDTMF(Byte[] inputBytes, ref List<ContactDTMFForm> listDTMFContact)
     {
-        int DTMFContactCount = inputBytes.Length / 16;
+        int iContactCount = inputBytes.Length / 16;
 
-        for (int i = 0; i < DTMFContactCount; i++)
+        for (int i = 0; i < iContactCount; i++)
         {
             FirmwareConfig.DTMFContact dtmfContact = (FirmwareConfig.DTMFContact)ObjectHelper.ConvertBytesToObject(inputBytes.Skip((16) * i).Take(16).ToArray(), typeof(FirmwareConfig.DTMFContact));
             // Contacts are stored back to back, 16 bytes each; the first erased name or code ends
@@ -678,10 +678,10 @@ public static class RadioHelper
                 });
         }
     }
-    public static void decodeRadioFreq(Byte[] inputBytes, out FreqFMChanForm sFreqFMForm)
+    public static void decodeRadioFreq(Byte[] inputBytes, out FreqFMChanForm freqFMForm)
     {
-        sFreqFMForm.active = new bool[20];
-        sFreqFMForm.freqFM = new double[20];
+        freqFMForm.active = new bool[20];
+        freqFMForm.freqFM = new double[20];
 
         for (int i = 0; i < 20; i++)
         {
@@ -691,42 +691,42 @@ public static class RadioHelper
 
             if (radioFreq != 0xffff)
             {
-                sFreqFMForm.active[i] = true;
-                sFreqFMForm.freqFM[i] = radioFreq / 10.0;
+                freqFMForm.active[i] = true;
+                freqFMForm.freqFM[i] = radioFreq / 10.0;
             }
             else
-                sFreqFMForm.active[i] = false;
+                freqFMForm.active[i] = false;
         }
     }
 
-    public static void decodeListScan2(Byte[] inputBytes, List<ScanItemForm> backup, out List<ScanItemForm> lsInput, out int defaultListIndex)
+    public static void decodeListScan2(Byte[] inputBytes, List<ScanItemForm> backup, out List<ScanItemForm> lsScan, out int defaultListIndex)
     {
         defaultListIndex = 0;
-        lsInput = new List<ScanItemForm>();
+        lsScan = new List<ScanItemForm>();
 
-        FirmwareConfig.ScanList gStruct15ScanList = (FirmwareConfig.ScanList)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.ScanList));
+        FirmwareConfig.ScanList scanList = (FirmwareConfig.ScanList)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.ScanList));
 
-        defaultListIndex = gStruct15ScanList.DefaultListIndex;
+        defaultListIndex = scanList.DefaultListIndex;
 
         // The lists come out empty unless decodeListScan filled both backups. The channel lists
         // are shared with backup and are not copied.
         if (backup.Count >= 2)
         {
-            lsInput.Add(new ScanItemForm
+            lsScan.Add(new ScanItemForm
             {
                 ChanIndexes = backup[0].ChanIndexes,
-                PriScanChanEnable = gStruct15ScanList.Pri1ScanChanEnable == 1,
-                PriChannel1 = gStruct15ScanList.Pri1Channel1,
-                PriChannel2 = gStruct15ScanList.Pri1Channel2
+                PriScanChanEnable = scanList.Pri1ScanChanEnable == 1,
+                PriChannel1 = scanList.Pri1Channel1,
+                PriChannel2 = scanList.Pri1Channel2
 
             });
 
-            lsInput.Add(new ScanItemForm
+            lsScan.Add(new ScanItemForm
             {
                 ChanIndexes = backup[1].ChanIndexes,
-                PriScanChanEnable = gStruct15ScanList.Pri2ScanChanEnable == 1,
-                PriChannel1 = gStruct15ScanList.Pri2Channel1,
-                PriChannel2 = gStruct15ScanList.Pri2Channel2
+                PriScanChanEnable = scanList.Pri2ScanChanEnable == 1,
+                PriChannel1 = scanList.Pri2Channel1,
+                PriChannel2 = scanList.Pri2Channel2
 
             });
         }
@@ -734,20 +734,20 @@ public static class RadioHelper
     }
     public static void decodeLogostr(Byte[] inputBytes, ref AdvanceParaForm apForm)
     {
-        FirmwareConfig.LogoString gStruct16 = (FirmwareConfig.LogoString)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.LogoString));
+        FirmwareConfig.LogoString logoString = (FirmwareConfig.LogoString)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.LogoString));
 
 
-        if (gStruct16.txtLogoStr1[0] == 0xFF)
+        if (logoString.txtLogoStr1[0] == 0xFF)
             apForm.txtLogoStr1 = string.Empty;
         else
         {
-            apForm.txtLogoStr1 = System.Text.Encoding.Default.GetString(gStruct16.txtLogoStr1).Trim('\0');
+            apForm.txtLogoStr1 = System.Text.Encoding.Default.GetString(logoString.txtLogoStr1).Trim('\0');
         }
-        if (gStruct16.txtLogoStr2[0] == 0xFF)
+        if (logoString.txtLogoStr2[0] == 0xFF)
             apForm.txtLogoStr2 = string.Empty;
         else
         {
-            apForm.txtLogoStr2 = System.Text.Encoding.Default.GetString(gStruct16.txtLogoStr2).Trim('\0');
+            apForm.txtLogoStr2 = System.Text.Encoding.Default.GetString(logoString.txtLogoStr2).Trim('\0');
         }
     }
 
@@ -763,43 +763,43 @@ public static class RadioHelper
     }
     public static void decodeAdvance(Byte[] inputBytes, ref AdvanceParaForm apForm)
     {
-        FirmwareConfig.AdvancePara gStruct17AdvancePara = (FirmwareConfig.AdvancePara)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.AdvancePara));
+        FirmwareConfig.AdvancePara advancePara = (FirmwareConfig.AdvancePara)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.AdvancePara));
 
         // Out-of-range values fall back to defaults. The default for 350M TX is 1, while the
         // others default to 0 or false.
-        if (gStruct17AdvancePara.iLimitFreqFlag >= 0 && gStruct17AdvancePara.iLimitFreqFlag <= 5)
-            apForm.iLimitFreqFlag = gStruct17AdvancePara.iLimitFreqFlag;
+        if (advancePara.iLimitFreqFlag >= 0 && advancePara.iLimitFreqFlag <= 5)
+            apForm.iLimitFreqFlag = advancePara.iLimitFreqFlag;
         else
             apForm.iLimitFreqFlag = 0;
 
-        if (gStruct17AdvancePara.i350MTxFlag >= 0 && gStruct17AdvancePara.i350MTxFlag <= 1)
-            apForm.i350MTxFlag = gStruct17AdvancePara.i350MTxFlag;
+        if (advancePara.i350MTxFlag >= 0 && advancePara.i350MTxFlag <= 1)
+            apForm.i350MTxFlag = advancePara.i350MTxFlag;
         else
             apForm.i350MTxFlag = 1;
 
-        if (gStruct17AdvancePara.bKilled >= 0 && gStruct17AdvancePara.bKilled <= 1)
-            apForm.bKilled = (gStruct17AdvancePara.bKilled == 1);
+        if (advancePara.bKilled >= 0 && advancePara.bKilled <= 1)
+            apForm.bKilled = (advancePara.bKilled == 1);
         else
             apForm.bKilled = false;
 
-        if (gStruct17AdvancePara.i200MTxFlag >= 0 && gStruct17AdvancePara.i200MTxFlag <= 1)
-            apForm.i200MTxFlag = gStruct17AdvancePara.i200MTxFlag;
+        if (advancePara.i200MTxFlag >= 0 && advancePara.i200MTxFlag <= 1)
+            apForm.i200MTxFlag = advancePara.i200MTxFlag;
         else
             apForm.i200MTxFlag = 0;
 
-        if (gStruct17AdvancePara.i500MTxFlag >= 0 && gStruct17AdvancePara.i500MTxFlag <= 1)
-            apForm.i500MTxFlag = gStruct17AdvancePara.i500MTxFlag;
+        if (advancePara.i500MTxFlag >= 0 && advancePara.i500MTxFlag <= 1)
+            apForm.i500MTxFlag = advancePara.i500MTxFlag;
         else
             apForm.i500MTxFlag = 0;
 
 
-        if (gStruct17AdvancePara.bProhit350M >= 0 && gStruct17AdvancePara.bProhit350M <= 1)
-            apForm.bProhit350M = (gStruct17AdvancePara.bProhit350M == 0);
+        if (advancePara.bProhit350M >= 0 && advancePara.bProhit350M <= 1)
+            apForm.bProhit350M = (advancePara.bProhit350M == 0);
         else
             apForm.bProhit350M = false;
 
-        if (gStruct17AdvancePara.bProhitChanEncrypt >= 0 && gStruct17AdvancePara.bProhitChanEncrypt <= 1)
-            apForm.bProhitChanEncrypt = (gStruct17AdvancePara.bProhitChanEncrypt == 0);
+        if (advancePara.bProhitChanEncrypt >= 0 && advancePara.bProhitChanEncrypt <= 1)
+            apForm.bProhitChanEncrypt = (advancePara.bProhitChanEncrypt == 0);
         else
             apForm.bProhitChanEncrypt = false;
 
@@ -925,31 +925,31 @@ public static class RadioHelper
 
     public static bool serialPortSendConnect(uint unixTimeStamp)
     {
-        ProtocolStruct.TimeStampPacket gStruct21;
+        ProtocolStruct.TimeStampPacket packet;
         // Every command is framed as a header (171, 205, payload length), the payload, and a
         // trailer (220, 186, CRC16). The CRC is computed over the plain payload. XOR is then
         // applied to the payload plus the 2 trailer marker bytes, so that order must stay.
-        gStruct21.gsAddr.uAddr0 = ((ushort)1300);
-        gStruct21.gsAddr.uSize = ((ushort)4);
-        gStruct21.timeStamp = unixTimeStamp;
-        ProtocolStruct.FrameHeader gStruct18;
-        gStruct18.HeaderByte0 = 171;
-        gStruct18.HeaderByte1 = 205;
-        gStruct18.uSize = 8;
-        ProtocolStruct.FlashWriteHeader gStruct19;
-        gStruct19.HeaderByte0 = 220;
-        gStruct19.HeaderByte1 = 186;
+        packet.gsAddr.uAddr0 = ((ushort)1300);
+        packet.gsAddr.uSize = ((ushort)4);
+        packet.timeStamp = unixTimeStamp;
+        ProtocolStruct.FrameHeader header;
+        header.HeaderByte0 = 171;
+        header.HeaderByte1 = 205;
+        header.uSize = 8;
+        ProtocolStruct.FlashWriteHeader trailer;
+        trailer.HeaderByte0 = 220;
+        trailer.HeaderByte1 = 186;
         #region Xor encrypt
-        byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct21);
-        gStruct19.uCrc16 = (Utils.crc16(bytesModified));
+        byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
+        trailer.uCrc16 = (Utils.crc16(payloadBytes));
 
         // The 4-byte header, the payload and the 4-byte trailer.
-        byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
-        ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
-        bytesModified.CopyTo(sndBytes, 4);
-        ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
+        byte[] sndBytes = new byte[4 + header.uSize + 4];
+        ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
+        payloadBytes.CopyTo(sndBytes, 4);
+        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, 4 + header.uSize);
 
-        sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
+        sndBytes = XorAndReplaceBytes(sndBytes, 4, header.uSize + 2);
         #endregion
         return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
     }
@@ -957,29 +957,29 @@ public static class RadioHelper
     public static bool serialportSendSetPassword(uint[] accessPWD)
     {
 
-        ProtocolStruct.RemoteKeyPacket gStruct47;
-        gStruct47.gsAddr.uAddr0 = ((ushort)1325);
-        gStruct47.gsAddr.uSize = ((ushort)16);
-        gStruct47.Keys = new uint[4];
+        ProtocolStruct.RemoteKeyPacket packet;
+        packet.gsAddr.uAddr0 = ((ushort)1325);
+        packet.gsAddr.uSize = ((ushort)16);
+        packet.Keys = new uint[4];
         // Throws if accessPWD has more than 4 items; if it has fewer, the rest stay 0.
-        accessPWD.CopyTo(gStruct47.Keys, 0);
-        ProtocolStruct.FrameHeader gStruct18;
-        gStruct18.HeaderByte0 = 171;
-        gStruct18.HeaderByte1 = 205;
-        gStruct18.uSize = 20;
-        ProtocolStruct.FlashWriteHeader gStruct19;
-        gStruct19.HeaderByte0 = 220;
-        gStruct19.HeaderByte1 = 186;
+        accessPWD.CopyTo(packet.Keys, 0);
+        ProtocolStruct.FrameHeader header;
+        header.HeaderByte0 = 171;
+        header.HeaderByte1 = 205;
+        header.uSize = 20;
+        ProtocolStruct.FlashWriteHeader trailer;
+        trailer.HeaderByte0 = 220;
+        trailer.HeaderByte1 = 186;
         #region Xor encrypt
-        byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct47);
-        gStruct19.uCrc16 = (Utils.crc16(bytesModified));
+        byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
+        trailer.uCrc16 = (Utils.crc16(payloadBytes));
 
-        byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
-        ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
-        bytesModified.CopyTo(sndBytes, 4);
-        ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
+        byte[] sndBytes = new byte[4 + header.uSize + 4];
+        ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
+        payloadBytes.CopyTo(sndBytes, 4);
+        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, 4 + header.uSize);
 
-        sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
+        sndBytes = XorAndReplaceBytes(sndBytes, 4, header.uSize + 2);
         #endregion
 
         return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
@@ -987,30 +987,30 @@ public static class RadioHelper
 
     public static bool serialPortRead(ushort uAddr, int iSize, uint timeStamp)
     {
-        ProtocolStruct.ContactNamePacket gStruct29 = new ProtocolStruct.ContactNamePacket();
-        gStruct29.gsAddr.uAddr0 = ((ushort)1307);
-        gStruct29.gsAddr.uSize = ((ushort)8);
-        gStruct29.uAddr = uAddr;
+        ProtocolStruct.ContactNamePacket packet = new ProtocolStruct.ContactNamePacket();
+        packet.gsAddr.uAddr0 = ((ushort)1307);
+        packet.gsAddr.uSize = ((ushort)8);
+        packet.uAddr = uAddr;
         // The read length is sent as a single byte, so sizes over 255 are truncated.
-        gStruct29.iSize = (byte)iSize;
-        gStruct29.timeStamp = timeStamp;
-        ProtocolStruct.FrameHeader gStruct18;
-        gStruct18.HeaderByte0 = 171;
-        gStruct18.HeaderByte1 = 205;
-        gStruct18.uSize = 12;
-        ProtocolStruct.FlashWriteHeader gStruct19;
-        gStruct19.HeaderByte0 = 220;
-        gStruct19.HeaderByte1 = 186;
+        packet.iSize = (byte)iSize;
+        packet.timeStamp = timeStamp;
+        ProtocolStruct.FrameHeader header;
+        header.HeaderByte0 = 171;
+        header.HeaderByte1 = 205;
+        header.uSize = 12;
+        ProtocolStruct.FlashWriteHeader trailer;
+        trailer.HeaderByte0 = 220;
+        trailer.HeaderByte1 = 186;
         #region Xor encrypt
-        byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct29);
-        gStruct19.uCrc16 = (Utils.crc16(bytesModified));
+        byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
+        trailer.uCrc16 = (Utils.crc16(payloadBytes));
 
-        byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
-        ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
-        bytesModified.CopyTo(sndBytes, 4);
-        ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
+        byte[] sndBytes = new byte[4 + header.uSize + 4];
+        ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
+        payloadBytes.CopyTo(sndBytes, 4);
+        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, 4 + header.uSize);
 
-        sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
+        sndBytes = XorAndReplaceBytes(sndBytes, 4, header.uSize + 2);
         #endregion
 
         return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
@@ -1022,36 +1022,36 @@ public static class RadioHelper
         // refused without sending.
         if (inputSize % 8 == 0 && inputSize <= 128)
         {
-            ProtocolStruct.ContactNumberPacket gStruct31;
-            gStruct31.gsAddr.uAddr0 = ((ushort)1309);
-            gStruct31.gsAddr.uSize = ((ushort)(8 + inputSize));
-            gStruct31.uAddr = uAddr;
-            gStruct31.bSize = (byte)inputSize;
-            gStruct31.Reserved = (byte)(bFlag ? 1 : 0);
-            gStruct31.uTimeStamp = uTimeStamp;
-            ProtocolStruct.FrameHeader gStruct18;
-            gStruct18.HeaderByte0 = 171;
-            gStruct18.HeaderByte1 = 205;
-            gStruct18.uSize = (ushort)(4 + gStruct31.gsAddr.uSize);
-            ProtocolStruct.FlashWriteHeader gStruct19;
-            gStruct19.HeaderByte0 = 220;
-            gStruct19.HeaderByte1 = 186;
+            ProtocolStruct.ContactNumberPacket packet;
+            packet.gsAddr.uAddr0 = ((ushort)1309);
+            packet.gsAddr.uSize = ((ushort)(8 + inputSize));
+            packet.uAddr = uAddr;
+            packet.bSize = (byte)inputSize;
+            packet.Reserved = (byte)(bFlag ? 1 : 0);
+            packet.uTimeStamp = uTimeStamp;
+            ProtocolStruct.FrameHeader header;
+            header.HeaderByte0 = 171;
+            header.HeaderByte1 = 205;
+            header.uSize = (ushort)(4 + packet.gsAddr.uSize);
+            ProtocolStruct.FlashWriteHeader trailer;
+            trailer.HeaderByte0 = 220;
+            trailer.HeaderByte1 = 186;
 
 
             #region Xor encrypt
-            byte[] dataBytes = new byte[4 + gStruct31.gsAddr.uSize];
-            ObjectHelper.ConvertObjectToBytes(gStruct31).CopyTo(dataBytes, 0);
+            byte[] dataBytes = new byte[4 + packet.gsAddr.uSize];
+            ObjectHelper.ConvertObjectToBytes(packet).CopyTo(dataBytes, 0);
             // The payload data starts after the 12-byte command struct; inputBytes must hold
             // exactly inputSize bytes.
             inputBytes.CopyTo(dataBytes, 12);
-            gStruct19.uCrc16 = (Utils.crc16(dataBytes));
+            trailer.uCrc16 = (Utils.crc16(dataBytes));
 
-            byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
-            ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
+            byte[] sndBytes = new byte[4 + header.uSize + 4];
+            ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
             dataBytes.CopyTo(sndBytes, 4);
-            ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
+            ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, 4 + header.uSize);
 
-            sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
+            sndBytes = XorAndReplaceBytes(sndBytes, 4, header.uSize + 2);
             #endregion
 
             return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
@@ -1062,26 +1062,26 @@ public static class RadioHelper
 
     public static bool serialPortSendWithoutReply()
     {
-        ProtocolStruct.AmpTemperaturePacket gStruct52;
-        gStruct52.gsAddr.uAddr0 = ((ushort)1501);
-        gStruct52.gsAddr.uSize = ((ushort)0);
-        ProtocolStruct.FrameHeader gStruct18;
-        gStruct18.HeaderByte0 = 171;
-        gStruct18.HeaderByte1 = 205;
-        gStruct18.uSize = 4;
-        ProtocolStruct.FlashWriteHeader gStruct19;
-        gStruct19.HeaderByte0 = 220;
-        gStruct19.HeaderByte1 = 186;
+        ProtocolStruct.AmpTemperaturePacket packet;
+        packet.gsAddr.uAddr0 = ((ushort)1501);
+        packet.gsAddr.uSize = ((ushort)0);
+        ProtocolStruct.FrameHeader header;
+        header.HeaderByte0 = 171;
+        header.HeaderByte1 = 205;
+        header.uSize = 4;
+        ProtocolStruct.FlashWriteHeader trailer;
+        trailer.HeaderByte0 = 220;
+        trailer.HeaderByte1 = 186;
         #region Xor encrypt
-        byte[] bytesModified = ObjectHelper.ConvertObjectToBytes(gStruct52);
-        gStruct19.uCrc16 = (Utils.crc16(bytesModified));
+        byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
+        trailer.uCrc16 = (Utils.crc16(payloadBytes));
 
-        byte[] sndBytes = new byte[4 + gStruct18.uSize + 4];
-        ObjectHelper.ConvertObjectToBytes(gStruct18).CopyTo(sndBytes, 0);
-        bytesModified.CopyTo(sndBytes, 4);
-        ObjectHelper.ConvertObjectToBytes(gStruct19).CopyTo(sndBytes, 4 + gStruct18.uSize);
+        byte[] sndBytes = new byte[4 + header.uSize + 4];
+        ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
+        payloadBytes.CopyTo(sndBytes, 4);
+        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, 4 + header.uSize);
 
-        sndBytes = XorAndReplaceBytes(sndBytes, 4, gStruct18.uSize + 2);
+        sndBytes = XorAndReplaceBytes(sndBytes, 4, header.uSize + 2);
         #endregion
 
         // This command expects no reply and has no timeout.
@@ -1094,14 +1094,14 @@ public static class RadioHelper
     /// </summary>
     public static byte[] XorAndTruncateBytes(byte[] bInput, int iSize, int startIndex)
     {
-        byte[] array = new byte[iSize];
-        Array.Copy(bInput, startIndex, array, 0, iSize);
-        Utils.xorCrypt(ref array);
-        byte[] array2 = new byte[startIndex + iSize];
-        Array.Copy(bInput, 0, array2, 0, startIndex);
-        Array.Copy(array, 0, array2, startIndex, iSize);
+        byte[] bxorCrypt = new byte[iSize];
+        Array.Copy(bInput, startIndex, bxorCrypt, 0, iSize);
+        Utils.xorCrypt(ref bxorCrypt);
+        byte[] bTruncatedBytes = new byte[startIndex + iSize];
+        Array.Copy(bInput, 0, bTruncatedBytes, 0, startIndex);
+        Array.Copy(bxorCrypt, 0, bTruncatedBytes, startIndex, iSize);
 
-        return array2;
+        return bTruncatedBytes;
     }
     /// <summary>
     /// Only the middle range is XORed, and the bytes before and after it are kept as they are.
@@ -1144,10 +1144,10 @@ public static class RadioHelper
         List<int> lsRes = new List<int>();
 
         // Empty pieces are dropped, so the "" of an empty list gives an empty list.
-        string[] s = sInput.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-        for (int i = 0; i < s.Length; i++)
+        string[] sItems = sInput.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+        for (int i = 0; i < sItems.Length; i++)
         {
-            lsRes.Add(int.Parse(s[i]));
+            lsRes.Add(int.Parse(sItems[i]));
         }
         return lsRes;
     }
