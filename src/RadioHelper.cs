@@ -37,24 +37,18 @@ public static class RadioHelper
     // double to uint32 频率放大10倍
     public static uint dfreqToUint(double dFreq)
     {
-        ulong uFreq=0;
-
         // MHz becomes Hz; the +5 then /10 rounds to the nearest Hz, e.g. 400.025 MHz gives
         // 400025000.
         dFreq *= Math.Pow(10, 6);
-        uFreq = (ulong)(dFreq * 10 + 5) / 10;
-        return (uint)uFreq;
+        return (uint)((ulong)(dFreq * 10 + 5) / 10);
     }
     // float to uint32 频率放大10倍
     public static uint ffreqToUint(float fFreq)
     {
-        ulong uFreq=0;
-
         // Scales by 1000 and rounds the same way, so the input is taken in kHz and the result is
         // in Hz.
         fFreq *= 1000;
-        uFreq = (ulong)(fFreq * 10 + 5) / 10;
-        return (uint)uFreq;
+        return (uint)((ulong)(fFreq * 10 + 5) / 10);
     }
     //freqToAllowNum
     public static int freqToAllowRange(uint uFreq)
@@ -216,9 +210,7 @@ public static class RadioHelper
 
         // BitConverter is little-endian on the platform, so byte 0 becomes the low byte of the
         // result.
-        uint result = BitConverter.ToUInt32(bcdBytes, 0);
-
-        return result;
+        return BitConverter.ToUInt32(bcdBytes, 0);
 
     }
     public static UInt32 dfreqToUint32(double freq)
@@ -251,7 +243,7 @@ public static class RadioHelper
     {
 
         // Hz to MHz; e.g. the BCD for 40002500 gives 400025000, then 400.025.
-        return (ConvertRawFloatToUint(freq)) * 1e-06;
+        return ConvertRawFloatToUint(freq) * 1e-06;
     }
     public static ChannelForm fillChannel(int iChanValid, int iRxNum)
     {
@@ -412,11 +404,9 @@ public static class RadioHelper
     public static ChannelForm decodeChannelVFO(Byte[] inputBytes)
     {
         ChannelForm channel = new ChannelForm();
-        int iBandIndex = 0;
-
         // Two VFO slots (A and B) share each band, so both indexes map to the same band; for
         // example, 5 and 4 both give 2.
-        iBandIndex = (App.ichanlIndex % 2 == 0) ? (App.ichanlIndex / 2) : ((App.ichanlIndex - 1) / 2);
+        int iBandIndex = (App.ichanlIndex % 2 == 0) ? (App.ichanlIndex / 2) : ((App.ichanlIndex - 1) / 2);
 
         FirmwareConfig.GChannelSetting gChannelSetting = (FirmwareConfig.GChannelSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.GChannelSetting));
         // VFO scan codes are stored after the memory channels, starting at key 200.
@@ -426,7 +416,7 @@ public static class RadioHelper
                 gChannelSetting.uFreq = 1800000;
             else if (gChannelSetting.uFreq > 130000000)
                 gChannelSetting.uFreq = 130000000;
-            channel.dRxFreq = (gChannelSetting.uFreq) * 1e-05;
+            channel.dRxFreq = gChannelSetting.uFreq * 1e-05;
             if ((gChannelSetting.bChanFlags & 0xF) == 1)
             {//offset positive(TX > RX), Than TxFreq = RxFreq + ChanOff
                 uint uTxFreq = gChannelSetting.uFreq + gChannelSetting.uFreqDiffRxTx;
@@ -532,7 +522,7 @@ public static class RadioHelper
         if (gCommSetting.AccessPwd == 0xffffffff)
             commSetting.sAccessPwd = string.Empty;
         else
-            commSetting.sAccessPwd = gCommSetting.AccessPwd.ToString().PadLeft(6, '0'); ;
+            commSetting.sAccessPwd = gCommSetting.AccessPwd.ToString().PadLeft(6, '0');
 
         keySwitch.Key1Short = gCommSetting.Key1Short;           //0x00 监听， 0x01 发射功率, 0x03 当前信道名, 0x04 RX static, 0x05 TX static, 0x06 VOX, 0x0F 亮度,0x09 开启/关闭加重下滑音
         keySwitch.Key1Long = gCommSetting.Key1Long;             //0x00 监听， 0x01 发射功率, 0x03 当前信道名, 0x04 RX static, 0x05 TX static, 0x06 VOX, 0x0F 亮度,0x09 开启/关闭加重下滑音
@@ -553,11 +543,11 @@ public static class RadioHelper
             }
             else
             {
-                dictListScan.Add(App.ichanlIndex + i, (int)inputBytes[i] & 0xF);
+                dictListScan.Add(App.ichanlIndex + i, inputBytes[i] & 0xF);
 
-                if (((int)inputBytes[i] >> 7 & 0x1) == 1)
+                if ((inputBytes[i] >> 7 & 0x1) == 1)
                     backup[0].ChanIndexes.Add(App.ichanlIndex + i);
-                if (((int)inputBytes[i] >> 6 & 0x1) == 1)
+                if ((inputBytes[i] >> 6 & 0x1) == 1)
                     backup[1].ChanIndexes.Add(App.ichanlIndex + i);
 
             }
@@ -574,10 +564,10 @@ public static class RadioHelper
         {
             if (App.dictListScan[App.ichanlIndex + i] >= 0 && App.dictListScan[App.ichanlIndex + i] <= 6)
             {
-                if (inputBytes[(16) * i] == 0xFF)
+                if (inputBytes[16 * i] == 0xFF)
                     dictChannels.Add(App.ichanlIndex + i, string.Empty);
                 else
-                    dictChannels.Add(App.ichanlIndex + i, Encoding.Default.GetString(inputBytes, (16) * i, 16).Trim('\0'));
+                    dictChannels.Add(App.ichanlIndex + i, Encoding.Default.GetString(inputBytes, 16 * i, 16).Trim('\0'));
             }
             else
                 dictChannels.Add(App.ichanlIndex + i, null);
@@ -592,16 +582,14 @@ public static class RadioHelper
             dtmfSetting.txtLocalDTMFNo = string.Empty;
         else
         {
-            string sLocalDTMFNo = Encoding.Default.GetString(firmwareSetting.txtLocalDTMFNo).Trim('\0');
-            dtmfSetting.txtLocalDTMFNo = sLocalDTMFNo;
+            dtmfSetting.txtLocalDTMFNo = Encoding.Default.GetString(firmwareSetting.txtLocalDTMFNo).Trim('\0');
         }
 
         if (firmwareSetting.txtKillNo[0] == 0xFF)
             dtmfSetting.txtKillNo = string.Empty;
         else
         {
-            string sKillNo = Encoding.Default.GetString(firmwareSetting.txtKillNo).Trim('\0');
-            dtmfSetting.txtKillNo = sKillNo;
+            dtmfSetting.txtKillNo = Encoding.Default.GetString(firmwareSetting.txtKillNo).Trim('\0');
         }
 
         if (firmwareSetting.txtActiveNo[0] == 0xFF)
@@ -663,7 +651,7 @@ public static class RadioHelper
 
         for (int i = 0; i < iContactCount; i++)
         {
-            FirmwareConfig.DTMFContact dtmfContact = (FirmwareConfig.DTMFContact)ObjectHelper.ConvertBytesToObject(inputBytes.Skip((16) * i).Take(16).ToArray(), typeof(FirmwareConfig.DTMFContact));
+            FirmwareConfig.DTMFContact dtmfContact = (FirmwareConfig.DTMFContact)ObjectHelper.ConvertBytesToObject(inputBytes.Skip(16 * i).Take(16).ToArray(), typeof(FirmwareConfig.DTMFContact));
             // Contacts are stored back to back, 16 bytes each; the first erased name or code ends
             // the list, and later entries are skipped.
             if (dtmfContact.DTMFName[0] == 0xFF || dtmfContact.DTMFCode[0] == 0xFF)
@@ -758,7 +746,7 @@ public static class RadioHelper
         if (accessPwd == 0xffffffff)
             advancePara.txtAccessPwd = string.Empty;
         else
-            advancePara.txtAccessPwd = accessPwd.ToString().PadLeft(6, '0'); ;
+            advancePara.txtAccessPwd = accessPwd.ToString().PadLeft(6, '0');
 
     }
     public static void decodeAdvance(Byte[] inputBytes, ref AdvanceParaForm apForm)
@@ -929,8 +917,8 @@ public static class RadioHelper
         // Every command is framed as a header (171, 205, payload length), the payload, and a
         // trailer (220, 186, CRC16). The CRC is computed over the plain payload. XOR is then
         // applied to the payload plus the 2 trailer marker bytes, so that order must stay.
-        packet.gsAddr.uAddr0 = ((ushort)1300);
-        packet.gsAddr.uSize = ((ushort)4);
+        packet.gsAddr.uAddr0 = 1300;
+        packet.gsAddr.uSize = 4;
         packet.timeStamp = unixTimeStamp;
         ProtocolStruct.FrameHeader header;
         header.HeaderByte0 = 171;
@@ -941,7 +929,7 @@ public static class RadioHelper
         trailer.HeaderByte1 = 186;
         #region Xor encrypt
         byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
-        trailer.uCrc16 = (Utils.crc16(payloadBytes));
+        trailer.uCrc16 = Utils.crc16(payloadBytes);
 
         // The 4-byte header, the payload and the 4-byte trailer.
         byte[] sndBytes = new byte[4 + header.uSize + 4];
@@ -958,8 +946,8 @@ public static class RadioHelper
     {
 
         ProtocolStruct.RemoteKeyPacket packet;
-        packet.gsAddr.uAddr0 = ((ushort)1325);
-        packet.gsAddr.uSize = ((ushort)16);
+        packet.gsAddr.uAddr0 = 1325;
+        packet.gsAddr.uSize = 16;
         packet.Keys = new uint[4];
         // Throws if accessPWD has more than 4 items; if it has fewer, the rest stay 0.
         accessPWD.CopyTo(packet.Keys, 0);
@@ -972,7 +960,7 @@ public static class RadioHelper
         trailer.HeaderByte1 = 186;
         #region Xor encrypt
         byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
-        trailer.uCrc16 = (Utils.crc16(payloadBytes));
+        trailer.uCrc16 = Utils.crc16(payloadBytes);
 
         byte[] sndBytes = new byte[4 + header.uSize + 4];
         ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
@@ -988,8 +976,8 @@ public static class RadioHelper
     public static bool serialPortRead(ushort uAddr, int iSize, uint timeStamp)
     {
         ProtocolStruct.ContactNamePacket packet = new ProtocolStruct.ContactNamePacket();
-        packet.gsAddr.uAddr0 = ((ushort)1307);
-        packet.gsAddr.uSize = ((ushort)8);
+        packet.gsAddr.uAddr0 = 1307;
+        packet.gsAddr.uSize = 8;
         packet.uAddr = uAddr;
         // The read length is sent as a single byte, so sizes over 255 are truncated.
         packet.iSize = (byte)iSize;
@@ -1003,7 +991,7 @@ public static class RadioHelper
         trailer.HeaderByte1 = 186;
         #region Xor encrypt
         byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
-        trailer.uCrc16 = (Utils.crc16(payloadBytes));
+        trailer.uCrc16 = Utils.crc16(payloadBytes);
 
         byte[] sndBytes = new byte[4 + header.uSize + 4];
         ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
@@ -1023,8 +1011,8 @@ public static class RadioHelper
         if (inputSize % 8 == 0 && inputSize <= 128)
         {
             ProtocolStruct.ContactNumberPacket packet;
-            packet.gsAddr.uAddr0 = ((ushort)1309);
-            packet.gsAddr.uSize = ((ushort)(8 + inputSize));
+            packet.gsAddr.uAddr0 = 1309;
+            packet.gsAddr.uSize = (ushort)(8 + inputSize);
             packet.uAddr = uAddr;
             packet.bSize = (byte)inputSize;
             packet.Reserved = (byte)(bFlag ? 1 : 0);
@@ -1044,7 +1032,7 @@ public static class RadioHelper
             // The payload data starts after the 12-byte command struct; inputBytes must hold
             // exactly inputSize bytes.
             inputBytes.CopyTo(dataBytes, 12);
-            trailer.uCrc16 = (Utils.crc16(dataBytes));
+            trailer.uCrc16 = Utils.crc16(dataBytes);
 
             byte[] sndBytes = new byte[4 + header.uSize + 4];
             ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
@@ -1063,8 +1051,8 @@ public static class RadioHelper
     public static bool serialPortSendWithoutReply()
     {
         ProtocolStruct.AmpTemperaturePacket packet;
-        packet.gsAddr.uAddr0 = ((ushort)1501);
-        packet.gsAddr.uSize = ((ushort)0);
+        packet.gsAddr.uAddr0 = 1501;
+        packet.gsAddr.uSize = 0;
         ProtocolStruct.FrameHeader header;
         header.HeaderByte0 = 171;
         header.HeaderByte1 = 205;
@@ -1074,7 +1062,7 @@ public static class RadioHelper
         trailer.HeaderByte1 = 186;
         #region Xor encrypt
         byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
-        trailer.uCrc16 = (Utils.crc16(payloadBytes));
+        trailer.uCrc16 = Utils.crc16(payloadBytes);
 
         byte[] sndBytes = new byte[4 + header.uSize + 4];
         ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
