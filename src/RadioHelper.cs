@@ -50,7 +50,6 @@ public static class RadioHelper
         fFreq *= 1000;
         return (uint)((ulong)(fFreq * 10 + 5) / 10);
     }
-    //freqToAllowNum
     public static int freqToAllowRange(uint uFreq)
     {
         // Bands are in Hz and the upper bounds end at x99999900, the last 100 Hz step below the
@@ -96,7 +95,7 @@ public static class RadioHelper
             return 400000000;
     }
 
-    //dfrequencyToNum 频率转数字
+    //频率转数字
     public static int dfreqToNum(double dFreq)
     {
         uint uFreq = dfreqToUint(dFreq);
@@ -194,7 +193,7 @@ public static class RadioHelper
         }
         return result;
     }
-    public static UInt32 divideByTenAndConvertToUInt32(uint freq)
+    public static UInt32 freqToBcd(uint freq)
     {
         // Packs the value /10 as 8 BCD digits, two per byte, with the most significant digit pair
         // in byte 0. For example, 400025000 becomes "40002500", giving the bytes 40 00 25 00.
@@ -213,17 +212,17 @@ public static class RadioHelper
         return BitConverter.ToUInt32(bcdBytes, 0);
 
     }
-    public static UInt32 dfreqToUint32(double freq)
+    public static UInt32 dfreqToBcd(double freq)
     {
 
-        return divideByTenAndConvertToUInt32(dfreqToUint(freq));
+        return freqToBcd(dfreqToUint(freq));
     }
 
     /// <summary>
-    /// Inverse of divideByTenAndConvertToUInt32: byte i holds digits of weight 10^(7-2i) and
+    /// Inverse of freqToBcd: byte i holds digits of weight 10^(7-2i) and
     /// 10^(6-2i). The result is multiplied by 10 to return Hz.
     /// </summary>
-    public static UInt32 ConvertRawFloatToUint(UInt32 freq)
+    public static UInt32 bcdToFreq(UInt32 freq)
     {
 
         int rawData = 0;
@@ -239,11 +238,11 @@ public static class RadioHelper
 
     }
     //uint转浮点数，例如123456700-<123.4567
-    public static double ConvertUintToFloat(UInt32 freq)
+    public static double bcdToDfreq(UInt32 freq)
     {
 
         // Hz to MHz; e.g. the BCD for 40002500 gives 400025000, then 400.025.
-        return ConvertRawFloatToUint(freq) * 1e-06;
+        return bcdToFreq(freq) * 1e-06;
     }
     public static ChannelForm fillChannel(int iChanValid, int iRxNum)
     {
