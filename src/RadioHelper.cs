@@ -409,7 +409,7 @@ public static class RadioHelper
 
         FirmwareConfig.GChannelSetting gChannelSetting = (FirmwareConfig.GChannelSetting)ObjectHelper.ConvertBytesToObject(inputBytes, typeof(FirmwareConfig.GChannelSetting));
         // VFO scan codes are stored after the memory channels, starting at key 200.
-        if (App.dictListScan[iBandIndex + 200] >= 0 && App.dictListScan[iBandIndex + 200] <= 6)
+        if (App.dictListScan[iBandIndex + ProtocolStruct.ChannelCount] >= 0 && App.dictListScan[iBandIndex + ProtocolStruct.ChannelCount] <= 6)
         {
             if (gChannelSetting.uFreq < 1800000)
                 gChannelSetting.uFreq = 1800000;
@@ -559,7 +559,7 @@ public static class RadioHelper
 
         // Each block holds 8 names of 16 bytes each. Unprogrammed channels get null, and erased
         // names get an empty string.
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < ProtocolStruct.ChannelsPerBlock; i++)
         {
             if (App.dictListScan[App.ichanlIndex + i] >= 0 && App.dictListScan[App.ichanlIndex + i] <= 6)
             {
@@ -646,11 +646,11 @@ public static class RadioHelper
 
     public static void decodeContactDTMF(Byte[] inputBytes, ref List<ContactDTMFForm> listDTMFContact)
     {
-        int iContactCount = inputBytes.Length / 16;
+        int iContactCount = inputBytes.Length / FirmwareConfig.DTMFContact.size;
 
         for (int i = 0; i < iContactCount; i++)
         {
-            FirmwareConfig.DTMFContact dtmfContact = (FirmwareConfig.DTMFContact)ObjectHelper.ConvertBytesToObject(inputBytes.Skip(16 * i).Take(16).ToArray(), typeof(FirmwareConfig.DTMFContact));
+            FirmwareConfig.DTMFContact dtmfContact = (FirmwareConfig.DTMFContact)ObjectHelper.ConvertBytesToObject(inputBytes.Skip(FirmwareConfig.DTMFContact.size * i).Take(FirmwareConfig.DTMFContact.size).ToArray(), typeof(FirmwareConfig.DTMFContact));
             // Contacts are stored back to back, 16 bytes each; the first erased name or code ends
             // the list, and later entries are skipped.
             if (dtmfContact.DTMFName[0] == 0xFF || dtmfContact.DTMFCode[0] == 0xFF)
@@ -667,10 +667,10 @@ public static class RadioHelper
     }
     public static void decodeRadioFreq(Byte[] inputBytes, out FreqFMChanForm freqFMForm)
     {
-        freqFMForm.active = new bool[20];
-        freqFMForm.freqFM = new double[20];
+        freqFMForm.active = new bool[FirmwareConfig.FmFreqCount];
+        freqFMForm.freqFM = new double[FirmwareConfig.FmFreqCount];
 
-        for (int i = 0; i < 20; i++)
+        for (int i = 0; i < FirmwareConfig.FmFreqCount; i++)
         {
             // Each of the 20 FM presets is a 2-byte value in tenths of MHz, for example 881 gives
             // 88.1. 0xFFFF marks an empty slot, and its freqFM entry stays 0.
@@ -917,26 +917,26 @@ public static class RadioHelper
         // trailer (220, 186, CRC16). The CRC is computed over the plain payload. XOR is then
         // applied to the payload plus the 2 trailer marker bytes, so that order must stay.
         packet.gsAddr.uAddr0 = 1300;
-        packet.gsAddr.uSize = 4;
+        packet.gsAddr.uSize = ProtocolStruct.TimeStampPacket.size;
         packet.timeStamp = unixTimeStamp;
         ProtocolStruct.FrameHeader header;
-        header.HeaderByte0 = 171;
-        header.HeaderByte1 = 205;
+        header.HeaderByte0 = ProtocolStruct.MarkAB;
+        header.HeaderByte1 = ProtocolStruct.MarkCD;
         header.uSize = 8;
         ProtocolStruct.FlashWriteHeader trailer;
-        trailer.HeaderByte0 = 220;
-        trailer.HeaderByte1 = 186;
+        trailer.HeaderByte0 = ProtocolStruct.MarkDC;
+        trailer.HeaderByte1 = ProtocolStruct.MarkBA;
         #region Xor encrypt
         byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
         trailer.uCrc16 = Utils.crc16(payloadBytes);
 
         // The 4-byte header, the payload and the 4-byte trailer.
-        byte[] sndBytes = new byte[4 + header.uSize + 4];
+        byte[] sndBytes = new byte[ProtocolStruct.FrameHeader.size + header.uSize + ProtocolStruct.FlashWriteHeader.size];
         ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
-        payloadBytes.CopyTo(sndBytes, 4);
-        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, 4 + header.uSize);
+        payloadBytes.CopyTo(sndBytes, ProtocolStruct.FrameHeader.size);
+        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, ProtocolStruct.FrameHeader.size + header.uSize);
 
-        sndBytes = XorAndReplaceBytes(sndBytes, 4, header.uSize + 2);
+        sndBytes = XorAndReplaceBytes(sndBytes, ProtocolStruct.FrameHeader.size, header.uSize + 2);
         #endregion
         return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
     }
@@ -946,27 +946,27 @@ public static class RadioHelper
 
         ProtocolStruct.RemoteKeyPacket packet;
         packet.gsAddr.uAddr0 = 1325;
-        packet.gsAddr.uSize = 16;
+        packet.gsAddr.uSize = ProtocolStruct.RemoteKeyPacket.size;
         packet.Keys = new uint[4];
         // Throws if accessPWD has more than 4 items; if it has fewer, the rest stay 0.
         accessPWD.CopyTo(packet.Keys, 0);
         ProtocolStruct.FrameHeader header;
-        header.HeaderByte0 = 171;
-        header.HeaderByte1 = 205;
+        header.HeaderByte0 = ProtocolStruct.MarkAB;
+        header.HeaderByte1 = ProtocolStruct.MarkCD;
         header.uSize = 20;
         ProtocolStruct.FlashWriteHeader trailer;
-        trailer.HeaderByte0 = 220;
-        trailer.HeaderByte1 = 186;
+        trailer.HeaderByte0 = ProtocolStruct.MarkDC;
+        trailer.HeaderByte1 = ProtocolStruct.MarkBA;
         #region Xor encrypt
         byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
         trailer.uCrc16 = Utils.crc16(payloadBytes);
 
-        byte[] sndBytes = new byte[4 + header.uSize + 4];
+        byte[] sndBytes = new byte[ProtocolStruct.FrameHeader.size + header.uSize + ProtocolStruct.FlashWriteHeader.size];
         ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
-        payloadBytes.CopyTo(sndBytes, 4);
-        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, 4 + header.uSize);
+        payloadBytes.CopyTo(sndBytes, ProtocolStruct.FrameHeader.size);
+        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, ProtocolStruct.FrameHeader.size + header.uSize);
 
-        sndBytes = XorAndReplaceBytes(sndBytes, 4, header.uSize + 2);
+        sndBytes = XorAndReplaceBytes(sndBytes, ProtocolStruct.FrameHeader.size, header.uSize + 2);
         #endregion
 
         return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
@@ -976,28 +976,28 @@ public static class RadioHelper
     {
         ProtocolStruct.ContactNamePacket packet = new ProtocolStruct.ContactNamePacket();
         packet.gsAddr.uAddr0 = 1307;
-        packet.gsAddr.uSize = 8;
+        packet.gsAddr.uSize = ProtocolStruct.ContactNamePacket.size;
         packet.uAddr = uAddr;
         // The read length is sent as a single byte, so sizes over 255 are truncated.
         packet.iSize = (byte)iSize;
         packet.timeStamp = timeStamp;
         ProtocolStruct.FrameHeader header;
-        header.HeaderByte0 = 171;
-        header.HeaderByte1 = 205;
+        header.HeaderByte0 = ProtocolStruct.MarkAB;
+        header.HeaderByte1 = ProtocolStruct.MarkCD;
         header.uSize = 12;
         ProtocolStruct.FlashWriteHeader trailer;
-        trailer.HeaderByte0 = 220;
-        trailer.HeaderByte1 = 186;
+        trailer.HeaderByte0 = ProtocolStruct.MarkDC;
+        trailer.HeaderByte1 = ProtocolStruct.MarkBA;
         #region Xor encrypt
         byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
         trailer.uCrc16 = Utils.crc16(payloadBytes);
 
-        byte[] sndBytes = new byte[4 + header.uSize + 4];
+        byte[] sndBytes = new byte[ProtocolStruct.FrameHeader.size + header.uSize + ProtocolStruct.FlashWriteHeader.size];
         ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
-        payloadBytes.CopyTo(sndBytes, 4);
-        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, 4 + header.uSize);
+        payloadBytes.CopyTo(sndBytes, ProtocolStruct.FrameHeader.size);
+        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, ProtocolStruct.FrameHeader.size + header.uSize);
 
-        sndBytes = XorAndReplaceBytes(sndBytes, 4, header.uSize + 2);
+        sndBytes = XorAndReplaceBytes(sndBytes, ProtocolStruct.FrameHeader.size, header.uSize + 2);
         #endregion
 
         return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
@@ -1007,38 +1007,38 @@ public static class RadioHelper
     {
         // A write payload must be a multiple of 8 bytes and at most 128 bytes; anything else is
         // refused without sending.
-        if (inputSize % 8 == 0 && inputSize <= 128)
+        if (inputSize % 8 == 0 && inputSize <= ProtocolStruct.PacketDataSize)
         {
             ProtocolStruct.ContactNumberPacket packet;
             packet.gsAddr.uAddr0 = 1309;
-            packet.gsAddr.uSize = (ushort)(8 + inputSize);
+            packet.gsAddr.uSize = (ushort)(ProtocolStruct.ContactNumberPacket.size + inputSize);
             packet.uAddr = uAddr;
             packet.bSize = (byte)inputSize;
             packet.Reserved = (byte)(bFlag ? 1 : 0);
             packet.uTimeStamp = uTimeStamp;
             ProtocolStruct.FrameHeader header;
-            header.HeaderByte0 = 171;
-            header.HeaderByte1 = 205;
-            header.uSize = (ushort)(4 + packet.gsAddr.uSize);
+            header.HeaderByte0 = ProtocolStruct.MarkAB;
+            header.HeaderByte1 = ProtocolStruct.MarkCD;
+            header.uSize = (ushort)(ProtocolStruct.AddrHeader.size + packet.gsAddr.uSize);
             ProtocolStruct.FlashWriteHeader trailer;
-            trailer.HeaderByte0 = 220;
-            trailer.HeaderByte1 = 186;
+            trailer.HeaderByte0 = ProtocolStruct.MarkDC;
+            trailer.HeaderByte1 = ProtocolStruct.MarkBA;
 
 
             #region Xor encrypt
-            byte[] dataBytes = new byte[4 + packet.gsAddr.uSize];
+            byte[] dataBytes = new byte[ProtocolStruct.AddrHeader.size + packet.gsAddr.uSize];
             ObjectHelper.ConvertObjectToBytes(packet).CopyTo(dataBytes, 0);
             // The payload data starts after the 12-byte command struct; inputBytes must hold
             // exactly inputSize bytes.
             inputBytes.CopyTo(dataBytes, 12);
             trailer.uCrc16 = Utils.crc16(dataBytes);
 
-            byte[] sndBytes = new byte[4 + header.uSize + 4];
+            byte[] sndBytes = new byte[ProtocolStruct.FrameHeader.size + header.uSize + ProtocolStruct.FlashWriteHeader.size];
             ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
-            dataBytes.CopyTo(sndBytes, 4);
-            ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, 4 + header.uSize);
+            dataBytes.CopyTo(sndBytes, ProtocolStruct.FrameHeader.size);
+            ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, ProtocolStruct.FrameHeader.size + header.uSize);
 
-            sndBytes = XorAndReplaceBytes(sndBytes, 4, header.uSize + 2);
+            sndBytes = XorAndReplaceBytes(sndBytes, ProtocolStruct.FrameHeader.size, header.uSize + 2);
             #endregion
 
             return RadioSerialPort.getSerialPort().SendData(sndBytes, true, 3000);
@@ -1051,24 +1051,24 @@ public static class RadioHelper
     {
         ProtocolStruct.AmpTemperaturePacket packet;
         packet.gsAddr.uAddr0 = 1501;
-        packet.gsAddr.uSize = 0;
+        packet.gsAddr.uSize = ProtocolStruct.AmpTemperaturePacket.size;
         ProtocolStruct.FrameHeader header;
-        header.HeaderByte0 = 171;
-        header.HeaderByte1 = 205;
+        header.HeaderByte0 = ProtocolStruct.MarkAB;
+        header.HeaderByte1 = ProtocolStruct.MarkCD;
         header.uSize = 4;
         ProtocolStruct.FlashWriteHeader trailer;
-        trailer.HeaderByte0 = 220;
-        trailer.HeaderByte1 = 186;
+        trailer.HeaderByte0 = ProtocolStruct.MarkDC;
+        trailer.HeaderByte1 = ProtocolStruct.MarkBA;
         #region Xor encrypt
         byte[] payloadBytes = ObjectHelper.ConvertObjectToBytes(packet);
         trailer.uCrc16 = Utils.crc16(payloadBytes);
 
-        byte[] sndBytes = new byte[4 + header.uSize + 4];
+        byte[] sndBytes = new byte[ProtocolStruct.FrameHeader.size + header.uSize + ProtocolStruct.FlashWriteHeader.size];
         ObjectHelper.ConvertObjectToBytes(header).CopyTo(sndBytes, 0);
-        payloadBytes.CopyTo(sndBytes, 4);
-        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, 4 + header.uSize);
+        payloadBytes.CopyTo(sndBytes, ProtocolStruct.FrameHeader.size);
+        ObjectHelper.ConvertObjectToBytes(trailer).CopyTo(sndBytes, ProtocolStruct.FrameHeader.size + header.uSize);
 
-        sndBytes = XorAndReplaceBytes(sndBytes, 4, header.uSize + 2);
+        sndBytes = XorAndReplaceBytes(sndBytes, ProtocolStruct.FrameHeader.size, header.uSize + 2);
         #endregion
 
         // This command expects no reply and has no timeout.
