@@ -914,8 +914,8 @@ public static class RadioHelper
     {
         ProtocolStruct.TimeStampPacket packet;
         // Every command is framed as a header (171, 205, payload length), the payload, and a
-        // trailer (220, 186, CRC16). The CRC is computed over the plain payload. XOR is then
-        // applied to the payload plus the 2 trailer marker bytes, so that order must stay.
+        // trailer (CRC16, 220, 186). The CRC is computed over the plain payload. XOR is then
+        // applied to the payload plus the 2 CRC bytes, so that order must stay.
         packet.gsAddr.uAddr0 = 1300;
         packet.gsAddr.uSize = ProtocolStruct.TimeStampPacket.size;
         packet.timeStamp = unixTimeStamp;
