@@ -327,7 +327,7 @@ public class FirmwareConfig
 		/// <summary>
 		/// freq
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 20)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = FmFreqCount)]
 		public UInt16[] freq;
 	}
 
@@ -432,13 +432,13 @@ public class FirmwareConfig
 		/// <summary>  
 		/// 名称
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = DtmfNameLength)]
 		public byte[] DTMFName;
 
 		/// <summary>  
 		/// 编码
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = DtmfCodeLength)]
 		public byte[] DTMFCode;
 	};
 
@@ -452,7 +452,7 @@ public class FirmwareConfig
 		/// <summary>  
 		/// 最大16条用户联系人
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = DtmfContactCount)]
 		public FirmwareConfig.DTMFContact[] listDTDMContact;
 	};
 

@@ -155,7 +155,7 @@ public class ProtocolStruct
 		/// <summary>  
 		/// 一组8个信道的参数，每个参数的结构都一样，用定长数组表示
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = PacketDataSize)]
 		public byte[] Data;
 	};
 
