@@ -600,8 +600,8 @@ public class CxfFile
 
 
         //MR-200
-        ChannelForm[] arrChannel = new ChannelForm[200];
-        for (int i = 0; i < 200; i++)
+        ChannelForm[] arrChannel = new ChannelForm[ProtocolStruct.ChannelCount];
+        for (int i = 0; i < ProtocolStruct.ChannelCount; i++)
         {
             arrChannel[i] = new ChannelForm();
             arrChannel[i].isChanlValid = false;
@@ -610,7 +610,7 @@ public class CxfFile
         foreach (XmlNode node in nodes)
         {
             int chanIndex = int.Parse(node.Attributes["chanIndex"].InnerText);
-            if (chanIndex >= 0 && chanIndex < 200)
+            if (chanIndex >= 0 && chanIndex < ProtocolStruct.ChannelCount)
             {
                 arrChannel[chanIndex].isChanlValid = true;
                 arrChannel[chanIndex].ChanName = node.Attributes["Name"].Value;
@@ -676,13 +676,13 @@ public class CxfFile
         radio.listChannelVFO = arrChannel.ToList();
 
         //fm
-        radio.gsRadioFreq.active = new bool[20];
-        radio.gsRadioFreq.freqFM = new double[20];
+        radio.gsRadioFreq.active = new bool[FirmwareConfig.FmFreqCount];
+        radio.gsRadioFreq.freqFM = new double[FirmwareConfig.FmFreqCount];
         nodes = doc.SelectNodes("/DevicePara/FMFreqs/FMFreq");
         foreach (XmlNode node in nodes)
         {
             int freqIndex = int.Parse(node.Attributes["freqIndex"].InnerText);
-            if (freqIndex >= 0 && freqIndex < 20)
+            if (freqIndex >= 0 && freqIndex < FirmwareConfig.FmFreqCount)
             {
                 radio.gsRadioFreq.active[freqIndex] = true;
                 radio.gsRadioFreq.freqFM[freqIndex] = double.Parse(node.InnerText, CultureInfo.InvariantCulture);
