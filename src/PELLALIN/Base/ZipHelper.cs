@@ -15,26 +15,26 @@ namespace PELLALIN.Base
         {
             using (FileStream outstream = File.Create(zipPath))
             {
-                using (ZipOutputStream stream2 = new ZipOutputStream(outstream))
+                using (ZipOutputStream zipStream = new ZipOutputStream(outstream))
                 {
-                    stream2.SetLevel(9);
+                    zipStream.SetLevel(9);
                     byte[] buffer = new byte[4096];
-                    foreach (string str in files)
+                    foreach (string filePath in files)
                     {
-                        FileInfo info = new FileInfo(str);
-                        using (FileStream stream3 = new FileStream(str, FileMode.Open, FileAccess.Read))
+                        FileInfo fileInfo = new FileInfo(filePath);
+                        using (FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
                         {
                             ZipEntry entry
-                                = new ZipEntry(Path.GetFileName(stream3.Name));
-                            entry.DateTime = info.LastWriteTime;
-                            entry.Size = stream3.Length;
-                            stream2.PutNextEntry(entry);
+                                = new ZipEntry(Path.GetFileName(fileStream.Name));
+                            entry.DateTime = fileInfo.LastWriteTime;
+                            entry.Size = fileStream.Length;
+                            zipStream.PutNextEntry(entry);
                             int count;
                             // The final Read returns 0 and writes nothing, which ends the loop.
                             do
                             {
-                                count = stream3.Read(buffer, 0, buffer.Length);
-                                stream2.Write(buffer, 0, count);
+                                count = fileStream.Read(buffer, 0, buffer.Length);
+                                zipStream.Write(buffer, 0, count);
                             }
                             while (count > 0);
                         }
@@ -56,10 +56,10 @@ namespace PELLALIN.Base
                 Directory.CreateDirectory(targetDir);
             }
             string baseFullPath = Path.GetFullPath(targetDir);
-            using (ZipInputStream stream = new ZipInputStream(File.OpenRead(zipPath)))
+            using (ZipInputStream zipStream = new ZipInputStream(File.OpenRead(zipPath)))
             {
                 ZipEntry entry;
-                while ((entry = stream.GetNextEntry()) != null)
+                while ((entry = zipStream.GetNextEntry()) != null)
                 {
                     string fileName = Path.GetFileName(entry.Name);
                     // Directory entries have an empty file name and are skipped.
@@ -76,16 +76,16 @@ namespace PELLALIN.Base
                     }
                     // An entry in a subfolder needs its folders made first.
                     Directory.CreateDirectory(Path.GetDirectoryName(destPath));
-                    using (FileStream stream2 = File.Create(destPath))
+                    using (FileStream fileStream = File.Create(destPath))
                     {
                         int count = 0x800;
                         byte[] buffer = new byte[0x800];
                         while (true)
                         {
-                            count = stream.Read(buffer, 0, buffer.Length);
+                            count = zipStream.Read(buffer, 0, buffer.Length);
                             if (count > 0)
                             {
-                                stream2.Write(buffer, 0, count);
+                                fileStream.Write(buffer, 0, count);
                                 continue;
                             }
                             break;
