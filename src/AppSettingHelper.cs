@@ -9,18 +9,18 @@ public static class AppSettingHelper
     // 更新配置文件AppSetting节点
     public static void UpdateAppSetting(string key, string value)
     {
-        bool Exist = false;
+        bool exists = false;
         // Exact, case-sensitive key match over the loaded appSettings keys.
-        foreach(string get in ConfigurationManager.AppSettings)
+        foreach(string existingKey in ConfigurationManager.AppSettings)
         {
-            if(get == key)
+            if(existingKey == key)
             {
-                Exist = true;
+                exists = true;
             }
         }
 
         Configuration cfg = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-        if(Exist)
+        if(exists)
         {
             // Removing first makes this a replace: adding to an existing key would join the new
             // value onto the old one.
@@ -36,9 +36,9 @@ public static class AppSettingHelper
 
     public static string GetAppSetting(string key)
     {
-        foreach (string get in ConfigurationManager.AppSettings)
+        foreach (string existingKey in ConfigurationManager.AppSettings)
         {
-            if (get == key)
+            if (existingKey == key)
             {
                 return ConfigurationManager.AppSettings[key];
             }

@@ -44,7 +44,7 @@ internal static class Program
         bool createdNew;
         // Only the process that creates this named mutex runs the main form; any later one shows
         // the tip and exits with code 1.
-        using (Mutex m_mutex = new Mutex(true, Application.ProductName, out createdNew))
+        using (Mutex mutex = new Mutex(true, Application.ProductName, out createdNew))
         {
             if (createdNew)
             {
