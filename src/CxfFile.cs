@@ -423,8 +423,7 @@ public class CxfFile
         //scan
         XmlElement ScanLists = doc.CreateElement("ScanLists");
 
-        XmlElement xe ;
-        xe = doc.CreateElement("DefaultListIndex");
+        XmlElement xe = doc.CreateElement("DefaultListIndex");
         xe.InnerText = radio.DefaultListIndex.ToString();
         ScanLists.AppendChild(xe);
 
