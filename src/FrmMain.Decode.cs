@@ -85,7 +85,7 @@ public partial class FrmMain : Form
             else if ((header.uAddr >= 0x0F18) && (header.uAddr < 0x0F20))
             {
                 List<ScanItemForm> tmpScanlist;
-                RadioHelper.decodeListScan2(bytesFrame.Skip(8).Take(header.Size).ToArray(), gRadioRead.listScan, out tmpScanlist, out gRadioRead.DefaultListIndex);
+                RadioHelper.decodeScanListPriorities(bytesFrame.Skip(8).Take(header.Size).ToArray(), gRadioRead.listScan, out tmpScanlist, out gRadioRead.DefaultListIndex);
                 gRadioRead.listScan = tmpScanlist;
             }
             else

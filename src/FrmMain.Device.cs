@@ -209,7 +209,7 @@ public partial class FrmMain : Form
                                         {
                                             App.isDecodedResponce = false;
                                             // The scan block is read after the membership chunks
-                                            // so decodeListScan2 can add to the lists they built.
+                                            // so decodeScanListPriorities can add to the lists they built.
                                             bRet = RadioHelper.serialPortRead(0x0F18, FirmwareConfig.ScanList.size, App.uUnixTimestamp);
                                             setProgress(progress++);
                                             if (bRet && App.isDecodedResponce)

@@ -686,7 +686,7 @@ public static class RadioHelper
         }
     }
 
-    public static void decodeListScan2(Byte[] inputBytes, List<ScanItemForm> backup, out List<ScanItemForm> lsScan, out int defaultListIndex)
+    public static void decodeScanListPriorities(Byte[] inputBytes, List<ScanItemForm> backup, out List<ScanItemForm> lsScan, out int defaultListIndex)
     {
         defaultListIndex = 0;
         lsScan = new List<ScanItemForm>();
