@@ -135,7 +135,7 @@ namespace PELLALIN.Base
                     bFoundCR = this.FindLineEnd(this.listReadBytes.ToArray());
 
                     //重点：互相包含问题
-                    if (!(!bFoundCR || bFoundAB) || ((bFoundCR && bFoundAB) && (this.frameStart[1] < this.frameStart[0])))
+                    if ((bFoundCR && !bFoundAB) || ((bFoundCR && bFoundAB) && (this.frameStart[1] < this.frameStart[0])))
                     {
                         // Line mode is used when a CR exists and either there is no AB or the CR
                         // comes first.
@@ -178,7 +178,7 @@ namespace PELLALIN.Base
                     return;
                 }
                 iResult = this.ProcessLine();
-                if (!(iResult == 3))
+                if (iResult != 3)
                 {
                     return;
                 }

@@ -63,7 +63,7 @@ namespace PELLALIN.Base
                 {
                     string fileName = Path.GetFileName(entry.Name);
                     // Directory entries have an empty file name and are skipped.
-                    if (!(fileName != string.Empty))
+                    if (fileName == string.Empty)
                     {
                         continue;
                     }
@@ -78,7 +78,7 @@ namespace PELLALIN.Base
                     Directory.CreateDirectory(Path.GetDirectoryName(destPath));
                     using (FileStream fileStream = File.Create(destPath))
                     {
-                        int count = 0x800;
+                        int count;
                         byte[] buffer = new byte[0x800];
                         while (true)
                         {
